@@ -1,0 +1,24 @@
+using System;
+
+namespace App.TypeCallbacks
+{
+	/// <summary>
+	/// As a struct it is copied on assignment, so edits to a copy never reach the original. The
+	/// default has all three ints set to 0.
+	/// </summary>
+	[Serializable]
+	public struct LayoutRecord
+	{
+		public int Rows;
+
+		public int Columns;
+
+		public int Level;
+
+		public ah Start;
+
+		public ah End;
+
+		public aH Source;
+	}
+}

@@ -1,0 +1,12 @@
+using x6a2cd1f8a574f009;
+
+namespace Classification
+{
+    /// <summary>
+    /// Cls is a plain string, and the contract sets no rule on null or empty values.
+    /// </summary>
+    public interface IClassified : BindingContext
+    {
+        string Cls { get; set; }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using Geometry;
+
+namespace Instruments.Quotes
+{
+    /// <summary>
+    /// Holds a description, an owning Angle and a single checked ratio.
+    /// </summary>
+    public class TrancheQuote : InstrumentBase
+    {
+        private readonly string description;
+        private readonly Angle owner;
+        private readonly double ratio;
+
+        public virtual string Description => description;
+        public virtual Angle Owner => owner;
+        /// <summary>
+        /// Ratio is the only property here marked Check; Description and Owner carry no role
+        /// attribute.
+        /// </summary>
+        [Check] public virtual double Ratio => ratio;
+
+        public TrancheQuote(IComparable variableX, IComparable variableY, int modelCategoryID, double yAmt,
+                  string description, Angle owner, double ratio) : base(variableX, variableY, modelCategoryID, yAmt)
+        {
+            this.description = description;
+            this.owner = owner;
+            this.ratio = ratio;
+        }
+    }
+}

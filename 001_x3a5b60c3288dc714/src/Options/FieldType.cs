@@ -1,0 +1,23 @@
+namespace Options
+{
+	/// <summary>
+	/// Fourteen members, 0 to 13. Stored numbers shift if the order changes.
+	/// </summary>
+	public enum FieldType
+	{
+		Value0,
+		Value1,
+		Value2,
+		Value3,
+		Value4,
+		Value5,
+		Value6,
+		Value7,
+		Value8,
+		Value9,
+		Value10,
+		Value11,
+		Value12,
+		Value13
+	}
+}

@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Proximity
+{
+    public static class GeometryExtensions
+    {
+        public static double MinimumDistance(this x175a18244065e7d5.Shape frameA, x175a18244065e7d5.Shape frameB, double connectionLength = double.NaN, double planeTolerance = 1e-6, double tolerance = 1e-6)
+        {
+            if (frameA == null || frameB == null)
+            {
+                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText470());
+                return double.NaN;
+            }
+
+            // Shapes that fail the plane or extent test give NaN instead of a distance. Callers
+            // must test with double.IsNaN, because comparing NaN is always false.
+            if (!frameA.IsCloseTo(frameB, connectionLength, planeTolerance, tolerance))
+            {
+                x0656fa0a0eba7c1b.Logger.xdb7fa1a37a59bfc0(Resources.StringCache.GetText471());
+                return double.NaN;
+            }
+
+            // This starts at MaxValue, so a shape with no curves returns MaxValue rather than NaN.
+            double distance = double.MaxValue;
+
+            Geometry.Point2D centerA = frameA.CWv.CSc;
+
+            Geometry.Plane2 planeA = new Geometry.Plane2()
+            {
+                Cry = centerA,
+                CrZ = frameA.CWv.CSC
+            };
+
+            xdd93ef9b37ce4bb4.Context transform = new xdd93ef9b37ce4bb4.Context();
+
+            List<Geometry.Curve2> cornersA = frameA.CWu.CUt.Select(x => x1c1a378ce70ceca7.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameA.CWv)).ToList();
+            // B's curves are taken through planeA, so both sets of curves are compared in A's
+            // frame.
+            List<Geometry.Curve2> cornersB = frameB.CWu.CUt.Select(x => x1c1a378ce70ceca7.CurveOps.xbe52f3689c1fd3b5(x1c1a378ce70ceca7.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameB.CWv), planeA)).ToList();
+
+            foreach (var a in cornersA)
+            {
+                // Every pair of curves is compared, so the cost grows with the product of the two
+                // curve counts.
+                foreach (var b in cornersB)
+                {
+                    double d = x1c1a378ce70ceca7.Converter.xb7bdf7a2d6e73e58(a, b, 1e-6);
+                    distance = Math.Min(distance, d);
+                }
+            }
+
+            return distance;
+        }
+
+
+        /// <summary>
+        /// Null links anywhere in the chain reach the builder as a null or null items instead of
+        /// throwing.
+        /// </summary>
+        public static Geometry.GeometryGroup ToSegmentSet(this xdfa5fcf9b30cd761.Loop b) 
+            => x1c1a378ce70ceca7.Builder.xd16ab12229179c68(b?.CvP?.SelectMany(x => x?.CvX)?.Select(x => x?.Cvj));
+
+        public static Geometry.GeometryGroup ToPointSet(this xdfa5fcf9b30cd761.Chain b) 
+            => x1c1a378ce70ceca7.Builder.xd16ab12229179c68(b?.Cvm?.Select(x => x?.CWA));
+
+        /// <summary>
+        /// This returns null, after logging, when the shape or its CWv is missing.
+        /// </summary>
+        public static Geometry.Point2D GetShape(this x175a18244065e7d5.Shape b) 
+        {
+            if (b == null)
+            {
+                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText472());
+                return null;
+            }
+            if (b.CWv == null)
+            {
+                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText473());
+                return null;
+            }
+
+            return b.CWv.CSc;
+        }
+
+        public static bool IsCompatible(this x949649992c505442.Layer b, x949649992c505442.Layer c) 
+            => true;
+
+        public static bool IsCompatible(this x175a18244065e7d5.Shape b, x175a18244065e7d5.Shape c) 
+            => true;
+
+        /// <summary>
+        /// The shapes must pass the plane comparison, then the offset test. The connection test
+        /// runs only when connectionLength is not NaN.
+        /// </summary>
+        public static bool IsCloseTo(this x175a18244065e7d5.Shape b, x175a18244065e7d5.Shape c, double connectionLength = double.NaN, double lengthTolerance = 1e-6, double tolerance = 1e-6)
+        {
+            if (b == null || c == null)
+            {
+                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText474());
+                return false;
+            }
+
+            //Plane match
+            if (x1c1a378ce70ceca7.Converter.x1195e58c58ae02cb(b.CWv.CSC, c.CWv.CSC, tolerance) == 0)
+                return false;
+
+            //Extent match
+            Geometry.Point2D bCenter = b.CWv.CSc;
+            Geometry.Point2D cCenter = c.CWv.CSc;
+            Geometry.Plane2 cPlane = new Geometry.Plane2()
+            {
+                Cry = cCenter,
+                CrZ = c.CWv.CSC
+            };
+
+            //Distance from b center to c plane
+            double bToCCenterDist = x1c1a378ce70ceca7.Converter.xb7bdf7a2d6e73e58(bCenter, cPlane);
+
+            double bcExtentDist = b.CWV / 2 + c.CWV / 2;
+
+            // The centre of b may lie off c's plane by at most half of each shape's CWV summed,
+            // plus lengthTolerance. For example, CWV values of 4 and 2 give a limit of 3 plus the
+            // tolerance.
+            if (bToCCenterDist > bcExtentDist + lengthTolerance)
+                return false;
+
+            //If connection distance is provided, check it against the footprint extents
+            if (!double.IsNaN(connectionLength))
+            {
+                double bExtent = b.GetFootprintExtent();
+                double cExtent = c.GetFootprintExtent();
+
+                // If either footprint is neither a circle nor an ellipse, the connection check is
+                // skipped and the shapes still count as close.
+                if (double.IsNaN(bExtent)||  double.IsNaN(cExtent)) 
+                    return true;
+                
+                // b's centre is projected onto c's plane first, so this distance is measured
+                // within that plane rather than through the offset already checked above.
+                Geometry.Point2D c2b = x1c1a378ce70ceca7.CurveOps.x9859597853197476(bCenter, cPlane);
+
+                // The allowed gap is the connection length plus half of each footprint extent plus
+                // tolerance. For example, a length of 1 with extents 2 and 4 allows a centre
+                // distance of 4 plus the tolerance.
+                double distance = connectionLength + (bExtent / 2 + cExtent / 2) + lengthTolerance;
+                double centerToCenterDistance = x1c1a378ce70ceca7.Converter.xb7bdf7a2d6e73e58(cCenter, c2b);
+                    
+                if(distance < centerToCenterDistance)
+                    return false;
+            }
+
+            return true;
+        }
+
+        private static double GetFootprintExtent(this x175a18244065e7d5.Shape b)
+        {
+            if (b.CWu is xa8e7d3177ba649f6.Circle circle)
+                return circle.cgR;
+
+            // For an ellipse, the extent is the hypotenuse of its two axis values. Values of 3 and
+            // 4 give 5.
+            if (b.CWu is xa8e7d3177ba649f6.Ellipse2 ellipse)
+                return Math.Sqrt(Math.Pow(ellipse.cHs, 2) + Math.Pow(ellipse.cHT, 2));
+
+            return double.NaN;
+        }
+
+        /// <summary>
+        /// A null layer gives an empty list, never null, so callers can enumerate the result
+        /// directly.
+        /// </summary>
+        public static List<xf21e3c166a23d2d0.IPathMarker> ToItemList(this x949649992c505442.Layer b)
+        {
+            if (b == null)
+            {
+                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText475());
+                return new List<xf21e3c166a23d2d0.IPathMarker>();
+            }
+
+            return x1c1a378ce70ceca7.Converter.x72be3864f8054297(b.cNr).Cast<xf21e3c166a23d2d0.IPathMarker>().ToList();
+        }
+
+        public static List<xf21e3c166a23d2d0.IPathMarker> ToItemList(this x949649992c505442.Assembly2 b)
+        {
+            if (b == null)
+            {
+                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText476());
+                return new List<xf21e3c166a23d2d0.IPathMarker>();
+            }
+
+            return x1c1a378ce70ceca7.Converter.x72be3864f8054297(b.CWq).Cast<xf21e3c166a23d2d0.IPathMarker>().ToList();
+        }
+    }
+}

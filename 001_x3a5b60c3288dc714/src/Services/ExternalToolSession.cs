@@ -1,0 +1,104 @@
+using App.TypeCallbacks;
+using LicenseWindows;
+using Licensing;
+
+namespace Services
+{
+  /// <summary>
+  /// Wraps one tool window and keeps cancellation sticky, so later Ask calls return cancel without
+  /// asking the window again.
+  /// </summary>
+  public class ExternalToolSession
+  {
+    const string NO_ERROR_IMAGE = "";
+    ToolWindow? _rvuEvtHandler;
+    LicenseManager? _rvuOperation;
+    nint _windowHandle;
+    bool _cancelRequested = false;
+
+    internal ExternalToolSession(nint windowHandle)
+    {
+      _windowHandle = windowHandle;
+    }
+
+    public void Open(LicenseManager operation, string imageFileName, int numButtons,
+      string rvuButtonText = NO_ERROR_IMAGE, string? overrideHelpUrl = null, string? overrideHelpTopic = null)
+    {
+      _rvuEvtHandler = ToolWindow.Create(operation, imageFileName, numButtons,
+          rvuButtonText, _windowHandle, overrideHelpUrl, overrideHelpTopic);
+      _rvuOperation = operation;
+      // The operation is marked running while the window is open; Finish or Release sets normal or
+      // canceled.
+      _rvuOperation.CheckMode = LicenseMode.Running;
+    }
+
+    public OperationResult Ask(string? rvuButtonText = null)
+    {
+      // Before Open, or after Release, every Ask returns Undefined.
+      if (_rvuEvtHandler == null)
+        return OperationResult.Undefined;
+      if (_cancelRequested)
+        return OperationResult.Cancel;
+
+      OperationResult result = _rvuEvtHandler.Ask(rvuButtonText);
+      _cancelRequested = result == OperationResult.Cancel;
+      return result;
+    }
+
+    public OperationResult Ask(double progress, double total, string? rvuButtonText = null)
+    {
+      if (_rvuEvtHandler == null)
+        return OperationResult.Undefined;
+      if (_cancelRequested)
+        return OperationResult.Cancel;
+
+      OperationResult result = _rvuEvtHandler.Ask(progress, total, rvuButtonText);
+      _cancelRequested = result == OperationResult.Cancel;
+      return result;
+    }
+
+    public OperationResult Ask(int index, string text, string rvuButtonText)
+    {
+      if (_rvuEvtHandler == null)
+        return OperationResult.Undefined;
+      if (_cancelRequested)
+        return OperationResult.Cancel;
+
+      OperationResult result = _rvuEvtHandler.Ask(index, text, rvuButtonText);
+      _cancelRequested = result == OperationResult.Cancel;
+      return result;
+    }
+
+    public void Finish()
+    {
+      if (_rvuEvtHandler != null)
+        _rvuEvtHandler.CompleteInputWindow();
+
+      UpdateRvuOperationProgressEvent();
+    }
+
+    public void Release()
+    {
+      if (_rvuEvtHandler != null)
+      {
+        _rvuEvtHandler.CloseInputWindow();
+        _rvuEvtHandler = null;
+      }
+
+      UpdateRvuOperationProgressEvent();
+    }
+
+    public bool WasCancelled()
+    { return _cancelRequested; }
+
+    private void UpdateRvuOperationProgressEvent()
+    {
+      if (_rvuOperation != null)
+        _rvuOperation.CheckMode = _cancelRequested ? LicenseMode.Canceled : LicenseMode.Normal;
+
+      // The cancel flag is cleared after being copied into the operation mode, so the session can
+      // be opened again.
+      _cancelRequested = false;
+    }
+  }
+}

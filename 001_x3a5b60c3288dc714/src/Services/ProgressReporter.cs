@@ -1,0 +1,27 @@
+using LicenseWindows;
+using Licensing;
+
+namespace Services
+{
+  /// <summary>
+  /// Shows and hides a progress window owned by the operation's owner handle.
+  /// </summary>
+  public class ProgressReporter
+  {
+    ProgressWindow2 _rvuWindow = null;
+
+    public void Show(LicenseManager operation, string message = "Initializing")
+    {
+      _rvuWindow = ProgressWindow2.Create(message, operation.OwnerHandle);
+    }
+
+    public void Hide()
+    {
+      if (_rvuWindow != null)
+      {
+        _rvuWindow.CloseInputWindow();
+        _rvuWindow = null;
+      }
+    }
+  }
+}

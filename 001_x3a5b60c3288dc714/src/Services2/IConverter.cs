@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using x6a2cd1f8a574f009;
+
+namespace Services2
+{
+    /// <summary>
+    /// TInput is contravariant and TOutput is covariant, so conversions between base and derived
+    /// value sets are assignable.
+    /// </summary>
+    public interface IConverter<in TInput, out TOutput> : am
+        where TInput : IValueSet
+        where TOutput : IValueSet
+    {
+		IEnumerable<TOutput> Convert(
+            IEnumerable<TInput> items);
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using x6a2cd1f8a574f009;
+
+namespace Transforms
+{
+    /// <summary>
+    /// The signature allows the output count to differ from the input count.
+    /// </summary>
+    public interface ITransform : Services2.am
+    {
+        IEnumerable<IValueSet> Transform(IEnumerable<IValueSet> values);
+    }
+}

@@ -1,0 +1,34 @@
+namespace Units
+{
+	/// <summary>
+	/// Twenty-five members, 0 to 24. default(Unit) is Value0.
+	/// </summary>
+	public enum Unit
+	{
+		Value0,
+		Value1,
+		Value2,
+		Value3,
+		Value4,
+		Value5,
+		Value6,
+		Value7,
+		Value8,
+		Value9,
+		Value10,
+		Value11,
+		Value12,
+		Value13,
+		Value14,
+		Value15,
+		Value16,
+		Value17,
+		Value18,
+		Value19,
+		Value20,
+		Value21,
+		Value22,
+		Value23,
+		Value24
+	}
+}
