@@ -11,7 +11,7 @@ internal partial class StringTable
 	/// offset and length passed to DecodeRange. The last accessor reads up to byte 12004 (12000 +
 	/// 4), so the array must be at least that long.
 	/// </summary>
-	internal static byte[] Utf8Bytes;
+	internal static byte[] Utf8Bytes = new byte[12004];
 
 	/// <summary>
 	/// One slot per accessor, indexed 0 to 450, so the array needs at least 451 elements. A null
@@ -19,7 +19,7 @@ internal partial class StringTable
 	/// is from then on. Both arrays must be assigned before the first accessor runs, or the first
 	/// read throws NullReferenceException.
 	/// </summary>
-	internal static string[] Cache;
+	internal static string[] Cache = new string[451];
 
 	/// <summary>
 	/// Decodes one slice of the byte block, stores it in the cache slot, and returns it. la is the

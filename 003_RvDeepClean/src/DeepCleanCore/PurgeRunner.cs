@@ -2,7 +2,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
-using Caching;
+using StringTable = App.Strings.StringTable;
 using ExportModels;
 using RevitExport;
 using RvDeepClean;
@@ -1399,7 +1399,7 @@ namespace DeepCleanCore
       /// </summary>
       public static List<ResultItem> FindUnusedSheets( MainViewModel mainVM, Document doc )
       {
-         ReportProgress( StringTable.CachedString192() );
+         ReportProgress( StringTable.Text192() );
          var viewNamesToKeep = ParseViewNamesToKeep();
          var scheduleIds = new List<int>();
 
@@ -1437,7 +1437,7 @@ namespace DeepCleanCore
          }
          sheetCollector.Dispose();
 
-         return LogResults( doc, sheetIdsToDelete, StringTable.CachedString193(), mainVM );
+         return LogResults( doc, sheetIdsToDelete, StringTable.Text193(), mainVM );
       }
 
       /// <summary>
@@ -1491,7 +1491,7 @@ namespace DeepCleanCore
                {
                   if( mainVM.LogAllIds )
                   {
-                     LogMessage( RvDeepClean_Resources.Str_Pinning + eleId + StringTable.CachedString163() );
+                     LogMessage( RvDeepClean_Resources.Str_Pinning + eleId + StringTable.Text163() );
                   }
                   ele.Pinned = true;
                   results.Add( new ResultItem()
@@ -1573,7 +1573,7 @@ namespace DeepCleanCore
                      t.Start();
                      if( ActiveViewModel.LogAllIds )
                      {
-                        LogMessage( RvDeepClean_Resources.Str_UngroupingMembersOfGroupId + arrayId + StringTable.CachedString163() );
+                        LogMessage( RvDeepClean_Resources.Str_UngroupingMembersOfGroupId + arrayId + StringTable.Text163() );
                      }
                      UngroupAllRecursive( doc, group, 0 );
                      t.Commit();
@@ -1610,7 +1610,7 @@ namespace DeepCleanCore
          }
          if( worksetId == -1 )
          {
-            using( var t = new Transaction( doc, StringTable.CachedString204() ) )
+            using( var t = new Transaction( doc, StringTable.Text204() ) )
             {
                t.Start();
                worksetId = Workset.Create( doc, worksetName ).Id.IntegerValue;
@@ -1629,15 +1629,15 @@ namespace DeepCleanCore
          var results = new List<ResultItem>();
          if( !doc.IsWorkshared )
          {
-            ReportProgress( StringTable.CachedString157() );
+            ReportProgress( StringTable.Text157() );
             return results;
          }
 
-         ReportProgress( StringTable.CachedString158() );
+         ReportProgress( StringTable.Text158() );
          // The workset is looked up or created in its own transaction before the move transaction
          // starts, because two transactions cannot be open at once.
          int worksetId = GetOrCreateWorksetId( doc, ActiveViewModel.GridWorksetName );
-         using( var t = new Transaction( doc, StringTable.CachedString159() ) )
+         using( var t = new Transaction( doc, StringTable.Text159() ) )
          {
             t.Start();
             foreach( ElementId gridId in CollectGridIds( doc ) )
@@ -1648,20 +1648,20 @@ namespace DeepCleanCore
                ElementId groupId = grid.GroupId;
                if( groupId != null && groupId.GetIdInt() != -1 )
                {
-                  FailureTracker.Error( StringTable.CachedString160() + grid.Id + StringTable.CachedString161(), null, true );
+                  FailureTracker.Error( StringTable.Text160() + grid.Id + StringTable.Text161(), null, true );
                }
                else
                {
                   if( ActiveViewModel.LogAllIds )
                   {
-                     LogMessage( StringTable.CachedString162() + gridId + StringTable.CachedString163() );
+                     LogMessage( StringTable.Text162() + gridId + StringTable.Text163() );
                   }
                   grid.get_Parameter( BuiltInParameter.ELEM_PARTITION_PARAM ).Set( worksetId );
                   results.Add( new ResultItem()
                   {
                      Name = grid.Name,
                      Id = grid.Id.GetIdInt(),
-                     Result = StringTable.CachedString164(),
+                     Result = StringTable.Text164(),
                      Category = PurgeHelpers.ToWordList( grid.Category?.Name )
                   } );
                }
@@ -1704,7 +1704,7 @@ namespace DeepCleanCore
                   t.Start();
                   if( ActiveViewModel.LogAllIds )
                   {
-                     LogMessage( RvDeepClean_Resources.Str_UngroupingMembersOfGroupId + groupId + StringTable.CachedString163() );
+                     LogMessage( RvDeepClean_Resources.Str_UngroupingMembersOfGroupId + groupId + StringTable.Text163() );
                   }
                   UngroupAllRecursive( doc, group, 0 );
                   t.Commit();
@@ -1849,7 +1849,7 @@ namespace DeepCleanCore
                var exportSettings = new ExportSettings() { TargetView = v, LeaderOffset = v.Scale };
                Dictionary<ElementId, ExportedElementData> exported = ExportExtensions.ExportElements( eleIds, doc, exportSettings );
                var emptyTagIds = exported.Values
-                  .Where( x => OutlineFactory.NormalizeText( x.Text ) == StringTable.CachedString252() || string.IsNullOrEmpty( x.Text ) && x.Polylines.Any() )
+                  .Where( x => OutlineFactory.NormalizeText( x.Text ) == StringTable.Text252() || string.IsNullOrEmpty( x.Text ) && x.Polylines.Any() )
                   .Select( x => x.Key );
                toDeleteIds.AddRange( emptyTagIds );
             }
@@ -1976,7 +1976,7 @@ namespace DeepCleanCore
       /// </summary>
       public static List<ElementId> FindUnusedViewsByName( Document doc, MainViewModel mainVM, int purgeViewTypesCount )
       {
-         ReportProgress( StringTable.CachedString231(), purgeViewTypesCount );
+         ReportProgress( StringTable.Text231(), purgeViewTypesCount );
 
          var viewNamesToKeep = ParseViewNamesToKeep();
 
@@ -2312,7 +2312,7 @@ namespace DeepCleanCore
 
       public static List<ElementId> FindEmptyDraftingViews( Document doc )
       {
-         ReportProgress( StringTable.CachedString242() );
+         ReportProgress( StringTable.Text242() );
          var viewNamesToKeep = ParseViewNamesToKeep();
          var toDeleteIds = new List<ElementId>();
          foreach( View view in new FilteredElementCollector( doc ).OfClass( typeof( ViewDrafting ) ).WhereElementIsNotElementType() )

@@ -18,7 +18,7 @@ using GardaTra.DataCollection;
 using Microsoft.Win32;
 using GardaTra.Services.RevitEnv;
 using GardaTra.Services.RevitFailures;
-using Caching;
+using StringTable = App.Strings.StringTable;
 using DeepCleanCore;
 using ErrorHandling;
 
@@ -42,7 +42,7 @@ namespace RvDeepClean
         var thisAsmVer = Assembly.GetExecutingAssembly().GetName().Version;
         var tab = "NORRIVEL";
         var panel = "Batch";
-        var wbUtilsPath = StringTable.CachedString2();
+        var wbUtilsPath = StringTable.Text2();
         Context = new PluginContext(thisAsmFullName
           , thisAsmName, thisAsmVer, tab, panel, wbUtilsPath) { UiCtrlApp = application, ControlledApp = application.ControlledApplication };
 
@@ -131,7 +131,7 @@ namespace RvDeepClean
         // CHECK REVIT YEAR VERSION
         if (App.Context.AssemblyVersion != App.Context.RvtApp.VersionNumber.Trim())
         {
-          TaskDialog.Show(StringTable.CachedString9(), StringTable.CachedString10());
+          TaskDialog.Show(StringTable.Text9(), StringTable.Text10());
           return Result.Failed;
         }
 

@@ -15,7 +15,7 @@ using GardaTra.Controls;
 using GardaTra.Dialog;
 using GardaTra.Json;
 using KeepLinks;
-using Caching;
+using StringTable = App.Strings.StringTable;
 using GardaTra.Services.RevitFailures;
 using System.Windows.Media;
 using RvDeepClean_Main.Models;
@@ -81,7 +81,7 @@ namespace RvDeepClean
             return;
           }
         }
-        App.PurgeScheduler.Raise(StringTable.CachedString17());
+        App.PurgeScheduler.Raise(StringTable.Text17());
         App.Data.Executed = false;
         this.Close();
       }
@@ -195,7 +195,7 @@ namespace RvDeepClean
       }
       catch (Exception ex)
       {
-        System.Windows.MessageBox.Show(string.Format(StringTable.CachedString30()));
+        System.Windows.MessageBox.Show(string.Format(StringTable.Text30()));
       }
     }
 
@@ -290,7 +290,7 @@ namespace RvDeepClean
       //处理原因：由于隐藏的选项卡也会调用该Checked事件
       if ( !_fullyLoaded || !IsLoaded || Visibility != Visibility.Visible) return;   
              
-      var viewName = StringTable.CachedString37();
+      var viewName = StringTable.Text37();
       if (PurgeHelpers.ViewExists(viewName)) return;
       TagitizeAd subWindow = new TagitizeAd(viewName);
       subWindow.Owner = this;
