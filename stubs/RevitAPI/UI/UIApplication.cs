@@ -1,0 +1,45 @@
+// Stand-in for Revit's UI application objects and the active UI document.
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.UI
+{
+    public class UIApplication
+    {
+        public UIApplication(Autodesk.Revit.ApplicationServices.Application application) { Application = application; }
+
+        public Autodesk.Revit.ApplicationServices.Application Application { get; }
+        public UIDocument ActiveUIDocument { get; set; }
+    }
+
+    public class UIControlledApplication
+    {
+        public UIControlledApplication(Autodesk.Revit.ApplicationServices.ControlledApplication application) { ControlledApplication = application; }
+
+        public Autodesk.Revit.ApplicationServices.ControlledApplication ControlledApplication { get; }
+    }
+
+    public class UIDocument
+    {
+        public UIDocument(Document document) { Document = document; }
+
+        public Document Document { get; }
+        public Selection.Selection Selection { get; } = new Selection.Selection();
+
+        /// <summary>The ids last shown, as the host would zoom to them.</summary>
+        public ICollection<ElementId> ShownElementIds { get; private set; } = new List<ElementId>();
+
+        public void ShowElements(ICollection<ElementId> ids) => ShownElementIds = new List<ElementId>(ids);
+    }
+}
+
+namespace Autodesk.Revit.UI.Selection
+{
+    public class Selection
+    {
+        private List<ElementId> ids = new List<ElementId>();
+
+        public ICollection<ElementId> GetElementIds() => new List<ElementId>(ids);
+        public void SetElementIds(ICollection<ElementId> elementIds) => ids = new List<ElementId>(elementIds);
+    }
+}
