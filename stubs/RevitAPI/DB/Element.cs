@@ -1,7 +1,7 @@
 // Stand-in for Revit's Element: an item of a Document with an id and a name.
 namespace Autodesk.Revit.DB
 {
-    public class Element
+    public partial class Element
     {
         public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
         public Document Document { get; internal set; }

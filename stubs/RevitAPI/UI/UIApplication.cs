@@ -1,4 +1,5 @@
 // Stand-in for Revit's UI application objects and the active UI document.
+using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 
@@ -10,9 +11,13 @@ namespace Autodesk.Revit.UI
 
         public Autodesk.Revit.ApplicationServices.Application Application { get; }
         public UIDocument ActiveUIDocument { get; set; }
+        public IntPtr MainWindowHandle { get; set; }
+        /// <summary>Raised by TaskDialog.Show before a dialog shows; a handler may answer it instead of the user.</summary>
+        public event EventHandler<Events.DialogBoxShowingEventArgs> DialogBoxShowing;
+        internal void OnDialogBoxShowing(Events.DialogBoxShowingEventArgs e) => DialogBoxShowing?.Invoke(this, e);
     }
 
-    public class UIControlledApplication
+    public partial class UIControlledApplication
     {
         public UIControlledApplication(Autodesk.Revit.ApplicationServices.ControlledApplication application) { ControlledApplication = application; }
 
@@ -25,6 +30,8 @@ namespace Autodesk.Revit.UI
 
         public Document Document { get; }
         public Selection.Selection Selection { get; } = new Selection.Selection();
+        /// <summary>The document's active view; it cannot change while a transaction is open.</summary>
+        public View ActiveView { get => Document.ActiveView; set => Document.ActiveView = Document.IsModifiable ? throw new InvalidOperationException("The active view cannot change during a transaction.") : value; }
 
         /// <summary>The ids last shown, as the host would zoom to them.</summary>
         public ICollection<ElementId> ShownElementIds { get; private set; } = new List<ElementId>();
@@ -35,7 +42,7 @@ namespace Autodesk.Revit.UI
 
 namespace Autodesk.Revit.UI.Selection
 {
-    public class Selection
+    public partial class Selection
     {
         private List<ElementId> ids = new List<ElementId>();
 

@@ -1,0 +1,11 @@
+// Stand-in for Revit's Exceptions.OperationCanceledException: thrown when the user cancels a pick.
+using System;
+
+namespace Autodesk.Revit.Exceptions
+{
+    public class OperationCanceledException : Exception
+    {
+        public OperationCanceledException() { }
+        public OperationCanceledException(string message) : base(message) { }
+    }
+}

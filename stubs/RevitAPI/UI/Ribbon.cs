@@ -1,0 +1,133 @@
+// Stand-in for Revit's ribbon: UIControlledApplication's tabs and panels, RibbonPanel, PushButtonData, PushButton and ContextualHelp.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Media;
+
+namespace Autodesk.Revit.UI
+{
+    public partial class UIControlledApplication
+    {
+        private const string AddInsTab = "Add-Ins";
+        private readonly Dictionary<string, List<RibbonPanel>> tabs = new Dictionary<string, List<RibbonPanel>> { [AddInsTab] = new List<RibbonPanel>() };
+
+        public IntPtr MainWindowHandle { get; set; }
+
+        public void CreateRibbonTab(string tabName)
+        {
+            if (tabs.ContainsKey(tabName)) throw new ArgumentException("The tab exists already.");
+            tabs[tabName] = new List<RibbonPanel>();
+        }
+
+        public RibbonPanel CreateRibbonPanel(string panelName) => CreateRibbonPanel(AddInsTab, panelName);
+
+        public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
+        {
+            var panels = tabs.TryGetValue(tabName, out var list) ? list : throw new ArgumentException("There is no tab " + tabName + ".");
+            if (panels.Any(p => p.Name == panelName)) throw new ArgumentException("The tab has a panel of that name.");
+            var panel = new RibbonPanel(panelName);
+            panels.Add(panel);
+            return panel;
+        }
+
+        public List<RibbonPanel> GetRibbonPanels(string tabName) =>
+            tabs.TryGetValue(tabName, out var panels) ? panels.ToList() : throw new ArgumentException("There is no tab " + tabName + ".");
+    }
+
+    public class RibbonPanel
+    {
+        private readonly List<RibbonItem> items = new List<RibbonItem>();
+
+        internal RibbonPanel(string name) { Name = name; }
+
+        public string Name { get; }
+        public IList<RibbonItem> GetItems() => items.ToList();
+
+        public RibbonItem AddItem(RibbonItemData itemData)
+        {
+            if (items.Any(i => i.Name == itemData.Name)) throw new ArgumentException("The panel has an item of that name.");
+            RibbonItem item = itemData is PushButtonData data ? new PushButton(data) : throw new ArgumentException("Only push buttons are supported.");
+            items.Add(item);
+            return item;
+        }
+    }
+
+    public abstract class RibbonItemData
+    {
+        protected RibbonItemData(string name, string text)
+        {
+            Name = name;
+            Text = text;
+        }
+
+        public string Name { get; }
+        public string Text { get; set; }
+    }
+
+    public class PushButtonData : RibbonItemData
+    {
+        public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text)
+        {
+            AssemblyName = assemblyName;
+            ClassName = className;
+        }
+
+        public string AssemblyName { get; set; }
+        public string ClassName { get; set; }
+    }
+
+    public abstract class RibbonItem
+    {
+        protected RibbonItem(string name, string itemText)
+        {
+            Name = name;
+            ItemText = itemText;
+        }
+
+        public string Name { get; }
+        public string ItemText { get; set; }
+        public string ToolTip { get; set; }
+    }
+
+    public abstract class RibbonButton : RibbonItem
+    {
+        protected RibbonButton(string name, string itemText) : base(name, itemText) { }
+
+        public ImageSource Image { get; set; }
+        public ImageSource LargeImage { get; set; }
+    }
+
+    /// <summary>Runs the command class ClassName in the assembly AssemblyName.</summary>
+    public class PushButton : RibbonButton
+    {
+        private ContextualHelp contextualHelp;
+
+        internal PushButton(PushButtonData data) : base(data.Name, data.Text)
+        {
+            AssemblyName = data.AssemblyName;
+            ClassName = data.ClassName;
+        }
+
+        public string AssemblyName { get; }
+        public string ClassName { get; }
+        public void SetContextualHelp(ContextualHelp help) => contextualHelp = help;
+        public ContextualHelp GetContextualHelp() => contextualHelp;
+    }
+
+    public enum ContextualHelpType
+    {
+        Url,
+    }
+
+    public class ContextualHelp
+    {
+        public ContextualHelp(ContextualHelpType helpType, string helpPath)
+        {
+            HelpType = helpType;
+            HelpPath = helpPath;
+        }
+
+        public ContextualHelpType HelpType { get; }
+        public string HelpPath { get; }
+    }
+}
