@@ -37,7 +37,7 @@ namespace Autodesk.Revit.DB
         /// <summary>True when the loop winds counterclockwise seen from the tip of the normal.</summary>
         public bool IsCounterclockwise(XYZ normal) => Polygon.Normal(Points()).DotProduct(normal) > 0;
 
-        internal List<XYZ> Points() => curves.SelectMany(c => c.Tessellate().Take(c.Tessellate().Count - 1)).ToList();
+        internal List<XYZ> Points() => curves.SelectMany(c => c.Tessellate().SkipLast(1)).ToList();
 
         public IEnumerator<Curve> GetEnumerator() => curves.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

@@ -83,9 +83,10 @@ namespace Autodesk.Revit.DB
             foreach (var element in elementIds.Select(GetElement).Where(e => e != null).ToList())
                 foreach (var doomed in new[] { element }.Concat(DependentsOf(element)).ToList())
                 {
+                    if (!Remove(doomed.Id)) continue;
+                    removed.Add(doomed.Id);
                     if (doomed is Viewport viewport) viewport.Unplace();
                     if (doomed is ParameterElement parameter) ParameterBindings.Remove(parameter.GetDefinition());
-                    if (Remove(doomed.Id)) removed.Add(doomed.Id);
                 }
             return removed;
         }

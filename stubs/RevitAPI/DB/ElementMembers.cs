@@ -63,12 +63,14 @@ namespace Autodesk.Revit.DB
         public virtual GeometryElement get_Geometry(Options options) => AllGeometry().Any() ? new GeometryElement(AllGeometry()) : null;
 
         /// <summary>The box around the element's geometry and location, or null when it has neither; a new box on every call.</summary>
-        public virtual BoundingBoxXYZ get_BoundingBox(View view) => BoundingBoxXYZ.Around(GeometryElement.PointsOf(AllGeometry()).Concat(Location switch
+        public BoundingBoxXYZ get_BoundingBox(View view) => BoundingBoxXYZ.Around(BoxPoints());
+
+        internal virtual IEnumerable<XYZ> BoxPoints() => GeometryElement.PointsOf(AllGeometry()).Concat(Location switch
         {
             LocationPoint p => new[] { p.Point },
             LocationCurve c => GeometryElement.PointsOf(new[] { c.Curve }),
             _ => Enumerable.Empty<XYZ>(),
-        }));
+        });
 
         /// <summary>Painted materials, or the materials named by the element's and its type's parameters.</summary>
         public ICollection<ElementId> GetMaterialIds(bool returnPaintMaterials)

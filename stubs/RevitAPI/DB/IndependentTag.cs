@@ -15,6 +15,8 @@ namespace Autodesk.Revit.DB
         /// <summary>What the tag points at; the set itself, so the host or a test fills it in place.</summary>
         public ISet<LinkElementId> GetTaggedElementIds() => taggedIds;
 
+        internal override IEnumerable<XYZ> BoxPoints() => TagHeadPosition == null ? base.BoxPoints() : base.BoxPoints().Append(TagHeadPosition);
+
         /// <summary>Orphaned when none of its references still reaches an element; a reference into an unloaded link may still.</summary>
         public bool IsOrphaned => !taggedIds.Any(Reaches);
 
@@ -31,6 +33,8 @@ namespace Autodesk.Revit.DB
         public XYZ TagHeadPosition { get; set; }
         public string TagText { get; set; }
         public bool IsTaggingLink { get; set; }
+
+        internal override IEnumerable<XYZ> BoxPoints() => TagHeadPosition == null ? base.BoxPoints() : base.BoxPoints().Append(TagHeadPosition);
     }
 
     public class AreaTag : SpatialElementTag

@@ -155,7 +155,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>
-    /// A copy of the document's state: the values of the document's fields and of every element's fields, with
+    /// A copy of the document's state: the values of the document's, its bindings' and every element's fields, with
     /// their lists, sets and dictionaries copied. The document's open transaction is left out.
     /// </summary>
     internal sealed class DocumentState
@@ -165,6 +165,7 @@ namespace Autodesk.Revit.DB
         internal DocumentState(Document document)
         {
             Save(document, typeof(Document));
+            Save(document.ParameterBindings, typeof(BindingMap));
             foreach (var element in document.Elements) Save(element, typeof(Element));
         }
 
