@@ -1,0 +1,9 @@
+namespace Services2
+{
+    /// <summary>
+    /// Marks a service: the common base of converters, pair handlers and transforms.
+    /// </summary>
+    public interface am
+    {
+    }
+}
