@@ -16,7 +16,7 @@ namespace Proximity
 
             // Shapes that fail the plane or extent test give NaN instead of a distance. Callers
             // must test with double.IsNaN, because comparing NaN is always false.
-            if (!frameA.IsCloseTo(frameB, connectionLength, planeTolerance, tolerance))
+            if (!frameA.IsCloseTo(frameB, connectionLength, tolerance, planeTolerance))
             {
                 x0656fa0a0eba7c1b.Logger.xdb7fa1a37a59bfc0(Resources.StringCache.GetText471());
                 return double.NaN;

@@ -59,5 +59,11 @@ namespace Geometry.Arcs
         public Arc2()
         {
         }
+
+        public void SetOrigin(Point2D origin) => Start = origin;
+
+        public void SetTarget(Point2D target) => End = target;
+
+        public void SetViewAngle(double angle) => Sweep = angle;
     }
 }

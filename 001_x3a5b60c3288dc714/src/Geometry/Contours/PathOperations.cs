@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System;
 using Geometry;
 using Geometry.Arcs;
+using x0656fa0a0eba7c1b;
+using x1c1a378ce70ceca7;
 using Resources;
 
 namespace Geometry.Contours

@@ -1,0 +1,29 @@
+using System;
+using x1c1a378ce70ceca7;
+
+namespace Geometry
+{
+    /// <summary>
+    /// A full circle: an arc from 0 to 2π whose frame is set from Center and Normal. Setting either
+    /// rebuilds the frame, with its X axis taken square to the normal.
+    /// </summary>
+    public class CircleData : ArcData
+    {
+        public CircleData()
+        {
+            EndAngle = 2d * Math.PI;
+        }
+
+        public Point2D Center
+        {
+            get => Context.Origin;
+            set => Context = Converter.Frame(value, Context.CSC);
+        }
+
+        public Angle Normal
+        {
+            get => Context.CSC;
+            set => Context = Converter.Frame(Context.Origin, value);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Geometry
+{
+    /// <summary>
+    /// A pen colour for drawing.
+    /// </summary>
+    public class Colour
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Geometry
+{
+    /// <summary>
+    /// A line style for drawing.
+    /// </summary>
+    public class LineStyle
+    {
+    }
+}

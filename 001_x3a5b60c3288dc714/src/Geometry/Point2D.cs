@@ -1,0 +1,33 @@
+using x1c1a378ce70ceca7;
+
+namespace Geometry
+{
+    /// <summary>
+    /// A point. The plan works in X and Y; Z is kept so that points taken from a model keep their
+    /// height. Two points are the same only by reference; compare positions with a tolerance.
+    /// </summary>
+    public class Point2D : Shape
+    {
+        public double X { get; set; }
+
+        public double Y { get; set; }
+
+        public double Z { get; set; }
+
+        public static Point2D operator +(Point2D point, Angle vector) =>
+            new Point2D { X = point.X + vector.X, Y = point.Y + vector.Y, Z = point.Z + vector.Z };
+
+        /// <summary>
+        /// The vector from start to end.
+        /// </summary>
+        public static Angle operator -(Point2D end, Point2D start) =>
+            new Angle { X = end.X - start.X, Y = end.Y - start.Y, Z = end.Z - start.Z };
+
+        public double DistanceTo(Point2D other) => Converter.Distance(this, other);
+
+        /// <summary>
+        /// The position vector of the point, from the origin.
+        /// </summary>
+        public Angle GetVectorData() => new Angle { X = X, Y = Y, Z = Z };
+    }
+}

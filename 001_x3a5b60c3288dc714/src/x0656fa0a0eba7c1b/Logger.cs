@@ -1,0 +1,23 @@
+using System.Diagnostics;
+
+namespace x0656fa0a0eba7c1b
+{
+    /// <summary>
+    /// Writes the framework's errors and warnings to the trace listeners.
+    /// </summary>
+    public static class Logger
+    {
+        public static void Error(string message) => Trace.TraceError(message);
+
+        public static void Warn(string message) => Trace.TraceWarning(message);
+
+        /// <summary>
+        /// Logs a call that cannot go on, such as one given a null argument.
+        /// </summary>
+        public static void Fail(string message) => Error(message);
+
+        public static void x12fda70f04f7dce3(string message) => Error(message);
+
+        public static void xdb7fa1a37a59bfc0(string message) => Warn(message);
+    }
+}

@@ -1,0 +1,10 @@
+namespace xa8e7d3177ba649f6
+{
+    /// <summary>
+    /// A round profile; cgR is its footprint extent.
+    /// </summary>
+    public class Circle : Profile
+    {
+        public double cgR { get; set; }
+    }
+}
