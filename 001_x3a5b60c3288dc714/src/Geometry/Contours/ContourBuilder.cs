@@ -80,6 +80,11 @@ namespace Geometry.Contours
         }
 
         /// <summary>
+        /// The visible outline of the fan: BuildContour under the name the camera planner calls.
+        /// </summary>
+        public static CompositePath ComputeVisibleShape(Arc2 arc, List<Polyline> regions, double tolerance = 1e-06, double curveTolerance = 1e-06) => BuildContour(arc, regions, tolerance, curveTolerance);
+
+        /// <summary>
         /// ポリラインを閉じて平面上に載せる
         /// </summary>
         private static Polyline EnsureOnPlane(this Polyline polyline, Plane2 plane, double tolerance)
