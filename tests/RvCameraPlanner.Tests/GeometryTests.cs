@@ -9,6 +9,8 @@ using x1c1a378ce70ceca7;
 using xdd93ef9b37ce4bb4;
 using Xunit;
 
+namespace RvCameraPlanner.Tests;
+
 public class GeometryTests
 {
     private static Point2D P(double x, double y, double z = 0d) => new Point2D { X = x, Y = y, Z = z };
