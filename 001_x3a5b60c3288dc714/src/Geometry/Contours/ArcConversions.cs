@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System;
 using Geometry;
 using Geometry.Arcs;
+using x0656fa0a0eba7c1b;
+using x1c1a378ce70ceca7;
 using Resources;
 
 namespace Geometry.Contours
@@ -82,6 +84,11 @@ namespace Geometry.Contours
             }
             return path;
         }
+
+        /// <summary>
+        /// ToPath under the name the camera planner calls.
+        /// </summary>
+        public static CompositePath CreateProfilePolyArc(Arc2 a, double angle) => ToPath(a, angle);
 
         private static Point2D PointOnCircle(Point2D center, double radius, double angle)
         {
