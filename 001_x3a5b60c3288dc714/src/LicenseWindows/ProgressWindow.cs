@@ -3,6 +3,7 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 using App.TypeCallbacks;
 using ConsoleInterop;
+using GardaTra.ViewModels;
 using Resources;
 using ViewModelInfrastructure;
 

@@ -88,7 +88,7 @@ namespace LicenseWindows
                 }
             }
 
-            Licensing.LicenseManager.SharedOptions.Refresh();
+            ViewModel.ResultView.Refresh();
 
             // Set styles for bound data grid
             // Get the executing assembly

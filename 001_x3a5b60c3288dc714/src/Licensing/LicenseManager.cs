@@ -28,7 +28,7 @@ namespace Licensing
         public LicenseChecker Checker;
         public LicCheckResult LicenseStatus = LicCheckResult.Unknown;
         public string LastError = null;
-        public List<ResultItem> ResultItems = new List<ResultItem>();
+        public List<ResultItem> Results = new List<ResultItem>();
         public static string LicenseFileName;
         public string AppName;
         

@@ -7,6 +7,7 @@ namespace Models
     {
         Value0,
         Value1,
-        Value2
+        Value2,
+        Default = Value0
     }
 }

@@ -1,4 +1,5 @@
 using App.TypeCallbacks;
+using GardaTra.DataModels;
 using LicenseWindows;
 using Licensing;
 

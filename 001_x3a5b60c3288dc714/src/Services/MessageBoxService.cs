@@ -8,7 +8,7 @@ namespace Services
   /// </summary>
   public class MessageBoxService : IMessageService
   {
-    public MessageBoxResult ShowMessage(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon)
+    public MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon)
     {
       return MessageBox.Show(messageBoxText, caption, button, icon);
     }

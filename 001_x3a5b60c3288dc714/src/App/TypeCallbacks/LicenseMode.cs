@@ -10,6 +10,7 @@ namespace App.TypeCallbacks
 	{
 		Value0,
 		Value1,
-		Value2
+		Value2,
+		Default = Value0, Normal = Value0, Running = Value1, Canceled = Value2
 	}
 }

@@ -54,6 +54,12 @@ namespace GardaTra.ViewModels
 
     public Visibility ViewLogFileButtonVisibility { get; set; }
 
+    public bool IsClosed { get; set; }
+
+    public bool CancelRequested { get; set; }
+
+    public void AddMessage(string message) => LogCollection.Add(new LogEntry { Message = message });
+
     /// <summary>
     /// A button is shown only when its path is non-null; an empty string still counts as present
     /// and shows the button.
@@ -76,6 +82,8 @@ namespace ViewModelInfrastructure
     {
       return true;
     }
+
+    public event System.EventHandler CanExecuteChanged { add { } remove { } }
 
     /// <summary>
     /// Pressing abort once the button already reads close does nothing; otherwise the label changes

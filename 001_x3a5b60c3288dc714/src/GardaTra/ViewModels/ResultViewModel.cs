@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
+using ViewModelBase = ViewModelInfrastructure.NotifyPropertyBase;
 
 namespace GardaTra.ViewModels
 {
@@ -103,7 +104,7 @@ namespace GardaTra.ViewModels
       _resultImage.EndInit();
 
       // Add each item in the eventArgs collection to the viewable observable collection
-      _logCollection = new ObservableCollection<ResultItem>(_RvbUtils.ResultItems);
+      _logCollection = new ObservableCollection<ResultItem>(_RvbUtils.Results);
       // Sorting or filtering through ResultView acts on the default view shared by every binding
       // to this collection.
       _resultView = CollectionViewSource.GetDefaultView(_logCollection);
