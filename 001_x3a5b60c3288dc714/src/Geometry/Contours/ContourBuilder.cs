@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Geometry;
 using Geometry.Arcs;
+using x0656fa0a0eba7c1b;
+using x1c1a378ce70ceca7;
 using Resources;
 
 namespace Geometry.Contours
@@ -76,6 +78,11 @@ namespace Geometry.Contours
             path.Segments = MergeArcRuns(path.Segments, 1e-06);
             return path;
         }
+
+        /// <summary>
+        /// The visible outline of the fan: BuildContour under the name the camera planner calls.
+        /// </summary>
+        public static CompositePath ComputeVisibleShape(Arc2 arc, List<Polyline> regions, double tolerance = 1e-06, double curveTolerance = 1e-06) => BuildContour(arc, regions, tolerance, curveTolerance);
 
         /// <summary>
         /// ポリラインを閉じて平面上に載せる

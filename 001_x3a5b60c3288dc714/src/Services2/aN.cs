@@ -1,0 +1,9 @@
+namespace Services2
+{
+    /// <summary>
+    /// The provider behind a service registry.
+    /// </summary>
+    public interface aN
+    {
+    }
+}
