@@ -23,6 +23,8 @@ namespace Geometry
         public static Angle operator *(Angle vector, double factor) =>
             new Angle { X = vector.X * factor, Y = vector.Y * factor, Z = vector.Z * factor };
 
+        public static Angle operator *(double factor, Angle vector) => vector * factor;
+
         public static Angle operator +(Angle first, Angle second) =>
             new Angle { X = first.X + second.X, Y = first.Y + second.Y, Z = first.Z + second.Z };
 

@@ -17,6 +17,8 @@ namespace Geometry
         public static Point2D operator +(Point2D point, Angle vector) =>
             new Point2D { X = point.X + vector.X, Y = point.Y + vector.Y, Z = point.Z + vector.Z };
 
+        public static Point2D operator -(Point2D point, Angle vector) => point + -vector;
+
         /// <summary>
         /// The vector from start to end.
         /// </summary>

@@ -15,7 +15,7 @@ namespace DeepCleanCore
                 var document = uiDocument.Document;
                 var application = document.Application;
                 // Only the purge request is acted on. Any other string does nothing.
-                if (request == Caching.StringTable.CachedString17())
+                if (request == App.Strings.StringTable.Text17())
                 {
                     PurgeRunner.RunPurge(document, application, uiApp);
                 }

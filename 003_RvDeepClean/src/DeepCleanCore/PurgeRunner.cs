@@ -9,6 +9,10 @@ using RvDeepClean;
 using RvDeepClean.ViewModels;
 using GardaTra;
 using GardaTra.DataModels;
+using GardaTra.Services.RevitFailures;
+using GeometryFactories;
+using LicenseWindows;
+using RvDeepClean.Models;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -112,7 +116,7 @@ namespace DeepCleanCore
             GraphicsStyleType.Cut,
         };
 
-      private static Options viewGeometryOptions = new Options();
+      private static Autodesk.Revit.DB.Options viewGeometryOptions = new();
 
 
       public static void RunPurge( Document doc, Autodesk.Revit.ApplicationServices.Application app, UIApplication uiApp )
@@ -663,7 +667,7 @@ namespace DeepCleanCore
             }
             // An element named in several warnings can be listed more than once, and one kept in
             // one warning can be deleted through another.
-            int wannaSaveId = ActiveViewModel.DuplicateToKeep == DuplicateKeep.First ? 0 : failIds.Count - 1;
+            int wannaSaveId = ActiveViewModel.DuplicateToKeep == DuplicateElemToKeep.Oldest ? 0 : failIds.Count - 1;
             failIds.RemoveAt( wannaSaveId );
             toDeleteIds.AddRange( failIds );
          }
@@ -1104,8 +1108,8 @@ namespace DeepCleanCore
 
          if( purgableIDs.Count > 0 )
          {
-            LogResults(
-               doc, purgableIDs.ToList(), RvDeepClean_Resources.Str_PurgableData, mainVM );
+            results.AddRange( LogResults(
+               doc, purgableIDs.ToList(), RvDeepClean_Resources.Str_PurgableData, mainVM ) );
          }
 
          PurgeUnusedMaterialsAndAssets( doc, mainVM );
@@ -1206,16 +1210,11 @@ namespace DeepCleanCore
          foreach( Element material in PropSetElementCollector )
          {
             var idInt = material.Id.GetIdInt();
-            // Every property set counts twice. A structural asset is listed again if no thermal
-            // asset use matches it, and the other way round, so most property sets land in both
-            // lists.
-            if( !structuralAssetsInUse.Contains( idInt ) )
+            // A property set is listed only when no material uses it as a structural or a thermal
+            // asset.
+            if( !structuralAssetsInUse.Contains( idInt ) && !thermalAssetsInUse.Contains( idInt ) )
             {
                deleteStructIds.Add( material.Id );
-            }
-            if( !thermalAssetsInUse.Contains( idInt ) )
-            {
-               deleteThermIds.Add( material.Id );
             }
          }
          PropSetElementCollector.Dispose();
@@ -1224,7 +1223,7 @@ namespace DeepCleanCore
          deleteMaterialsIds.AddRange( deleteStructIds );
          deleteMaterialsIds.AddRange( deleteThermIds );
 
-         LogResults( doc, deleteMaterialsIds, RvDeepClean_Resources.Str_MaterialsAndAssets, mainVM );
+         results.AddRange( LogResults( doc, deleteMaterialsIds, RvDeepClean_Resources.Str_MaterialsAndAssets, mainVM ) );
       }
 
       public static void CollectAssetIdsInUse( Document doc )
@@ -1394,8 +1393,8 @@ namespace DeepCleanCore
 
       /// <summary>
       /// Lists sheets whose trimmed, lower-case name is not in the keep list. With
-      /// _KeepSheetsWithViews, a sheet is also kept when it holds a placed view or one matching
-      /// schedule id.
+      /// _KeepSheetsWithViews, a sheet is also kept when it holds a placed view or a
+      /// schedule.
       /// </summary>
       public static List<ResultItem> FindUnusedSheets( MainViewModel mainVM, Document doc )
       {
@@ -1412,7 +1411,7 @@ namespace DeepCleanCore
                ViewSchedule schedule = doc.GetElement( scheduleInstance.ScheduleId ) as ViewSchedule;
                // Schedules whose name starts with Str_Purge are not counted as placed.
                if( schedule.Name.StartsWith( RvDeepClean_Resources.Str_Purge ) ) continue;
-               scheduleIds.Add( schedule.Id.GetIdInt() );
+               scheduleIds.Add( scheduleInstance.OwnerViewId.GetIdInt() );
             }
             scheduleInstanceCollector.Dispose();
          }
@@ -1428,7 +1427,7 @@ namespace DeepCleanCore
             {
                int sheetIdInt = sheet.Id.GetIdInt();
                int placedCount = sheet.GetAllPlacedViews().Count;
-               // Counts matches between a sheet id and the schedule ids gathered above.
+               // Counts the schedules placed on the sheet.
                placedCount += scheduleIds.Where( x => x == sheetIdInt ).Count();
                if( placedCount > 0 ) continue;
             }
@@ -1560,9 +1559,9 @@ namespace DeepCleanCore
          {
             tg.Start();
 
-            foreach( ElementId arrayId in new FilteredElementCollector( doc ).OfClass( typeof( Group ) ).ToElementIds() )
+            foreach( ElementId arrayId in new FilteredElementCollector( doc ).OfClass( typeof( Autodesk.Revit.DB.Group ) ).ToElementIds() )
             {
-               if( !( doc.GetElement( arrayId ) is Group group ) ) { continue; }
+               if( !( doc.GetElement( arrayId ) is Autodesk.Revit.DB.Group group ) ) { continue; }
                var category = group.Category?.Name;
                string name = group.get_Parameter( BuiltInParameter.ELEM_TYPE_PARAM ).AsValueString();
                // AsValueString can be null, and this call then throws.
@@ -1692,7 +1691,7 @@ namespace DeepCleanCore
 
             foreach( ElementId groupId in new FilteredElementCollector( doc ).OfCategory( bic ).WhereElementIsNotElementType().ToElementIds() )
             {
-               if( !( doc.GetElement( groupId ) is Group group ) ) { continue; }
+               if( !( doc.GetElement( groupId ) is Autodesk.Revit.DB.Group group ) ) { continue; }
                // Only groups that are not members of another group are handled. Nested groups are
                // ungrouped by UngroupAllRecursive through their parent.
                if( !( doc.GetElement( group.GroupId ) == null ) ) { continue; }
@@ -1727,7 +1726,7 @@ namespace DeepCleanCore
       /// Ungroups the group, then recurses into any member that is itself a group. groupLevel is
       /// passed along unchanged and never read.
       /// </summary>
-      private static void UngroupAllRecursive( Document doc, Group group, int groupLevel = 0 )
+      private static void UngroupAllRecursive( Document doc, Autodesk.Revit.DB.Group group, int groupLevel = 0 )
       {
          var leftovers = group.UngroupMembers();
 
@@ -1736,9 +1735,9 @@ namespace DeepCleanCore
             //item is a group -> ungroup it
             var ele = doc.GetElement( item );
             if( ele == null ) { continue; }
-            if( ele.GetType() == typeof( Group ) )
+            if( ele.GetType() == typeof( Autodesk.Revit.DB.Group ) )
             {
-               UngroupAllRecursive( doc, (Group)ele, groupLevel );
+               UngroupAllRecursive( doc, (Autodesk.Revit.DB.Group)ele, groupLevel );
             }
          }
       }

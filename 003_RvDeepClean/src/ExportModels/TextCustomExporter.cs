@@ -4,6 +4,7 @@ namespace ExportModels
     using System.Collections.Generic;
     using Autodesk.Revit.DB;
     using GeometryTypes;
+    using FilterCriterion = Geometry.Point2D;
 
     public class ExportedElementData
     {
@@ -13,7 +14,7 @@ namespace ExportModels
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private List<FilterCriterion> _pointsList = new List<FilterCriterion>();
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private string _name = Caching.StringTable.CachedString24();
+        private string _name = App.Strings.StringTable.Text24();
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private ElementId _id = null;
     }
@@ -40,6 +41,7 @@ namespace DeepCleanCore
     using GeometryFactories;
     using GeometryTools;
     using GeometryTypes;
+    using FilterCriterion = Geometry.Point2D;
 
     /// <summary>
     /// Collects the 2D curve points and text that each chosen element draws in one view. Results
@@ -59,7 +61,7 @@ namespace DeepCleanCore
         /// Text in the results is stripped with this pattern when TakeResults is called, not while
         /// it is being collected.
         /// </summary>
-        private static readonly Regex _textCleaner = new Regex(Caching.StringTable.CachedString122());
+        private static readonly Regex _textCleaner = new Regex(App.Strings.StringTable.Text122());
 
         public ElementExportContext(List<ElementId> elementIds, Document document, ExportSettings settings)
         {
@@ -79,7 +81,7 @@ namespace DeepCleanCore
             {
                 var val = kvp.Value;
                 val.Key = kvp.Key;
-                if (val.Text != null) val.Text = _textCleaner.Replace(val.Text, Caching.StringTable.CachedString24());
+                if (val.Text != null) val.Text = _textCleaner.Replace(val.Text, App.Strings.StringTable.Text24());
                 r.Add(kvp.Key, val);
             }
             return r;

@@ -17,10 +17,10 @@ namespace KeepLinks
     {
       InitializeComponent();
 
-      var initColl = App.Data.RvtLinksVM.LinkCollection.ToList();
+      var initColl = RvDeepClean.App.Data.RvtLinksVM.LinkCollection.ToList();
       linksToSave = UtilityHelper.DeepCopy<List<LinkItem>>(initColl);
 
-      DataContext = App.Data.RvtLinksVM;
+      DataContext = RvDeepClean.App.Data.RvtLinksVM;
     }
 
     private void SaveBnt_Click(object sender, RoutedEventArgs e)
@@ -34,13 +34,13 @@ namespace KeepLinks
     {
       if (saveResult)
       {
-        App.Data.RvtLinksVM.RestoreLinkCollection(linksToSave);
+        RvDeepClean.App.Data.RvtLinksVM.RestoreLinkCollection(linksToSave);
       }
     }
 
     private void rfButton_Click(object sender, RoutedEventArgs e)
     {
-      App.Data.RvtLinksVM.UpdateLinks();
+      RvDeepClean.App.Data.RvtLinksVM.UpdateLinks();
     }
 
     private void DeleteBnt_Click(object sender, RoutedEventArgs e)

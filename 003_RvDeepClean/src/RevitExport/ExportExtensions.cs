@@ -6,6 +6,8 @@ namespace RevitExport
     using DeepCleanCore;
     using ExportModels;
     using GeometryTypes;
+    using Axis = Geometry.Angle;
+    using FilterCriterion = Geometry.Point2D;
     using IndependentTag = Autodesk.Revit.DB.IndependentTag;
 
     public static class ExportExtensions

@@ -60,8 +60,8 @@ namespace RvDeepClean
         var button = ribbonPanel.AddItem(pbData) as PushButton;
         button.ToolTip = $"RvDeepClean\n一键检查优化清理";
 
-        var uriLarge = new Uri("pack://application:,,,/RvDeepClean;component/Resources/Cleaning32.png");
-        var uri = new Uri("pack://application:,,,/RvDeepClean;component/Resources/Cleaning16.png");                 
+        var uriLarge = new Uri("pack://application:,,,/GardaTra2026.RvDeepClean;component/Resources/Cleaning32.png");
+        var uri = new Uri("pack://application:,,,/GardaTra2026.RvDeepClean;component/Resources/Cleaning16.png");                 
         button.LargeImage = new BitmapImage(uriLarge);
         button.Image = new BitmapImage(uri);
 
@@ -136,12 +136,12 @@ namespace RvDeepClean
         }
 
         // UPDATE LICENSE STATUS AND ATTEMPT EXECUTE LINKED COMMAND
-        if (App.Context.LicenseCheckResult is not (LicCheckResult.Valid or LicCheckResult.Trial))
+        if (App.Context.LicenseCheckResult is not (LicCheckResult.ValidLicence or LicCheckResult.ValidTrial))
         {
           App.Context.CheckLicense();
         }
 
-        if (App.Context.LicenseCheckResult is LicCheckResult.Valid or LicCheckResult.Trial)
+        if (App.Context.LicenseCheckResult is LicCheckResult.ValidLicence or LicCheckResult.ValidTrial)
           App.RunMainWindow(uiDoc);
 
         return Result.Succeeded;

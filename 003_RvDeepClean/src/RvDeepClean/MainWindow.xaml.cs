@@ -82,7 +82,7 @@ namespace RvDeepClean
           }
         }
         App.PurgeScheduler.Raise(StringTable.Text17());
-        App.Data.Executed = false;
+        App.Data.Executed = true;
         this.Close();
       }
     }
@@ -145,7 +145,7 @@ namespace RvDeepClean
       {
         var messageBoxText = "清理已完成。\n\n如果 Revit 崩溃或遇到清理问题，请联系我们，以便我们继续改进！";
         MessageBox.Show(messageBoxText, "设置“模型清理”已完成。", MessageBoxButton.OK, MessageBoxImage.Information);
-        App.Data.Executed = true;
+        App.Data.Executed = false;
       }
     }
 

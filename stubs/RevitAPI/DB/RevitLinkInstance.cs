@@ -1,4 +1,4 @@
-// Stand-in for Revit's RevitLinkInstance and RevitLinkType: linked models and their types.
+// Stand-in for Revit's RevitLinkInstance, RevitLinkType and PathType: linked models, their types and how their paths are stored.
 using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
@@ -11,11 +11,19 @@ namespace Autodesk.Revit.DB
         public Document GetLinkDocument() => LinkDocument;
     }
 
+    public enum PathType
+    {
+        Absolute,
+        Relative,
+    }
+
     public class RevitLinkType : ElementType
     {
         private readonly Dictionary<ElementId, ElementId> phaseMap = new Dictionary<ElementId, ElementId>();
 
         public bool IsNestedLink { get; set; }
+        /// <summary>How the path to the linked file is stored.</summary>
+        public PathType PathType { get; set; } = PathType.Relative;
 
         /// <summary>Host phase id to linked phase id; the map itself, so the host or a test fills it in place.</summary>
         public IDictionary<ElementId, ElementId> GetPhaseMap() => phaseMap;
