@@ -73,12 +73,13 @@ namespace Autodesk.Revit.DB
 
         public ICollection<ElementId> Delete(ElementId elementId) => Delete(new List<ElementId> { elementId });
 
-        /// <summary>Deletes the elements and all that depends on them; returns every id removed.</summary>
+        /// <summary>Deletes the elements and all that depends on them; returns every id removed. The active view cannot be deleted.</summary>
         public ICollection<ElementId> Delete(ICollection<ElementId> elementIds)
         {
             EnsureModifiable();
             var missing = elementIds.FirstOrDefault(id => GetElement(id) == null);
             if (missing != null) throw new ArgumentException($"Element {missing} is not in the document.");
+            if (ActiveView != null && elementIds.Contains(ActiveView.Id)) throw new ArgumentException("The active view cannot be deleted.");
             var removed = new List<ElementId>();
             foreach (var element in elementIds.Select(GetElement).Where(e => e != null).ToList())
                 foreach (var doomed in new[] { element }.Concat(DependentsOf(element)).ToList())
