@@ -3,3 +3,4 @@
 global using BindingContext = Core.BindingContext;
 global using IIdentified = Core.IIdentified;
 global using IValueSet = Core.IValueSet;
+global using IDescribable = Core.IDescribable;

@@ -15,6 +15,7 @@ using xa8e7d3177ba649f6;
 using xd976920652bbdd67;
 using xe9e04afb422dbde7;
 using xf21e3c166a23d2d0;
+using Assembly2 = x949649992c505442.Assembly2;
 
 namespace Descriptions
 {
@@ -181,7 +182,7 @@ namespace Descriptions
             for (int al=0; al <= ae; al++) ak.Add(ah + ai* (double)al);
             return ak;
         }
-        public static List<Curve2> ModelCurves (this Model ad)
+        public static List<Curve2> ModelCurves (this Model.Model ad)
         {
             if (x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.GetCachedString1146())) return null;
             // A model without clO gives an empty list, not null. Null is returned only when the
@@ -195,7 +196,7 @@ namespace Descriptions
             // with its full type name and gets an empty list.
             if (x1e8cb191e29c15f9(ad, StringCache.GetText100(), nameof(CurvesOf))) return null;
             if ((object)ad is Polygon polygon) return polygon.PolygonCurves();
-            if ((object)ad is Model model) return model.ModelCurves();
+            if ((object)ad is Model.Model model) return model.ModelCurves();
             return ad.FallbackCurves();
         }
         private static IEnumerable<Curve2> PolygonCurves (this Polygon ad) => Measure.xb15c303dac678a1c((Solid)ad, true);

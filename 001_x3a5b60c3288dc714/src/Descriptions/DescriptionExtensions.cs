@@ -16,6 +16,9 @@ using Model;
 using Resources;
 using Topology;
 using Validation;
+using x0656fa0a0eba7c1b;
+using x1c1a378ce70ceca7;
+using xa8e7d3177ba649f6;
 
 namespace Descriptions
 {
@@ -145,7 +148,7 @@ namespace Descriptions
         private static List<SweptSurface> BuildSweptSurfaces(Section section, List<Sample> samples, double zoomFactor = 1.0)
         {
             var axis = SectionAxis(section, false);
-            var curves = SectionFaces(section, false).Select(p => (Curve2)p);
+            var curves = SectionFaces(section, false).Select(p => ((PathNode)p).Segment);
             var surfaces = new List<SweptSurface>();
             foreach (var curve in curves)
             {

@@ -14,6 +14,12 @@ namespace Geometry
 
         public double Z { get; set; }
 
+        public double Crz => X;
+
+        public double CSA => Y;
+
+        public double CSa => Z;
+
         public static Angle BasisX => new Angle { X = 1d };
 
         public static Angle BasisZ => new Angle { Z = 1d };
@@ -22,6 +28,8 @@ namespace Geometry
 
         public static Angle operator *(Angle vector, double factor) =>
             new Angle { X = vector.X * factor, Y = vector.Y * factor, Z = vector.Z * factor };
+
+        public static Angle operator /(Angle vector, double divisor) => vector * (1d / divisor);
 
         public static Angle operator +(Angle first, Angle second) =>
             new Angle { X = first.X + second.X, Y = first.Y + second.Y, Z = first.Z + second.Z };

@@ -9,6 +9,18 @@ namespace Geometry
 
         public Point2D End { get; set; }
 
+        public Point2D cOS
+        {
+            get => Start;
+            set => Start = value;
+        }
+
+        public Point2D cOs
+        {
+            get => End;
+            set => End = value;
+        }
+
         public Point2D GetStart() => Start;
 
         public Point2D GetEnd() => End;

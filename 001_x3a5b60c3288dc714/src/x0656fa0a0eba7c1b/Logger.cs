@@ -5,7 +5,7 @@ namespace x0656fa0a0eba7c1b
     /// <summary>
     /// Writes the framework's errors and warnings to the trace listeners.
     /// </summary>
-    public static class Logger
+    public static partial class Logger
     {
         public static void Error(string message) => Trace.TraceError(message);
 

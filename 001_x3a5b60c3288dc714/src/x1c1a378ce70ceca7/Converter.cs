@@ -119,6 +119,11 @@ namespace x1c1a378ce70ceca7
         /// The plan area of a box, in X and Y.
         /// </summary>
         public static double Area(BoundingBox box) => (box.Max.X - box.Min.X) * (box.Max.Y - box.Min.Y);
+
+        /// <summary>
+        /// The box round a curve, arcs taken through their tessellation.
+        /// </summary>
+        public static BoundingBox xd1e80a401000cd6f(Curve2 curve) => Bounds(CurveOps.Tessellate(new CompositePath { Segments = { curve } }, Tolerances.SmallTolerance, 100));
         #endregion
 
         #region Curves
@@ -357,6 +362,35 @@ namespace x1c1a378ce70ceca7
         }
 
         public static IEnumerable<Curve2> SubParts(CompositePath path) => GetCurves(path);
+
+        public static List<Curve2> xeff9640c8f3db6c6(CompositePath path) => GetCurves(path).ToList();
+
+        /// <summary>
+        /// The curve read at a parameter running from 0 at its start to span at its end, in
+        /// proportion to the distance along it and held to its ends: End is the height of that
+        /// point above the plane, Samples its rate of change per unit of parameter.
+        /// </summary>
+        public static CurveValue Evaluate(Curve2 curve, double parameter, double span, Plane2 plane, double tolerance)
+        {
+            var points = CurveOps.Tessellate(new CompositePath { Segments = { curve } }, tolerance, 100).Points;
+            var normal = Unit(plane.CrZ);
+            double total = GetSegments(new Polyline { Points = points }).Sum(GetLength);
+            double along = Math.Clamp(parameter / span, 0d, 1d) * total;
+            for (int i = 1; i < points.Count; i++)
+            {
+                var step = points[i] - points[i - 1];
+                double stepLength = Length(step);
+                if (along > stepLength && i < points.Count - 1)
+                {
+                    along -= stepLength;
+                    continue;
+                }
+                double t = stepLength > 0d ? Math.Min(along / stepLength, 1d) : 0d;
+                double rate = stepLength > 0d ? Dot(step, normal) / stepLength * total / span : 0d;
+                return new CurveValue { End = Dot(points[i - 1] + step * t - plane.Cry, normal), Samples = new[] { rate } };
+            }
+            return new CurveValue { End = points.Count > 0 ? Dot(points[0] - plane.Cry, normal) : 0d, Samples = new[] { 0d } };
+        }
 
         public static bool IsClosed(Polyline polyline, double tolerance) =>
             polyline.Points.Count > 2 && AreEqual(polyline.Points[0], polyline.Points[polyline.Points.Count - 1], tolerance);

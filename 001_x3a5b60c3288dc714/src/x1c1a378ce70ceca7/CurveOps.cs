@@ -27,6 +27,12 @@ namespace x1c1a378ce70ceca7
 
         public static Point2D Move(Point2D point, Angle vector) => point + vector;
 
+        public static Curve2 Move(Curve2 curve, Angle vector) => Map(curve, p => p + vector);
+
+        public static Point2D xd2d68041b53daa75(Point2D point, Matrix4 transform) => Transform(point, transform);
+
+        public static Curve2 x4534914456e9a109(Curve2 curve, Matrix4 transform) => Map(curve, p => Transform(p, transform));
+
         public static Point2D Transform(Point2D point, Matrix4 transform)
         {
             var m = transform.Values;

@@ -62,10 +62,29 @@ namespace x1c1a378ce70ceca7
             return overlaps;
         }
 
+        /// <summary>
+        /// The curves joined into paths: each path is a chain of curves end to start, turned round
+        /// where that makes them connect (see CurveOps.Join), and every curve is in one path.
+        /// </summary>
+        public static List<CompositePath> xa3545ff1f15bad0e(List<Curve2> curves, double tolerance)
+        {
+            var paths = new List<CompositePath>();
+            var pending = curves.ToList();
+            while (pending.Count > 0)
+            {
+                var joined = CurveOps.Join(new CompositePath { Segments = pending }, tolerance).Segments;
+                int count = 1;
+                while (count < joined.Count && Converter.AreEqual(joined[count - 1].GetEndPoint(), joined[count].GetStartPoint(), tolerance)) count++;
+                paths.Add(new CompositePath { Segments = joined.Take(count).ToList() });
+                pending = joined.Skip(count).ToList();
+            }
+            return paths;
+        }
+
         private static List<Point2D> OpenRing(Polyline polyline, double tolerance) =>
             Converter.IsClosed(polyline, tolerance) ? polyline.Points.Take(polyline.Points.Count - 1).ToList() : polyline.Points.ToList();
 
-        private static double AreaOf(Polyline ring)
+        internal static double AreaOf(Polyline ring)
         {
             var sum = new Angle();
             for (int i = 0; i < ring.Points.Count; i++)

@@ -4,9 +4,9 @@ using Geometry;
 namespace xa8e7d3177ba649f6
 {
     /// <summary>
-    /// The outline of a part's cross-section, as curves (CUt).
+    /// The outline of a part's cross-section, as curves (CUt). Every profile can be described.
     /// </summary>
-    public class Profile
+    public class Profile : Describable
     {
         public List<Curve2> CUt { get; set; } = new List<Curve2>();
     }

@@ -18,5 +18,7 @@ namespace xdd93ef9b37ce4bb4
         public Point2D CSc => Origin;
 
         public Angle CSC => Converter.Unit(Converter.Cross(XAxis, YAxis));
+
+        public Angle ZAxis => CSC;
     }
 }

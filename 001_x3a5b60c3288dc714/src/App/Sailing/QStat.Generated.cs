@@ -526,6 +526,15 @@ namespace App.Sailing
             get => surcharge;
             set => surcharge = value;
         }
+
+        /// <summary>
+        /// The report shows the five figures before Rebate and Surcharge, in the order above.
+        /// </summary>
+        double ReportRecord.cUQ => Price;
+        double ReportRecord.cFj => Cost;
+        double ReportRecord.cUq => Discount;
+        double ReportRecord.cUR => Tax;
+        double ReportRecord.crZ => Total;
     }
 
     /// <summary>

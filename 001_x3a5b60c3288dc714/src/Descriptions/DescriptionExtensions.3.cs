@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using Data;
+using Dimensions;
+using Geometry;
+using x1c1a378ce70ceca7;
+
+namespace Descriptions
+{
+    public static partial class DescriptionExtensions
+    {
+        /// <summary>
+        /// Attaches data, when there is any, to every item and returns the same list.
+        /// </summary>
+        private static List<T> EnsureAttached<T>(List<T> items, object data)
+        {
+            if (data != null) items.ForEach(item => AttachedData.Attach(item, data));
+            return items;
+        }
+
+        /// <summary>
+        /// The vector from the section's start to its end, or with unit set, its direction.
+        /// </summary>
+        private static Angle SectionAxis(Section section, bool unit)
+        {
+            var axis = section.End.Position - section.Start.Position;
+            return unit ? CurveOps.Normalize(axis) : axis;
+        }
+
+        private static Angle x9390d6186e7bcfbd(Section ad, bool ae) => SectionAxis(ad, ae);
+
+        /// <summary>
+        /// Places a section's profile: profile X and Y go across the section at its start, profile
+        /// Z along its axis.
+        /// </summary>
+        private static Matrix4 x601b2a244706d168(Section ad)
+        {
+            var z = SectionAxis(ad, true);
+            var frame = Converter.Frame(ad.Start.Position, z);
+            Angle x = frame.XAxis, y = frame.YAxis;
+            var o = ad.Start.Position;
+            return new Matrix4 { Values = new[,] { { x.X, y.X, z.X, o.X }, { x.Y, y.Y, z.Y, o.Y }, { x.Z, y.Z, z.Z, o.Z }, { 0d, 0d, 0d, 1d } } };
+        }
+
+        private static bool x945b6d060bfe947d(object ad, string ae, string af) => Measure.IsMissing(ad, ae, af);
+
+        private static bool x1e8cb191e29c15f9(object ad, string ae, string af) => Measure.IsMissing(ad, ae, af);
+
+        /// <summary>
+        /// The area the facet's outline encloses.
+        /// </summary>
+        private static double FacetSize(PathNode ad) => PointSequence.AreaOf(CurveOps.Tessellate(new CompositePath { Segments = { ad.Segment } }, 1e-06, 100));
+
+        /// <summary>
+        /// Whether any of the measured values is other than zero.
+        /// </summary>
+        private static bool HasValues(BasicMeasurements m) => m.Value1 != 0d || m.Value2 != 0d || m.Value3 != 0d;
+
+        private static bool HasValues(ExtendedMeasurements m) => m.Value1 != 0d || m.Value2 != 0d || m.Value3 != 0d || m.Value4 != 0d;
+
+        private static bool HasValues(Measurements m) => m.Value1 != 0d || m.Value2 != 0d || m.Value3 != 0d || m.Value4 != 0d || m.Value5 != 0d || m.Value6 != 0d;
+    }
+}

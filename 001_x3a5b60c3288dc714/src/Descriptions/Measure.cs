@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using System.Linq;
+using Geometry;
+using x0656fa0a0eba7c1b;
+using x1c1a378ce70ceca7;
+using x9aff18613bf54c89;
+
+namespace Descriptions
+{
+    /// <summary>
+    /// Checks and measures for the described objects.
+    /// </summary>
+    public static class Measure
+    {
+        /// <summary>
+        /// True, after logging the two texts, when the value is null.
+        /// </summary>
+        public static bool IsMissing(object value, string name, string caller)
+        {
+            if (value != null) return false;
+            Logger.Fail(name + caller);
+            return true;
+        }
+
+        /// <summary>
+        /// The length of the section, from its start to its end.
+        /// </summary>
+        public static double xadc95605a1b30c73(Section section) => Converter.Distance(section.Start.Position, section.End.Position);
+
+        /// <summary>
+        /// The edges of the solid's outline in order; closed adds the edge from the last point back
+        /// to the first.
+        /// </summary>
+        public static IEnumerable<Curve2> xb15c303dac678a1c(Solid solid, bool closed)
+        {
+            var points = closed && solid.Points.Count > 0 ? solid.Points.Append(solid.Points[0]).ToList() : solid.Points;
+            return Converter.GetSegments(new Polyline { Points = points });
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Geometry
+{
+    /// <summary>
+    /// How a record is laid out; Default leaves it as given.
+    /// </summary>
+    public enum Orientation
+    {
+        Default
+    }
+}

@@ -1,0 +1,9 @@
+using Geometry;
+
+namespace Links
+{
+    /// <summary>
+    /// A link from the point Start to the point End.
+    /// </summary>
+    public record Link(Angle Start, Angle End) : Describable;
+}
