@@ -11,6 +11,10 @@ namespace x0656fa0a0eba7c1b
 
         public static void Warn(string message) => Trace.TraceWarning(message);
 
+        public static void LogError(string message) => Error(message);
+
+        public static void LogWarning(string message) => Warn(message);
+
         /// <summary>
         /// Logs a call that cannot go on, such as one given a null argument.
         /// </summary>

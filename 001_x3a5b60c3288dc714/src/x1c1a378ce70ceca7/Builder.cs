@@ -69,6 +69,12 @@ namespace x1c1a378ce70ceca7
         public static ArcData CreateArc(Context frame, double radius, double startAngle, double endAngle) =>
             new ArcData { Context = frame, Radius = radius, StartAngle = startAngle, EndAngle = endAngle };
 
+        /// <summary>
+        /// A frame at origin with the two axes scaled to length 1.
+        /// </summary>
+        public static Context CreateContext(Point2D origin, Angle xAxis, Angle yAxis) =>
+            new Context { Origin = origin, XAxis = Converter.Unit(xAxis), YAxis = Converter.Unit(yAxis) };
+
         public static CircleData CreateCircle(Point2D center, Angle normal, double radius) =>
             new CircleData { Center = center, Normal = normal, Radius = radius };
 

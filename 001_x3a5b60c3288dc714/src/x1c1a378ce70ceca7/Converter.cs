@@ -358,6 +358,40 @@ namespace x1c1a378ce70ceca7
 
         public static IEnumerable<Curve2> SubParts(CompositePath path) => GetCurves(path);
 
+        public static IEnumerable<Curve2> GetSegments(CompositePath path) => GetCurves(path);
+
+        /// <summary>
+        /// The area the points enclose, measured in their own plane; 0 when they enclose none.
+        /// </summary>
+        public static double GetArea(Polyline polyline, double tolerance)
+        {
+            var normal = GetNormal(polyline, tolerance);
+            if (normal == null) return 0d;
+            var points = polyline.Points;
+            double sum = 0d;
+            for (int i = 0; i < points.Count; i++)
+                sum += Dot(Cross(points[i].GetVectorData(), points[(i + 1) % points.Count].GetVectorData()), normal);
+            return Math.Abs(sum) / 2d;
+        }
+
+        /// <summary>
+        /// A clamped curve has as many knots as control points plus the degree plus one; two fewer
+        /// are stored, so the degree is the stored knot count less the control point count plus one.
+        /// </summary>
+        public static int GetDegree(PathData path) => path.Knots.Count - path.ControlPoints.Count + 1;
+
+        /// <summary>
+        /// A curve that cannot be built: fewer than two control points, a weight missing or left
+        /// over, a degree below 1 or not below the control point count, or knots that go down.
+        /// </summary>
+        public static bool IsUnsupported(PathData path)
+        {
+            int degree = GetDegree(path);
+            return path.ControlPoints.Count < 2 || path.Weights.Count != path.ControlPoints.Count
+                || degree < 1 || degree >= path.ControlPoints.Count
+                || path.Knots.Zip(path.Knots.Skip(1), (a, b) => b < a).Any(down => down);
+        }
+
         public static bool IsClosed(Polyline polyline, double tolerance) =>
             polyline.Points.Count > 2 && AreEqual(polyline.Points[0], polyline.Points[polyline.Points.Count - 1], tolerance);
 

@@ -15,6 +15,8 @@ namespace x1c1a378ce70ceca7
         #region Vectors and points
         public static Angle Normalize(Angle vector) => Converter.Unit(vector);
 
+        public static Angle ToUnitVector(Angle vector) => Normalize(vector);
+
         /// <summary>
         /// Turns a vector by angle radians about axis, counter-clockwise seen from the axis tip.
         /// </summary>
