@@ -9,6 +9,11 @@ namespace Geometry
 
         public Point2D End { get; set; }
 
+        /// <summary>
+        /// True for a segment taken from a model line without ends.
+        /// </summary>
+        public bool IsUnbound { get; set; }
+
         public Point2D GetStart() => Start;
 
         public Point2D GetEnd() => End;

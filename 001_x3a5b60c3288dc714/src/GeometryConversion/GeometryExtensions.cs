@@ -8,6 +8,7 @@ using x0656fa0a0eba7c1b;
 using x1c1a378ce70ceca7;
 using x48f48d1623759550;
 using xdd93ef9b37ce4bb4;
+using LineSegment = Geometry.LineSegment;
 
 namespace GeometryConversion;
 
