@@ -18,7 +18,7 @@ namespace LicenseWindows
 
         public ActivationDialog(LicenseManager manager, string buttonText, string closeText)
         {
-            RvuButtons = new Button { Content = buttonText, Command = new ToggleStateCommand() };
+            RvuButtons = new Button { Content = buttonText ?? string.Empty, Command = new ToggleStateCommand() };
             CLOSE = closeText;
         }
     }
