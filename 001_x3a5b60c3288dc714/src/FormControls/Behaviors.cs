@@ -10,6 +10,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using Resources;
+using x0656fa0a0eba7c1b;
 
 namespace FormControls
 {
@@ -218,8 +219,9 @@ namespace FormControls
             {
                 // Only checked, selectable leaves count. A checked parent category adds nothing
                 // itself. IsChecked == true also excludes null, the indeterminate state.
-                if (viewmo.IsChecked == true && viewmo.IsSelectable && !viewmo.Categories.Any())
-                    items.Add(viewmo.Tag);
+                if (viewmo.IsChecked == true && viewmo.IsSelectable && !viewmo.Child.Any())
+                    items.Add(viewmo.Value);
+                items.AddRange(new RecordSet(viewmo.Child).CollectRecords());
             }
             return items;
         }

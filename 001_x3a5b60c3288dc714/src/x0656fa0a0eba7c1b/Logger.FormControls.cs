@@ -1,0 +1,14 @@
+using System.Diagnostics;
+
+namespace x0656fa0a0eba7c1b
+{
+    /// <summary>
+    /// Writes the framework's log lines to the trace listeners.
+    /// </summary>
+    public static partial class Logger
+    {
+        public static void Log(string message) => Trace.WriteLine(message);
+
+        public static void WriteLine(string message) => Trace.WriteLine(message);
+    }
+}

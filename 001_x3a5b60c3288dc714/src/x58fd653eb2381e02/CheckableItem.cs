@@ -1,0 +1,10 @@
+namespace x58fd653eb2381e02
+{
+    /// <summary>
+    /// An item of a list whose checked entries can be moved or removed together.
+    /// </summary>
+    public class CheckableItem
+    {
+        public bool IsChecked { get; set; }
+    }
+}

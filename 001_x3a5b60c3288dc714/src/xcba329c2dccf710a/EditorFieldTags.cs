@@ -1,0 +1,50 @@
+using System.Collections;
+using System.Collections.Generic;
+using x0656fa0a0eba7c1b;
+
+namespace xcba329c2dccf710a
+{
+    /// <summary>
+    /// An editor that lists several choices.
+    /// </summary>
+    public class MultiValueEditorTag : FieldTag
+    {
+        public IEnumerable Choices { get; set; }
+
+        public string Text { get; set; }
+
+        public string Name { get; set; }
+    }
+
+    /// <summary>
+    /// A list of values, each shown in an editor that also takes the named fields.
+    /// </summary>
+    public class MultiValueTemplateTag : FieldTag
+    {
+        public string[] Fields { get; set; }
+
+        public string Name { get; set; }
+
+        public IEnumerable<object> List { get; set; }
+    }
+
+    /// <summary>
+    /// An editor of a single value.
+    /// </summary>
+    public class SingleValueEditorTag : FieldTag
+    {
+        public string Text { get; set; }
+
+        public string Name { get; set; }
+    }
+
+    /// <summary>
+    /// A list of values, each shown in a single value editor.
+    /// </summary>
+    public class SingleValueTemplateTag : FieldTag
+    {
+        public string Name { get; set; }
+
+        public IEnumerable<object> List { get; set; }
+    }
+}
