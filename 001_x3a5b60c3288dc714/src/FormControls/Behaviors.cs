@@ -184,7 +184,7 @@ namespace FormControls
                 validated = MatchesRule(textbox?.Text, ((TextFieldTag)textbox.Tag).AcceptedTypes);
 
                 if (!validated && !suppressmessage)
-                    MessageBox.Show("Invalid input in: " + textbox.Name + ", accepted types: ",
+                    MessageBox.Show("Invalid input in: " + textbox.Name + ", accepted types: " + ((TextFieldTag)textbox.Tag).AcceptedTypes,
                         "User Parameter Issue");
             }
             else if (textbox.Tag is NumericFieldTag)
