@@ -3,3 +3,5 @@
 global using BindingContext = Core.BindingContext;
 global using IIdentified = Core.IIdentified;
 global using IValueSet = Core.IValueSet;
+global using IDescribable = Core.IDescribable;
+global using IDetailed = Core.IDetailed;

@@ -1,10 +1,12 @@
+using System.Collections.Generic;
+
 #nullable disable
 namespace Telemetry
 {
   /// <summary>
   /// Client code plus optional detail, fixed at construction; detail may be null.
   /// </summary>
-  public class ClientInfo : ILabeled, IDetailed, BindingContext, IDescribable
+  public class ClientInfo : Labels.ILabeled, IDetailed, BindingContext, IDescribable
   {
     private readonly string code;
     private readonly string detail;
@@ -12,6 +14,10 @@ namespace Telemetry
     public virtual string Code => this.code;
 
     public virtual string Detail => this.detail;
+
+    public virtual string Label { get; set; }
+
+    public virtual HashSet<string> Labels { get; set; }
 
     public ClientInfo(string code, string detail = null)
     {
