@@ -1,7 +1,7 @@
 namespace Core
 {
     /// <summary>
-    /// Marks a record that can be described in text.
+    /// Marks a record that can be described.
     /// </summary>
     public interface IDescribable
     {

@@ -1,7 +1,7 @@
 namespace Core
 {
     /// <summary>
-    /// Marks a record that carries detail beyond its name.
+    /// Marks a record that carries detail beside its main values.
     /// </summary>
     public interface IDetailed
     {

@@ -48,7 +48,7 @@ namespace Descriptions
         /// <summary>
         /// The area the facet's outline encloses.
         /// </summary>
-        private static double FacetSize(PathNode ad) => PointSequence.AreaOf(CurveOps.Tessellate(new CompositePath { Segments = { ad.Segment } }, 1e-06, 100));
+        private static double FacetSize(PathNode ad) => Converter.GetArea(CurveOps.Tessellate(new CompositePath { Segments = { ad.Segment } }, 1e-06, 100), 1e-06);
 
         /// <summary>
         /// Whether any of the measured values is other than zero.

@@ -84,7 +84,7 @@ namespace x1c1a378ce70ceca7
         private static List<Point2D> OpenRing(Polyline polyline, double tolerance) =>
             Converter.IsClosed(polyline, tolerance) ? polyline.Points.Take(polyline.Points.Count - 1).ToList() : polyline.Points.ToList();
 
-        internal static double AreaOf(Polyline ring)
+        private static double AreaOf(Polyline ring)
         {
             var sum = new Angle();
             for (int i = 0; i < ring.Points.Count; i++)

@@ -1,0 +1,9 @@
+namespace Services2
+{
+    /// <summary>
+    /// The input a service registry evaluates.
+    /// </summary>
+    public interface ey
+    {
+    }
+}
