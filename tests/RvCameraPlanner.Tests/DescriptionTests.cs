@@ -46,6 +46,8 @@ public class DescriptionTests
         L(P(0, 0), P(2 * size, 0)), L(P(0, size), P(2 * size, size)), L(P(2 * size, 0), P(2 * size, size)), L(P(0, size), P(0, 0))
     };
 
+    private static Curve2 Shifted(Curve2 curve, double x) => x1c1a378ce70ceca7.CurveOps.Move(curve, new Angle { X = x });
+
     private static Section Column(List<Curve2> profile) =>
         new Section { Start = V(1, 2), End = V(1, 2, 5), cLy = new Wrapper { cKf = new Profile { CUt = profile } } };
 
@@ -162,15 +164,13 @@ public class DescriptionTests
     [Fact]
     public void SmallestFacet_TakesTheFaceOfLeastArea()
     {
-        var section = Column(Rectangle(2d).Concat(Rectangle().Select(c => CurveOpsMove(c, 10))).ToList());
+        var section = Column(Rectangle(2d).Concat(Rectangle().Select(c => Shifted(c, 10))).ToList());
 
         var smallest = (PathNode)section.SmallestFacet();
 
         Assert.True(smallest.Segment.GetStartPoint().X > 10);
         Assert.Equal(2, ((GeometryGroup)section.SmallestFacet(false)).Children.Count);
     }
-
-    private static Curve2 CurveOpsMove(Curve2 curve, double x) => x1c1a378ce70ceca7.CurveOps.Move(curve, new Angle { X = x });
 
     [Fact]
     public void DivideSection_GivesCountPlusOnePointsBetweenTheOffsets()
