@@ -9,6 +9,23 @@ namespace Geometry
 
         public Point2D End { get; set; }
 
+        /// <summary>
+        /// True for a segment taken from a model line without ends.
+        /// </summary>
+        public bool IsUnbound { get; set; }
+
+        public Point2D cOS
+        {
+            get => Start;
+            set => Start = value;
+        }
+
+        public Point2D cOs
+        {
+            get => End;
+            set => End = value;
+        }
+
         public Point2D GetStart() => Start;
 
         public Point2D GetEnd() => End;
