@@ -24,4 +24,9 @@ public static class GeometryConverter
     public static Angle ToVectorData(XYZ v) => new() { X = v.X, Y = v.Y, Z = v.Z };
 
     public static XYZ ToXyz(Angle v) => new(v.X, v.Y, v.Z);
+
+    /// <summary>
+    /// The point on the plan: its X and Y, at height 0.
+    /// </summary>
+    public static Point2D ToPoint(Point2D p) => new() { X = p.X, Y = p.Y };
 }

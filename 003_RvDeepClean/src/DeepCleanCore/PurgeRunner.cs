@@ -820,7 +820,7 @@ namespace DeepCleanCore
          var patternIdsInUse = new HashSet<int>();
 
          // gather a list of all used category styles throughout the model
-         Categories docCategories = doc.Settings.Categories;
+         Autodesk.Revit.DB.Categories docCategories = doc.Settings.Categories;
          foreach( Category cat in docCategories )
          {
             GetSubCatElements( cat, patternIdsInUse );

@@ -42,6 +42,7 @@ namespace DeepCleanCore
     using GeometryTools;
     using GeometryTypes;
     using FilterCriterion = Geometry.Point2D;
+    using GeometryConverter = GeometryConversion.GeometryConverter;
 
     /// <summary>
     /// Collects the 2D curve points and text that each chosen element draws in one view. Results

@@ -2,14 +2,6 @@ namespace GeometryTools
 {
     using Geometry;
 
-    public static class GeometryConverter
-    {
-        /// <summary>
-        /// The point on the plan: its X and Y, at height 0.
-        /// </summary>
-        public static Point2D ToPoint(Point2D point) => new Point2D { X = point.X, Y = point.Y };
-    }
-
     public static class BoundsExtensions
     {
         /// <summary>
