@@ -9,7 +9,7 @@ using RvDeepClean;
 using RvDeepClean.ViewModels;
 using Xunit;
 
-// The purge keeps its state in statics (the running model, the failure tracker, the add-in's session).
+// The purge keeps its state in statics (the running model, the failure tracker, the add-in's context).
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace RvDeepClean.Tests

@@ -26,8 +26,8 @@ namespace RvDeepClean.Models
     }
 
     /// <summary>
-    /// The add-in's session: the licence state and the Revit objects it keeps are those of
-    /// LicenseManager, read and written here under the names the add-in uses.
+    /// The add-in's state while Revit runs: the licence state and the Revit objects it keeps are
+    /// those of LicenseManager, read and written here under the names the add-in uses.
     /// </summary>
     public class PluginContext : LicenseManager
     {
