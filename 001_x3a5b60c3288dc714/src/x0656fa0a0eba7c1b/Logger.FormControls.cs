@@ -10,5 +10,7 @@ namespace x0656fa0a0eba7c1b
         public static void Log(string message) => Trace.WriteLine(message);
 
         public static void WriteLine(string message) => Trace.WriteLine(message);
+
+        public static void Write(string message) => Trace.WriteLine(message);
     }
 }

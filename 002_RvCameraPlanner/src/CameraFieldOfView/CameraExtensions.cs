@@ -7,6 +7,8 @@ using Autodesk.Revit.UI;
 using RvCameraPlanner;
 using RvCameraPlanner.Objects;
 using RvCameraPlanner.WPF.DataModels;
+using FramePoint = Geometry.Point2D;
+using ViewExportContext = RvCameraPlanner.Views.ViewRenderExporter;
 
 namespace CameraFieldOfView;
 
@@ -25,7 +27,7 @@ public static class CameraExtensions
 
     public static ForgeTypeId GetProjectLengthUnit()
     {
-        FormatOptions formatOptions = App.Session.ActiveDocument.GetUnits().GetFormatOptions(SpecTypeId.Length);
+        FormatOptions formatOptions = RvCameraPlanner.App.Session.ActiveDocument.GetUnits().GetFormatOptions(SpecTypeId.Length);
         // The unit follows the active document's length format, so results change if the user
         // edits project units.
         ForgeTypeId unitId = formatOptions.GetUnitTypeId();
@@ -89,7 +91,7 @@ public static class CameraExtensions
 
         // Filters come from the active document, not from the document the settings were read
         // from.
-        var filters = CameraExtensions.GetParameterFilters(App.Session.ActiveDocument);
+        var filters = CameraExtensions.GetParameterFilters(RvCameraPlanner.App.Session.ActiveDocument);
 
         foreach (var card in settings.CameraConfigCards)
         {
@@ -138,7 +140,7 @@ public static class CameraExtensions
 
         if (settings.CameraElevationMode == RvCameraPlanner.Enums.CameraElevationMode.OffsetFromViewLevel)
         {
-            var activeView = ActiveViewProvider.GetActiveView(App.Session.ActiveDocument);
+            var activeView = ActiveViewProvider.GetActiveView(RvCameraPlanner.App.Session.ActiveDocument);
             // Only plan views have a generating level; in other views level stays null and the
             // method falls back to the location Z.
             if (activeView is ViewPlan viewPlan)

@@ -1,6 +1,17 @@
 using RvCameraPlanner.WPF.DataModels;
 using System;
 using System.Collections.Generic;
+using CameraSource = Geometry.Arcs.Arc2;
+using CameraEntry = Geometry.Polyline;
+using CoverageShape = Geometry.CompositePath;
+using Line2 = Geometry.LineSegment;
+using CurveBase = Geometry.Curve2;
+using Arc = Geometry.ArcData;
+using CurveFactory = x1c1a378ce70ceca7.Builder;
+using CurveBuilder = x1c1a378ce70ceca7.CurveOps;
+using CurveExtensions = x1c1a378ce70ceca7.Converter;
+using CurveApproximator = Geometry.Contours.ArcConversions;
+using TraceLog = x0656fa0a0eba7c1b.Logger;
 
 namespace CameraFieldOfView
 {

@@ -3,6 +3,7 @@ using RvCameraPlanner.Views;
 using RvCameraPlanner.WPF.DataModels;
 using System;
 using System.Linq;
+using ParameterLookup = CameraFieldOfView.ActiveViewProvider;
 
 namespace CameraFieldOfView
 {

@@ -18,6 +18,20 @@ using Line = Autodesk.Revit.DB.Line;
 using View = Autodesk.Revit.DB.View;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
+using CameraSource = Geometry.Arcs.Arc2;
+using CameraEntry = Geometry.Polyline;
+using CoverageShape = Geometry.CompositePath;
+using Line2 = Geometry.LineSegment;
+using CurveBase = Geometry.Curve2;
+using Point = Geometry.Point2D;
+using Plane2D = Geometry.Plane2;
+using CurveFactory = x1c1a378ce70ceca7.Builder;
+using CurveBuilder = x1c1a378ce70ceca7.CurveOps;
+using CurveExtensions = x1c1a378ce70ceca7.Converter;
+using CurveAnalysis = x1c1a378ce70ceca7.CurveAnalysis;
+using VisibilityCalculator = Geometry.Contours.ContourBuilder;
+using TraceLog = x0656fa0a0eba7c1b.Logger;
+using ResultsWindow = LicenseWindows.ResultWindow;
 
 namespace CameraFieldOfView
 {
@@ -786,7 +800,7 @@ namespace CameraFieldOfView
             // both caches for the key are dropped, so footprints are rebuilt from fresh geometry.
             if (solidCache.TryGetValue(cacheKey, out List<Solid> cachedSolids))
             { if (AreSolidsValid(cachedSolids)) return cachedSolids; solidCache.Remove(cacheKey); footprintCache.Remove(cacheKey); }
-            var solids = ElementGeometryHelper.GetSolids(element, new Options(), null);
+            var solids = ElementGeometryHelper.GetSolids(element, new Autodesk.Revit.DB.Options(), null);
             var transform = linkInstance?.GetTotalTransform() ?? Transform.Identity;
             if (!transform.IsIdentity) solids = solids.Select(g => SolidUtils.CreateTransformed(g, transform)).ToList();
             // An empty result is not cached, so it is recomputed on every call.

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
+using CategoryIdConverter = CameraFieldOfView.ElementGeometryHelper;
 
 namespace CameraSelection;
 

@@ -8,6 +8,7 @@ using RelayCommands;
 using Resources;
 using RvCameraPlanner.WPF.DataModels;
 using x2b6cd9a69e21460b;
+using CategoryViewModel = RvCameraPlanner.WPF.ViewModels.CategoryViewModel;
 
 namespace Dialogs
 {

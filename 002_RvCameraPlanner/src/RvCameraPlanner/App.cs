@@ -22,6 +22,7 @@ namespace RvCameraPlanner
         /// Created in OnStartup before any button exists.
         /// </summary>
         public static RequestHandler Runtime;
+        public static readonly WPF.Views.WindowStateHelper WindowStateHelper = new WPF.Views.WindowStateHelper();
 
         public Result OnStartup(UIControlledApplication application)
         {

@@ -43,12 +43,12 @@ namespace RvCameraPlanner
 
                 // Validation runs only when the cached status is not already accepted, so a prior
                 // result is reused across commands.
-                if (App.Session.LicenseStatus != LicCheckResult.Valid && App.Session.LicenseStatus != LicCheckResult.InvalidFromTheForum)
+                if (App.Session.LicenseStatus != LicCheckResult.ValidLicence && App.Session.LicenseStatus != LicCheckResult.ValidTrial)
                     App.Session.ValidateLicense();
 
                 // The status is re-read after validation. A rejected licence cancels the command
                 // rather than failing it.
-                if (App.Session.LicenseStatus != LicCheckResult.Valid && App.Session.LicenseStatus != LicCheckResult.InvalidFromTheForum)
+                if (App.Session.LicenseStatus != LicCheckResult.ValidLicence && App.Session.LicenseStatus != LicCheckResult.ValidTrial)
                     return Result.Cancelled;
 
                 var uidoc = uiapp?.ActiveUIDocument;

@@ -39,10 +39,10 @@ namespace RvCameraPlanner
 
                 // Validates only when the cached status is not already accepted. The check after
                 // it re-reads the result.
-                if (App.Session.LicenseStatus != LicCheckResult.Valid && App.Session.LicenseStatus != LicCheckResult.InvalidFromTheForum)
+                if (App.Session.LicenseStatus != LicCheckResult.ValidLicence && App.Session.LicenseStatus != LicCheckResult.ValidTrial)
                     App.Session.ValidateLicense();
 
-                if (App.Session.LicenseStatus != LicCheckResult.Valid && App.Session.LicenseStatus != LicCheckResult.InvalidFromTheForum)
+                if (App.Session.LicenseStatus != LicCheckResult.ValidLicence && App.Session.LicenseStatus != LicCheckResult.ValidTrial)
                     return Result.Cancelled;
 
                 var uidoc = uiapp?.ActiveUIDocument;

@@ -37,9 +37,9 @@ namespace RvCameraPlanner
                 }
                 // The cached status is reused. Validation runs only when it is not already
                 // accepted.
-                if (App.Session.LicenseStatus != LicCheckResult.Valid && App.Session.LicenseStatus != LicCheckResult.InvalidFromTheForum)
+                if (App.Session.LicenseStatus != LicCheckResult.ValidLicence && App.Session.LicenseStatus != LicCheckResult.ValidTrial)
                     App.Session.ValidateLicense();
-                if (App.Session.LicenseStatus != LicCheckResult.Valid && App.Session.LicenseStatus != LicCheckResult.InvalidFromTheForum)
+                if (App.Session.LicenseStatus != LicCheckResult.ValidLicence && App.Session.LicenseStatus != LicCheckResult.ValidTrial)
                     return Result.Cancelled;
 
                 //  get UI document

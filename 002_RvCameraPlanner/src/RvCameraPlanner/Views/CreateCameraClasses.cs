@@ -6,6 +6,9 @@ using RvCameraPlanner.WPF.Views;
 using RvCameraPlanner.WPF.Views.Settings;
 using System;
 using System.Collections.Generic;
+using CameraSource = Geometry.Arcs.Arc2;
+using CameraEntry = Geometry.Polyline;
+using CoverageShape = Geometry.CompositePath;
 
 namespace RvCameraPlanner.Views
 {

@@ -16,6 +16,8 @@ using System.Security.Policy;
 using System.Windows;
 using System.Windows.Controls;
 using CameraFieldOfView;
+using Bounds2D = Geometry.BoundingBox;
+using ElementMetadata = Geometry.BoundingBox;
 
 namespace RvCameraPlanner.Views
 {

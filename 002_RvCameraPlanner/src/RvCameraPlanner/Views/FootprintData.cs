@@ -1,5 +1,6 @@
 using Autodesk.Revit.DB;
 using System.Collections.Generic;
+using CameraEntry = Geometry.Polyline;
 
 namespace RvCameraPlanner.Views
 {
