@@ -756,7 +756,7 @@ namespace CameraFieldOfView
                     if (boundingBox == null) continue;
                     if (linkTransform != null && !linkTransform.IsIdentity)
                     {
-                        boundingBox = new BoundingBoxXYZ { Min = linkTransform.OfPoint(boundingBox.Min), Max = linkTransform.OfPoint(boundingBox.Max) };
+                        boundingBox = ElementGeometryHelper.Transformed(boundingBox, linkTransform);
                     }
                     var metadata = VectorConverter.ToMetadata(boundingBox);
                     if (metadata == null) continue;
