@@ -3,7 +3,12 @@ namespace Autodesk.Revit.DB
 {
     public class ViewPlan : View
     {
-        public ViewPlan() { ViewType = ViewType.FloorPlan; }
+        /// <summary>A plan shows one phase; none until the host or a test sets it.</summary>
+        public ViewPlan()
+        {
+            ViewType = ViewType.FloorPlan;
+            AddParameter(BuiltInParameter.VIEW_PHASE, StorageType.ElementId, ElementId.InvalidElementId);
+        }
 
         /// <summary>The level the plan cuts (set up by the host or a test).</summary>
         public Level GenLevel { get; set; }
