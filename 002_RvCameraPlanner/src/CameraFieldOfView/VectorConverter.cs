@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Geometry;
+using GeometryConversion;
 using x1c1a378ce70ceca7;
 using Line = Autodesk.Revit.DB.Line;
 using LineSegment = Geometry.LineSegment;
@@ -14,29 +15,24 @@ namespace CameraFieldOfView
     /// </summary>
     public static class VectorConverter
     {
-        public static Point2D ToPoint(XYZ point) => Builder.CreatePoint(Metres(point.X), Metres(point.Y), Metres(point.Z));
+        public static Point2D ToPoint(XYZ point) => GeometryConverter.ToPointData(point);
 
         public static Point2D ToFramePoint(XYZ point) => ToPoint(point);
 
-        /// <summary>
-        /// Directions keep their components; only positions change unit.
-        /// </summary>
-        public static Angle ToFrameVector(XYZ vector) => new Angle { X = vector.X, Y = vector.Y, Z = vector.Z };
+        public static Angle ToFrameVector(XYZ vector) => GeometryConverter.ToVectorData(vector);
 
-        public static XYZ ToRevit(Point2D point) => new XYZ(Feet(point.X), Feet(point.Y), Feet(point.Z));
+        public static XYZ ToRevit(Point2D point) => GeometryConverter.ToXyz(point);
 
-        public static Line ToRevit(LineSegment line) => Line.CreateBound(ToRevit(line.Start), ToRevit(line.End));
+        public static Line ToRevit(LineSegment line) => line.ToLine();
 
         /// <summary>
-        /// Lines and arcs become one model curve each; polylines and paths one per part.
+        /// One model curve for a line or an arc; one per part for a polyline or a path.
         /// </summary>
         public static IEnumerable<Curve> ToRevitCurves(Curve2 curve) => curve switch
         {
-            LineSegment line => new Curve[] { ToRevit(line) },
-            ArcData arc => new Curve[] { Arc.Create(ToRevit(arc.GetStartPoint()), ToRevit(arc.GetEndPoint()), ToRevit(arc.PointAt(arc.StartAngle + arc.Sweep / 2d))) },
-            Polyline polyline => Converter.SubParts(polyline).SelectMany(ToRevitCurves),
-            CompositePath path => Converter.SubParts(path).SelectMany(ToRevitCurves),
-            _ => Enumerable.Empty<Curve>()
+            Polyline polyline => Converter.SubParts(polyline).Select(GeometryExtensions.ToLine),
+            CompositePath path => Converter.SubParts(path).Select(GeometryExtensions.ToRevitCurve),
+            _ => new[] { curve.ToRevitCurve() }
         };
 
         /// <summary>
@@ -44,10 +40,6 @@ namespace CameraFieldOfView
         /// </summary>
         public static BoundingBox ToMetadata(BoundingBoxXYZ boundingBox) =>
             boundingBox == null ? null : new BoundingBox { Min = ToPoint(boundingBox.Min), Max = ToPoint(boundingBox.Max) };
-
-        private static double Metres(double feet) => UnitUtils.ConvertFromInternalUnits(feet, UnitTypeId.Meters);
-
-        private static double Feet(double metres) => UnitUtils.ConvertToInternalUnits(metres, UnitTypeId.Meters);
     }
 
     public static class BoundsConverter
