@@ -1,31 +1,20 @@
+using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Input;
+using System.Windows.Media;
 
 namespace GardaTra.Controls
 {
-    /// <summary>
-    /// A button drawn faint until the mouse is over it, for small row actions that should not
-    /// draw the eye.
-    /// </summary>
-    public class HoverButton : Button
+  /// <summary>
+  /// A flat button that shows its border only while the mouse is over it.
+  /// </summary>
+  public class HoverButton : Button
+  {
+    public HoverButton()
     {
-        private const double RestingOpacity = 0.5;
-
-        public HoverButton()
-        {
-            Opacity = RestingOpacity;
-        }
-
-        protected override void OnMouseEnter(MouseEventArgs e)
-        {
-            base.OnMouseEnter(e);
-            Opacity = 1d;
-        }
-
-        protected override void OnMouseLeave(MouseEventArgs e)
-        {
-            base.OnMouseLeave(e);
-            Opacity = RestingOpacity;
-        }
+      Background = Brushes.Transparent;
+      BorderThickness = new Thickness(0);
+      MouseEnter += (sender, e) => BorderThickness = new Thickness(1);
+      MouseLeave += (sender, e) => BorderThickness = new Thickness(0);
     }
+  }
 }
