@@ -19,7 +19,7 @@ using LineSegment = Geometry.LineSegment;
 namespace RvCameraPlanner.Tests;
 
 /// <summary>
-/// The settings are kept per document in statics, and so is the session, so these tests share
+/// The settings are kept per document in statics, and so is App.Session, so these tests share
 /// one collection and run one after another.
 /// </summary>
 [Collection("Camera settings")]

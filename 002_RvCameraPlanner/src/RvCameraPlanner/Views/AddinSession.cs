@@ -26,12 +26,12 @@ namespace RvCameraPlanner.Views
             : base(new string(assemblyName.Where(char.IsDigit).ToArray()), assemblyName, assemblyVersion, band, key, frm)
         {
             AssemblyDirectory = assemblyDirectory;
-            Manager = new SessionManager(this);
+            Manager = new AddinManager(this);
             ErrorHandler = new ErrorHandler(this);
         }
 
         public string AssemblyDirectory { get; }
-        public SessionManager Manager { get; }
+        public AddinManager Manager { get; }
         public ErrorHandler ErrorHandler { get; }
         public Dictionary<string, string> Configuration { get; set; }
 
@@ -54,11 +54,11 @@ namespace RvCameraPlanner.Views
     /// <summary>
     /// Starts and ends the add-in within Revit.
     /// </summary>
-    public class SessionManager
+    public class AddinManager
     {
         private readonly AddinSession session;
 
-        public SessionManager(AddinSession session)
+        public AddinManager(AddinSession session)
         {
             this.session = session;
         }
@@ -84,7 +84,7 @@ namespace RvCameraPlanner.Views
         }
 
         /// <summary>
-        /// The panel on the add-in's own ribbon tab, named by the band given to the session; the
+        /// The panel on the add-in's own ribbon tab, named by the band the add-in was built with; the
         /// tab and the panel are made when they do not exist yet (Revit refuses a second tab of
         /// the same name).
         /// </summary>

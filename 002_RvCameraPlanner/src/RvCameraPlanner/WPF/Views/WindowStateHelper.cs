@@ -4,7 +4,7 @@ using System.Windows;
 namespace RvCameraPlanner.WPF.Views
 {
     /// <summary>
-    /// Keeps where each window was, by the window's id, in the session's window tokens.
+    /// Keeps where each window was, by the window's id, in the licence manager's window tokens.
     /// </summary>
     public class WindowStateHelper
     {
