@@ -45,6 +45,6 @@ static void Report(string step, Func<Result> run)
     catch (Exception e)
     {
         Exception inner = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
-        Console.WriteLine(step + ": " + inner.GetType().Name + ": " + inner.Message);
+        Console.WriteLine(step + ": " + inner.GetType().Name + ": " + inner.Message.Trim());
     }
 }
