@@ -56,7 +56,7 @@ namespace x1c1a378ce70ceca7
             result = RemoveDuplicates(result, tolerance);
             if (result.Count < 3) return overlaps;
             var piece = new Polyline { Points = result };
-            if (AreaOf(piece) <= areaTolerance) return overlaps;
+            if (Converter.GetArea(piece, tolerance) <= areaTolerance) return overlaps;
             piece.Points.Add(result[0]);
             overlaps.Add(piece);
             return overlaps;
@@ -83,13 +83,5 @@ namespace x1c1a378ce70ceca7
 
         private static List<Point2D> OpenRing(Polyline polyline, double tolerance) =>
             Converter.IsClosed(polyline, tolerance) ? polyline.Points.Take(polyline.Points.Count - 1).ToList() : polyline.Points.ToList();
-
-        private static double AreaOf(Polyline ring)
-        {
-            var sum = new Angle();
-            for (int i = 0; i < ring.Points.Count; i++)
-                sum += Converter.Cross(ring.Points[i].GetVectorData(), ring.Points[(i + 1) % ring.Points.Count].GetVectorData());
-            return Converter.Length(sum) / 2d;
-        }
     }
 }
