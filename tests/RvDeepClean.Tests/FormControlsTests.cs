@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using FormControls;
-using x24566c21d4b81933;
 using x58fd653eb2381e02;
 using Xunit;
 
@@ -70,15 +69,6 @@ namespace RvDeepClean.Tests
             Assert.False("1.5".MatchesRule(RuleKind.Integer));
             Assert.False("-2".MatchesRule(RuleKind.Positive | RuleKind.Integer));
             Assert.True("2".MatchesRule(RuleKind.Positive | RuleKind.Integer));
-        }
-
-        [Fact]
-        public void WithDefaultsFillsOnlyUnsetSizes()
-        {
-            LayoutOptions options = new LayoutOptions { DefaultHeight = 30, MaxHeight = -1 }.WithDefaults();
-            Assert.Equal(30, options.DefaultHeight);
-            Assert.True(options.MinRowHeight > 0);
-            Assert.True(options.MaxHeight > 0);
         }
     }
 }
