@@ -130,7 +130,7 @@ namespace FormControls
             var list = listbox.Tag as Type;
             if (list == null)
                 return null;
-            // Builds a typed List<T> at runtime. Add throws if a record's Tag is not assignable to
+            // Builds a typed List<T> at runtime. Add throws if a record's Value is not assignable to
             // that type.
             var outputlist = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(list));
             foreach (object item in CollectRecords(listbox.DataContext as RecordSet))
