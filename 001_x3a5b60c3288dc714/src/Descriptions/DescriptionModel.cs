@@ -73,6 +73,9 @@ namespace Descriptions
         public Curve2 Path { get; set; }
     }
 
+    /// <summary>
+    /// The kind of a measured value, which names it in a description.
+    /// </summary>
     public enum ShapeKind
     {
         wz,
