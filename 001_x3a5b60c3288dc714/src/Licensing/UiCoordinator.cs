@@ -1,15 +1,12 @@
 namespace Licensing
 {
     /// <summary>
-    /// The licence manager's link to its windows; it keeps the manager it was built for.
+    /// The licence manager's link to its windows; the manager builds it with itself.
     /// </summary>
     public class UiCoordinator
     {
-        private readonly LicenseManager manager;
-
         public UiCoordinator(LicenseManager manager)
         {
-            this.manager = manager;
         }
     }
 }
