@@ -24,13 +24,9 @@ namespace Autodesk.Revit.DB
         internal override XYZ PointAt(double angle) => Center + (XDirection * Math.Cos(angle) + YDirection * Math.Sin(angle)) * Radius;
         /// <summary>One piece per 5 degrees of sweep.</summary>
         internal override int Pieces => Math.Max(2, (int)Math.Ceiling((GetEndParameter(1) - GetEndParameter(0)) / (Math.PI / 36)));
-        public override double Length => Radius * (GetEndParameter(1) - GetEndParameter(0));
 
         public static Arc Create(Plane plane, double radius, double startAngle, double endAngle) =>
             new Arc(plane.Origin, radius, plane.XVec, plane.YVec, startAngle, endAngle);
-
-        public static Arc Create(XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis) =>
-            new Arc(center, radius, xAxis, yAxis, startAngle, endAngle);
 
         /// <summary>The arc from end0 to end1 that passes through pointOnArc.</summary>
         public static Arc Create(XYZ end0, XYZ end1, XYZ pointOnArc)
@@ -66,7 +62,6 @@ namespace Autodesk.Revit.DB
         public double RadiusY { get; }
         public XYZ XDirection { get; }
         public XYZ YDirection { get; }
-        public XYZ Normal => XDirection.CrossProduct(YDirection).Normalize();
 
         internal override XYZ PointAt(double angle) => Center + XDirection * (RadiusX * Math.Cos(angle)) + YDirection * (RadiusY * Math.Sin(angle));
         internal override int Pieces => Math.Max(2, (int)Math.Ceiling((GetEndParameter(1) - GetEndParameter(0)) / (Math.PI / 36)));

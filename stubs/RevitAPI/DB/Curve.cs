@@ -37,24 +37,10 @@ namespace Autodesk.Revit.DB
             return PointAt(GetEndParameter(index));
         }
 
-        public XYZ Evaluate(double parameter, bool normalized) =>
-            PointAt(normalized ? startParameter + parameter * (endParameter - startParameter) : parameter);
-
         public virtual IList<XYZ> Tessellate()
         {
-            if (double.IsInfinity(startParameter) || double.IsInfinity(endParameter)) throw new InvalidOperationException("An unbound line cannot be tessellated.");
             int n = Math.Max(1, Pieces);
             return Enumerable.Range(0, n + 1).Select(i => PointAt(startParameter + (endParameter - startParameter) * i / n)).ToList();
-        }
-
-        /// <summary>Measured along a fine tessellation; lines and arcs give their exact length.</summary>
-        public virtual double Length
-        {
-            get
-            {
-                var points = Tessellate();
-                return Enumerable.Range(1, points.Count - 1).Sum(i => points[i - 1].DistanceTo(points[i]));
-            }
         }
 
         public abstract Curve CreateTransformed(Transform transform);

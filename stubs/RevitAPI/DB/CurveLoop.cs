@@ -32,8 +32,6 @@ namespace Autodesk.Revit.DB
 
         public bool IsOpen() => curves.Count == 0 || curves[curves.Count - 1].GetEndPoint(1).DistanceTo(curves[0].GetEndPoint(0)) > JoinTolerance;
 
-        public double GetExactLength() => curves.Sum(c => c.Length);
-
         /// <summary>True when the loop winds counterclockwise seen from the tip of the normal.</summary>
         public bool IsCounterclockwise(XYZ normal) => Polygon.Normal(Points()).DotProduct(normal) > 0;
 

@@ -74,12 +74,12 @@ namespace Autodesk.Revit.DB
             foreach (var viewId in viewIds)
             {
                 if (context.IsCanceled()) break;
-                var view = document.GetElement(viewId) as View ?? throw new ArgumentException("The id does not name a view.");
+                if (!(document.GetElement(viewId) is View)) throw new ArgumentException("The id does not name a view.");
                 if (context.OnViewBegin(new ViewNode(viewId)) == RenderNodeAction.Proceed)
                     foreach (var element in new FilteredElementCollector(document, viewId))
                     {
                         if (context.IsCanceled()) break;
-                        Guarded(() => ExportElement(view, element));
+                        Guarded(() => ExportElement(element));
                     }
                 context.OnViewEnd(viewId);
             }
@@ -92,7 +92,7 @@ namespace Autodesk.Revit.DB
             catch (Exception) when (!ShouldStopOnError) { }
         }
 
-        private void ExportElement(View view, Element element)
+        private void ExportElement(Element element)
         {
             if (element.ViewSpecific && !Export2DIncludingAnnotationObjects) return;
             if (element is RevitLinkInstance link && link.GetLinkDocument() is Document linked)
@@ -110,7 +110,7 @@ namespace Autodesk.Revit.DB
                 if (context2D.OnElementBegin2D(node) == RenderNodeAction.Proceed)
                 {
                     if (IncludeGeometricObjects)
-                        foreach (var curve in element.get_Geometry(new Options { View = view }) ?? Enumerable.Empty<GeometryObject>())
+                        foreach (var curve in element.get_Geometry(new Options()) ?? Enumerable.Empty<GeometryObject>())
                             if (curve is Curve c) context2D.OnCurve(new CurveNode(c));
                     var (text, position) = element switch
                     {

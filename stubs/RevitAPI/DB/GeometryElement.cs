@@ -17,7 +17,7 @@ namespace Autodesk.Revit.DB
         /// <summary>Every point the objects reach, for bounding boxes.</summary>
         internal static IEnumerable<XYZ> PointsOf(IEnumerable<GeometryObject> objects) => objects.SelectMany(o => o switch
         {
-            Curve c when c.IsBound || c is not Line => c.Tessellate(),
+            Curve c => c.Tessellate(),
             Solid s => s.Vertices,
             PolyLine p => p.GetCoordinates(),
             GeometryInstance g => PointsOf(g.GetInstanceGeometry()),
@@ -38,8 +38,6 @@ namespace Autodesk.Revit.DB
 
         public Transform Transform { get; }
 
-        public GeometryElement GetSymbolGeometry() => new GeometryElement(symbolGeometry);
-
         public GeometryElement GetInstanceGeometry() => new GeometryElement(symbolGeometry.Select(o => o switch
         {
             Curve c => c.CreateTransformed(Transform),
@@ -52,8 +50,5 @@ namespace Autodesk.Revit.DB
 
     public class Options
     {
-        public View View { get; set; }
-        public bool ComputeReferences { get; set; }
-        public bool IncludeNonVisibleObjects { get; set; }
     }
 }

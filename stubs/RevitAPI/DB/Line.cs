@@ -1,4 +1,4 @@
-// Stand-in for Revit's Line: a straight curve, bound between two points or unbound along a direction.
+// Stand-in for Revit's Line: a straight curve between two points.
 using System;
 
 namespace Autodesk.Revit.DB
@@ -17,7 +17,6 @@ namespace Autodesk.Revit.DB
 
         internal override XYZ PointAt(double parameter) => Origin + Direction * parameter;
         internal override int Pieces => 1;
-        public override double Length => IsBound ? GetEndParameter(1) - GetEndParameter(0) : double.PositiveInfinity;
 
         public static Line CreateBound(XYZ endpoint1, XYZ endpoint2)
         {
@@ -25,11 +24,6 @@ namespace Autodesk.Revit.DB
             return new Line(endpoint1, (endpoint2 - endpoint1).Normalize(), 0, endpoint1.DistanceTo(endpoint2), true);
         }
 
-        public static Line CreateUnbound(XYZ origin, XYZ direction) =>
-            new Line(origin, direction.Normalize(), double.NegativeInfinity, double.PositiveInfinity, false);
-
-        public override Curve CreateTransformed(Transform transform) => IsBound
-            ? CreateBound(transform.OfPoint(GetEndPoint(0)), transform.OfPoint(GetEndPoint(1)))
-            : CreateUnbound(transform.OfPoint(Origin), transform.OfVector(Direction));
+        public override Curve CreateTransformed(Transform transform) => CreateBound(transform.OfPoint(GetEndPoint(0)), transform.OfPoint(GetEndPoint(1)));
     }
 }

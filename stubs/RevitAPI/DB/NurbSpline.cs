@@ -149,7 +149,6 @@ namespace Autodesk.Revit.DB
         private PolyLine(IEnumerable<XYZ> coordinates) { this.coordinates = coordinates.ToList(); }
 
         public static PolyLine Create(IList<XYZ> coordinates) => new PolyLine(coordinates);
-        public int NumberOfCoordinates => coordinates.Count;
         public IList<XYZ> GetCoordinates() => coordinates.ToList();
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Revit's Solid, Face, PlanarFace, Edge and their arrays: a solid is a straight prism, a polygon profile swept along a vector.
+// Stand-in for Revit's Solid, Face, PlanarFace, Edge and FaceArray: a solid is a straight prism, a polygon profile swept along a vector.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,18 +19,13 @@ namespace Autodesk.Revit.DB
                 new PlanarFace(-dir, Profile.Cast<IList<XYZ>>()),
                 new PlanarFace(dir, Profile.Select(loop => (IList<XYZ>)loop.Select(p => p + extrusion).ToList())),
             };
-            var edges = new List<Edge>();
             foreach (var loop in Profile)
                 for (int i = 0; i < loop.Count; i++)
                 {
                     XYZ a = loop[i], b = loop[(i + 1) % loop.Count];
                     faces.Add(new PlanarFace((b - a).CrossProduct(dir).Normalize(), new[] { (IList<XYZ>)new List<XYZ> { a, b, b + extrusion, a + extrusion } }));
-                    edges.Add(new Edge(a, b));
-                    edges.Add(new Edge(a + extrusion, b + extrusion));
-                    edges.Add(new Edge(a, a + extrusion));
                 }
             Faces = new FaceArray(faces);
-            Edges = new EdgeArray(edges);
         }
 
         internal List<List<XYZ>> Profile { get; }
@@ -38,11 +33,8 @@ namespace Autodesk.Revit.DB
         internal IEnumerable<XYZ> Vertices => Profile.SelectMany(loop => loop.Concat(loop.Select(p => p + Extrusion)));
 
         public FaceArray Faces { get; }
-        public EdgeArray Edges { get; }
-        public double SurfaceArea => Faces.Sum(f => f.Area);
         /// <summary>The section square to the sweep times the sweep length.</summary>
         public double Volume => Profile.Sum(loop => Polygon.Normal(loop).DotProduct(Extrusion.Normalize())) / 2 * Extrusion.GetLength();
-        public BoundingBoxXYZ GetBoundingBox() => BoundingBoxXYZ.Around(Vertices);
     }
 
     public abstract class Face : GeometryObject
@@ -51,9 +43,6 @@ namespace Autodesk.Revit.DB
 
         /// <summary>The outer loop first, counterclockwise about the face normal; holes after it, clockwise.</summary>
         internal List<IList<XYZ>> Loops { get; }
-
-        public double Area => Loops.Sum(loop => Polygon.Normal(loop).DotProduct(NormalAt())) / 2;
-        internal abstract XYZ NormalAt();
 
         public IList<CurveLoop> GetEdgesAsCurveLoops() =>
             Loops.Select(loop => CurveLoop.Create(loop.Select((p, i) => (Curve)Line.CreateBound(p, loop[(i + 1) % loop.Count])).ToList())).ToList();
@@ -68,7 +57,6 @@ namespace Autodesk.Revit.DB
 
         public XYZ FaceNormal { get; }
         public XYZ Origin => Loops[0][0];
-        internal override XYZ NormalAt() => FaceNormal;
     }
 
     public class Edge : GeometryObject
@@ -78,7 +66,6 @@ namespace Autodesk.Revit.DB
 
         internal Edge(XYZ start, XYZ end) { this.start = start; this.end = end; }
 
-        public double ApproximateLength => start.DistanceTo(end);
         public Curve AsCurve() => Line.CreateBound(start, end);
     }
 
@@ -89,22 +76,7 @@ namespace Autodesk.Revit.DB
         internal FaceArray(IEnumerable<Face> items) { this.items = items.ToList(); }
 
         public int Size => items.Count;
-        public bool IsEmpty => items.Count == 0;
-        public Face get_Item(int index) => items[index];
         public IEnumerator<Face> GetEnumerator() => items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-    }
-
-    public class EdgeArray : IEnumerable<Edge>
-    {
-        private readonly List<Edge> items;
-
-        internal EdgeArray(IEnumerable<Edge> items) { this.items = items.ToList(); }
-
-        public int Size => items.Count;
-        public bool IsEmpty => items.Count == 0;
-        public Edge get_Item(int index) => items[index];
-        public IEnumerator<Edge> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -17,8 +17,6 @@ namespace Autodesk.Revit.DB
 
         public bool IsIdentity => Origin.IsZeroLength() && BasisX.IsAlmostEqualTo(XYZ.BasisX) && BasisY.IsAlmostEqualTo(XYZ.BasisY) && BasisZ.IsAlmostEqualTo(XYZ.BasisZ);
 
-        public static Transform CreateTranslation(XYZ vector) => new Transform(vector, XYZ.BasisX, XYZ.BasisY, XYZ.BasisZ);
-
         /// <summary>A right-handed rotation by angle (radians) about an axis through the origin.</summary>
         public static Transform CreateRotation(XYZ axis, double angle)
         {
@@ -40,7 +38,6 @@ namespace Autodesk.Revit.DB
 
         /// <summary>This transform applied after the other one.</summary>
         public Transform Multiply(Transform right) => new Transform(OfPoint(right.Origin), OfVector(right.BasisX), OfVector(right.BasisY), OfVector(right.BasisZ));
-        public static Transform operator *(Transform left, Transform right) => left.Multiply(right);
 
         public double Determinant => BasisX.DotProduct(BasisY.CrossProduct(BasisZ));
 

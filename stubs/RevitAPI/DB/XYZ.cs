@@ -5,7 +5,6 @@ namespace Autodesk.Revit.DB
 {
     public class XYZ
     {
-        public XYZ() : this(0, 0, 0) { }
         public XYZ(double x, double y, double z) { X = x; Y = y; Z = z; }
 
         public static XYZ Zero => new XYZ(0, 0, 0);
@@ -16,7 +15,6 @@ namespace Autodesk.Revit.DB
         public double X { get; }
         public double Y { get; }
         public double Z { get; }
-        public double this[int index] => index == 0 ? X : index == 1 ? Y : index == 2 ? Z : throw new ArgumentOutOfRangeException(nameof(index));
 
         public XYZ Add(XYZ source) => new XYZ(X + source.X, Y + source.Y, Z + source.Z);
         public XYZ Subtract(XYZ source) => new XYZ(X - source.X, Y - source.Y, Z - source.Z);
@@ -28,7 +26,6 @@ namespace Autodesk.Revit.DB
         public double GetLength() => Math.Sqrt(DotProduct(this));
         public double DistanceTo(XYZ source) => Subtract(source).GetLength();
         public bool IsZeroLength() => GetLength() <= 1e-9;
-        public bool IsUnitLength() => Math.Abs(GetLength() - 1) <= 1e-9;
 
         /// <summary>A zero vector has no direction and comes back unchanged.</summary>
         public XYZ Normalize() => IsZeroLength() ? this : Divide(GetLength());
