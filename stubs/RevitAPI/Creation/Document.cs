@@ -17,7 +17,7 @@ namespace Autodesk.Revit.Creation
             document.EnsureModifiable();
             var plane = sketchPlane.GetPlane();
             if (curve.Tessellate().Any(p => Math.Abs(plane.SignedDistanceTo(p)) > 1e-6)) throw new ArgumentException("The curve does not lie in the sketch plane.");
-            ModelCurve modelCurve = curve is Line ? new ModelLine() : new ModelCurve();
+            var modelCurve = new ModelCurve();
             modelCurve.GeometryCurve = curve;
             modelCurve.SketchPlane = sketchPlane;
             modelCurve.Category = document.Settings.Categories.get_Item(BuiltInCategory.OST_Lines);

@@ -9,12 +9,9 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<double> items;
 
-        public DoubleArray() : this(new double[0]) { }
         internal DoubleArray(IEnumerable<double> items) { this.items = items.ToList(); }
 
-        public int Size => items.Count;
         public double this[int index] => items[index];
-        public void Append(double item) => items.Add(item);
         public IEnumerator<double> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -23,21 +20,13 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Curve> items = new List<Curve>();
 
-        public int Size => items.Count;
-        public Curve get_Item(int index) => items[index];
         public void Append(Curve item) => items.Add(item);
         public IEnumerator<Curve> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class ElementSet : IEnumerable<Element>
+    /// <summary>The elements a command is handed; the add-ins' commands do not read them.</summary>
+    public class ElementSet
     {
-        private readonly List<Element> items = new List<Element>();
-
-        public int Size => items.Count;
-        public bool IsEmpty => items.Count == 0;
-        public bool Insert(Element item) { if (items.Contains(item)) return false; items.Add(item); return true; }
-        public IEnumerator<Element> GetEnumerator() => items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -20,18 +20,11 @@ namespace Autodesk.Revit.DB
         public InstanceBinding(CategorySet categories) : base(categories) { }
     }
 
-    public class TypeBinding : ElementBinding
-    {
-        public TypeBinding(CategorySet categories) : base(categories) { }
-    }
-
     public class BindingMap
     {
         private readonly List<KeyValuePair<Definition, Binding>> items = new List<KeyValuePair<Definition, Binding>>();
 
-        public int Size => items.Count;
         public bool Contains(Definition key) => items.Any(i => i.Key.Equals(key));
-        public Binding get_Item(Definition key) => items.FirstOrDefault(i => i.Key.Equals(key)).Value;
 
         /// <summary>False when the definition is bound already.</summary>
         public bool Insert(Definition key, Binding item)
@@ -54,7 +47,6 @@ namespace Autodesk.Revit.DB
         internal DefinitionBindingMapIterator(List<KeyValuePair<Definition, Binding>> items) { this.items = items; }
 
         public bool MoveNext() => ++index < items.Count;
-        public void Reset() => index = -1;
         public Definition Key => items[index].Key;
         public object Current => items[index].Value;
     }

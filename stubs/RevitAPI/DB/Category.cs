@@ -17,13 +17,11 @@ namespace Autodesk.Revit.DB
 
     public class Category
     {
-        private readonly Document document;
         private readonly Dictionary<GraphicsStyleType, ElementId> linePatterns = new Dictionary<GraphicsStyleType, ElementId>();
         internal readonly List<Category> Children = new List<Category>();
 
-        internal Category(Document document, ElementId id, string name, Category parent)
+        internal Category(ElementId id, string name, Category parent)
         {
-            this.document = document;
             Id = id;
             Name = name;
             Parent = parent;
@@ -33,7 +31,6 @@ namespace Autodesk.Revit.DB
         public string Name { get; }
         public Category Parent { get; }
         public CategoryType CategoryType { get; set; } = CategoryType.Model;
-        public BuiltInCategory BuiltInCategory => Parent == null && Id.Value < 0 ? (BuiltInCategory)Id.Value : BuiltInCategory.INVALID;
         public CategoryNameMap SubCategories => new CategoryNameMap(Children);
 
         /// <summary>Model and annotation categories are the ones a view can show or hide.</summary>
@@ -44,9 +41,6 @@ namespace Autodesk.Revit.DB
             linePatterns.TryGetValue(graphicsStyleType, out var id) ? id : ElementId.InvalidElementId;
 
         public void SetLinePatternId(ElementId linePatternId, GraphicsStyleType graphicsStyleType) => linePatterns[graphicsStyleType] = linePatternId;
-
-        public GraphicsStyle GetGraphicsStyle(GraphicsStyleType graphicsStyleType) =>
-            document.Elements.OfType<GraphicsStyle>().FirstOrDefault(s => s.GraphicsStyleCategory == this && s.GraphicsStyleType == graphicsStyleType);
     }
 
     /// <summary>A document's top-level categories; a built-in one is made the first time it is asked for.</summary>
@@ -57,13 +51,11 @@ namespace Autodesk.Revit.DB
 
         internal Categories(Document document) { this.document = document; }
 
-        public int Size => items.Count;
-
         public Category get_Item(BuiltInCategory categoryId)
         {
             var id = new ElementId((long)categoryId);
             var category = items.FirstOrDefault(c => c.Id == id);
-            if (category == null) items.Add(category = new Category(document, id, categoryId.ToString().Substring("OST_".Length), null));
+            if (category == null) items.Add(category = new Category(id, categoryId.ToString().Substring("OST_".Length), null));
             return category;
         }
 
@@ -71,7 +63,7 @@ namespace Autodesk.Revit.DB
         public Category NewSubcategory(Category parentCategory, string name)
         {
             if (parentCategory.Children.Any(c => c.Name == name)) throw new ArgumentException("The category already has a subcategory of that name.");
-            var category = new Category(document, document.NewId(), name, parentCategory) { CategoryType = parentCategory.CategoryType };
+            var category = new Category(document.NewId(), name, parentCategory) { CategoryType = parentCategory.CategoryType };
             parentCategory.Children.Add(category);
             foreach (var type in new[] { GraphicsStyleType.Projection, GraphicsStyleType.Cut })
                 document.Add(new GraphicsStyle { Name = name, GraphicsStyleCategory = category, GraphicsStyleType = type });
@@ -88,7 +80,6 @@ namespace Autodesk.Revit.DB
 
         internal CategoryNameMap(IEnumerable<Category> items) { this.items = items.ToList(); }
 
-        public int Size => items.Count;
         public IEnumerator<Category> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -98,8 +89,6 @@ namespace Autodesk.Revit.DB
         private readonly List<Category> items = new List<Category>();
 
         public int Size => items.Count;
-        public bool IsEmpty => items.Count == 0;
-        public bool Contains(Category item) => items.Contains(item);
         public bool Insert(Category item) { if (items.Contains(item)) return false; items.Add(item); return true; }
         public IEnumerator<Category> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

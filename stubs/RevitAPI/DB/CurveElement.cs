@@ -1,4 +1,4 @@
-// Stand-in for Revit's CurveElement, ModelCurve, ModelLine, DetailCurve and DetailCurveArray: elements drawn as one curve in a line style.
+// Stand-in for Revit's CurveElement, ModelCurve, DetailCurve and DetailCurveArray: elements drawn as one curve in a line style.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,10 +22,6 @@ namespace Autodesk.Revit.DB
         public SketchPlane SketchPlane { get; set; }
     }
 
-    public class ModelLine : ModelCurve
-    {
-    }
-
     public class DetailCurve : CurveElement
     {
     }
@@ -36,8 +32,6 @@ namespace Autodesk.Revit.DB
 
         internal DetailCurveArray(IEnumerable<DetailCurve> items) { this.items = items.ToList(); }
 
-        public int Size => items.Count;
-        public DetailCurve get_Item(int index) => items[index];
         public IEnumerator<DetailCurve> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

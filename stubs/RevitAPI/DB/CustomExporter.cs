@@ -130,7 +130,7 @@ namespace Autodesk.Revit.DB
             if (context.OnElementBegin(element.Id) == RenderNodeAction.Proceed && IncludeGeometricObjects && context is IExportContext context3D)
                 foreach (var face in (element.get_Geometry(new Options()) ?? Enumerable.Empty<GeometryObject>()).OfType<Solid>().SelectMany(s => s.Faces))
                 {
-                    var node = new FaceNode(face);
+                    var node = new FaceNode();
                     context3D.OnFaceBegin(node);
                     context3D.OnFaceEnd(node);
                 }

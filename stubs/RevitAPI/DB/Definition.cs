@@ -1,6 +1,4 @@
 // Stand-in for Revit's Definition, InternalDefinition, ParameterElement and SharedParameterElement: what names a parameter.
-using System;
-
 namespace Autodesk.Revit.DB
 {
     public abstract class Definition
@@ -50,8 +48,6 @@ namespace Autodesk.Revit.DB
 
     public class SharedParameterElement : ParameterElement
     {
-        public SharedParameterElement(string name, Guid guid, ForgeTypeId dataType = null) : base(name, dataType) { GuidValue = guid; }
-
-        public Guid GuidValue { get; }
+        public SharedParameterElement(string name, ForgeTypeId dataType = null) : base(name, dataType) { }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+    public class ElementId : IEquatable<ElementId>
     {
         public static readonly ElementId InvalidElementId = new ElementId(-1L);
 
@@ -11,12 +11,10 @@ namespace Autodesk.Revit.DB
         public ElementId(int value) : this((long)value) { }
 
         public long Value { get; }
-        public int IntegerValue => (int)Value;
 
         public bool Equals(ElementId other) => other is not null && other.Value == Value;
         public override bool Equals(object obj) => Equals(obj as ElementId);
         public override int GetHashCode() => Value.GetHashCode();
-        public int CompareTo(ElementId other) => Value.CompareTo(other?.Value ?? long.MinValue);
         public override string ToString() => Value.ToString();
 
         public static bool operator ==(ElementId a, ElementId b) => a is null ? b is null : a.Equals(b);

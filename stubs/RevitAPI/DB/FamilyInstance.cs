@@ -9,14 +9,11 @@ namespace Autodesk.Revit.DB
         public Transform TotalTransform { get; set; } = Transform.Identity;
 
         public virtual Transform GetTotalTransform() => new Transform(TotalTransform);
-        public Transform GetTransform() => GetTotalTransform();
     }
 
     /// <summary>Its axes follow its location: a point's rotation about Z, or a curve's direction.</summary>
     public class FamilyInstance : Instance
     {
-        public FamilySymbol Symbol => Document?.GetElement(GetTypeId()) as FamilySymbol;
-
         public XYZ HandOrientation => Location switch
         {
             LocationPoint p => new XYZ(Math.Cos(p.Rotation), Math.Sin(p.Rotation), 0),

@@ -17,8 +17,6 @@ namespace Autodesk.Revit.DB
 
         public ElementId LineStyleId { get; private set; } = ElementId.InvalidElementId;
 
-        public IList<CurveLoop> GetBoundaries() => boundaries.ToList();
-
         /// <summary>Needs an open transaction, a filled region type, a view and closed loops of at least three curves.</summary>
         public static FilledRegion Create(Document document, ElementId typeId, ElementId viewId, IList<CurveLoop> boundaries)
         {

@@ -27,7 +27,6 @@ namespace Autodesk.Revit.DB
         public FilteredElementCollector WhereElementIsElementType() => Where(e => e is ElementType);
         public FilteredElementCollector WhereElementIsNotElementType() => Where(e => !(e is ElementType));
         public FilteredElementCollector WherePasses(ElementFilter filter) => Where(filter.PassesFilter);
-        public FilteredElementCollector OwnedByView(ElementId viewId) => Where(e => e.OwnerViewId == viewId);
 
         public FilteredElementCollector Excluding(ICollection<ElementId> idsToExclude)
         {
@@ -37,7 +36,6 @@ namespace Autodesk.Revit.DB
 
         public IList<Element> ToElements() => this.ToList();
         public ICollection<ElementId> ToElementIds() => this.Select(e => e.Id).ToList();
-        public Element FirstElement() => this.FirstOrDefault();
 
         /// <summary>Runs the query afresh on each enumeration, in id order.</summary>
         public IEnumerator<Element> GetEnumerator() => document.Elements.Where(e => tests.All(t => t(e))).OrderBy(e => e.Id.Value).GetEnumerator();

@@ -6,10 +6,6 @@ namespace Autodesk.Revit.DB
 {
     public class Group : Element
     {
-        public GroupType GroupType => Document?.GetElement(GetTypeId()) as GroupType;
-
-        public ICollection<ElementId> GetMemberIds() => Document.Elements.Where(e => e.GroupId == Id).Select(e => e.Id).ToList();
-
         /// <summary>Frees the members and removes the group; needs an open transaction.</summary>
         public ICollection<ElementId> UngroupMembers()
         {

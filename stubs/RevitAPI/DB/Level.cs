@@ -1,4 +1,4 @@
-// Stand-in for Revit's Level, Grid, MultiSegmentGrid, Phase, DesignOption and SketchPlane: datums and model organisation.
+// Stand-in for Revit's Level, Grid, MultiSegmentGrid, DesignOption and SketchPlane: datums and model organisation.
 using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
@@ -12,7 +12,6 @@ namespace Autodesk.Revit.DB
 
     public class Grid : Element
     {
-        public Curve Curve { get; set; }
     }
 
     public class MultiSegmentGrid : Element
@@ -21,11 +20,6 @@ namespace Autodesk.Revit.DB
 
         /// <summary>The segment grids; the set itself, so the host or a test fills it in place.</summary>
         public ICollection<ElementId> GetGridIds() => gridIds;
-    }
-
-    /// <summary>Phases are ordered as they were made (by id).</summary>
-    public class Phase : Element
-    {
     }
 
     public class DesignOption : Element

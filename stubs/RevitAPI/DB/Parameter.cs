@@ -25,9 +25,7 @@ namespace Autodesk.Revit.DB
 
         public Element Element { get; }
         public Definition Definition { get; }
-        public ElementId Id => (Definition as InternalDefinition)?.Id ?? ElementId.InvalidElementId;
         public bool IsShared => (Definition as InternalDefinition)?.Owner is SharedParameterElement;
-        public bool IsReadOnly => false;
 
         private object Value => Element.Values[Definition].Value;
         public StorageType StorageType => Element.Values[Definition].Storage;
@@ -52,7 +50,6 @@ namespace Autodesk.Revit.DB
         public bool Set(int value) => Store(StorageType.Integer, value);
         public bool Set(double value) => Store(StorageType.Double, value);
         public bool Set(string value) => Store(StorageType.String, value);
-        public bool Set(ElementId value) => Store(StorageType.ElementId, value);
 
         /// <summary>A value of another storage type is refused; a change needs an open transaction.</summary>
         private bool Store(StorageType storage, object value)
@@ -70,8 +67,6 @@ namespace Autodesk.Revit.DB
 
         internal ParameterSet(IEnumerable<Parameter> items) { this.items = items.ToList(); }
 
-        public int Size => items.Count;
-        public bool IsEmpty => items.Count == 0;
         public IEnumerator<Parameter> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

@@ -49,11 +49,6 @@ namespace Autodesk.Revit.DB
 
     public class FaceNode : RenderNode
     {
-        private readonly Face face;
-
-        internal FaceNode(Face face) { this.face = face; }
-
-        public Face GetFace() => face;
     }
 
     public enum HorizontalTextAlignment

@@ -7,11 +7,9 @@ namespace Autodesk.Revit.DB
 {
     public class ForgeTypeId : IEquatable<ForgeTypeId>
     {
-        public ForgeTypeId() : this(string.Empty) { }
         public ForgeTypeId(string typeId) { TypeId = typeId; }
 
         public string TypeId { get; }
-        public bool Empty() => string.IsNullOrEmpty(TypeId);
 
         public bool Equals(ForgeTypeId other) => other is not null && other.TypeId == TypeId;
         public override bool Equals(object obj) => Equals(obj as ForgeTypeId);
@@ -32,24 +30,16 @@ namespace Autodesk.Revit.DB
     {
         public static ForgeTypeId Feet => new ForgeTypeId("unit:feet");
         public static ForgeTypeId FeetFractionalInches => new ForgeTypeId("unit:feetFractionalInches");
-        public static ForgeTypeId Inches => new ForgeTypeId("unit:inches");
         public static ForgeTypeId Meters => new ForgeTypeId("unit:meters");
-        public static ForgeTypeId Centimeters => new ForgeTypeId("unit:centimeters");
-        public static ForgeTypeId Millimeters => new ForgeTypeId("unit:millimeters");
         public static ForgeTypeId Radians => new ForgeTypeId("unit:radians");
-        public static ForgeTypeId Degrees => new ForgeTypeId("unit:degrees");
 
         /// <summary>Display units per internal unit, and the unit's label.</summary>
         internal static readonly Dictionary<string, (double PerInternal, string Label)> Table = new Dictionary<string, (double, string)>
         {
             [Feet.TypeId] = (1, "Feet"),
             [FeetFractionalInches.TypeId] = (1, "Feet and fractional inches"),
-            [Inches.TypeId] = (12, "Inches"),
             [Meters.TypeId] = (0.3048, "Meters"),
-            [Centimeters.TypeId] = (30.48, "Centimeters"),
-            [Millimeters.TypeId] = (304.8, "Millimeters"),
             [Radians.TypeId] = (1, "Radians"),
-            [Degrees.TypeId] = (180 / Math.PI, "Degrees"),
         };
 
         internal static (double PerInternal, string Label) Lookup(ForgeTypeId unitTypeId) =>

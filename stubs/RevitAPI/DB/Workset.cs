@@ -8,8 +8,6 @@ namespace Autodesk.Revit.DB
 {
     public class WorksetId : IEquatable<WorksetId>
     {
-        public static readonly WorksetId InvalidWorksetId = new WorksetId(-1);
-
         public WorksetId(int id) { IntegerValue = id; }
 
         public int IntegerValue { get; }
@@ -75,7 +73,6 @@ namespace Autodesk.Revit.DB
         public FilteredWorksetCollector(Document document) { this.document = document; }
 
         public FilteredWorksetCollector OfKind(WorksetKind worksetKind) { kind = worksetKind; return this; }
-        public IList<Workset> ToWorksets() => this.ToList();
 
         public IEnumerator<Workset> GetEnumerator() => document.Worksets.Where(w => kind == null || w.Kind == kind).ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

@@ -11,14 +11,13 @@ namespace Autodesk.Revit.DB
     {
         public RelinquishOptions(bool relinquishEverything)
         {
-            CheckedOutElements = FamilyWorksets = UserWorksets = ViewWorksets = StandardWorksets = relinquishEverything;
+            CheckedOutElements = FamilyWorksets = UserWorksets = ViewWorksets = relinquishEverything;
         }
 
         public bool CheckedOutElements { get; set; }
         public bool FamilyWorksets { get; set; }
         public bool UserWorksets { get; set; }
         public bool ViewWorksets { get; set; }
-        public bool StandardWorksets { get; set; }
     }
 
     public class SynchronizeWithCentralOptions

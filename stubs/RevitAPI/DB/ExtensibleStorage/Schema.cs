@@ -59,7 +59,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             }
         }
 
-        public IList<Field> ListFields() => fields.ToList();
         public Field GetField(string fieldName) => fields.FirstOrDefault(f => f.FieldName == fieldName);
     }
 
