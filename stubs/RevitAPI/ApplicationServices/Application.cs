@@ -22,10 +22,7 @@ namespace Autodesk.Revit.ApplicationServices
     {
         private readonly Application application;
 
-        public ControlledApplication() : this(new Application()) { }
         public ControlledApplication(Application application) { this.application = application; }
-
-        public string VersionNumber { get => application.VersionNumber; set => application.VersionNumber = value; }
 
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing
         {

@@ -74,11 +74,6 @@ namespace Autodesk.Revit.DB
 
     public enum SetComparisonResult
     {
-        LeftEmpty,
-        RightEmpty,
-        BothEmpty,
-        Subset,
-        Superset,
         Overlap,
         Disjoint,
         Equal,

@@ -1,4 +1,4 @@
-// Stand-in for Revit's failure handling: FailureMessage, FailuresAccessor, FailureMessageAccessor, IFailuresPreprocessor and the options and results.
+// Stand-in for Revit's failure handling: FailureMessage, FailuresAccessor, FailureMessageAccessor and the results.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,15 +11,12 @@ namespace Autodesk.Revit.DB
         None,
         Warning,
         Error,
-        DocumentCorruption,
     }
 
     public enum FailureProcessingResult
     {
         Continue,
-        ProceedWithCommit,
         ProceedWithRollBack,
-        WaitForUserInput,
     }
 
     public enum FailureResolutionType
@@ -61,31 +58,21 @@ namespace Autodesk.Revit.DB
         public ICollection<ElementId> GetFailingElementIds() => Message.GetFailingElements();
         public bool HasResolutions() => Message.HasResolutions();
         public bool HasResolutionOfType(FailureResolutionType type) => HasResolutions() && type != FailureResolutionType.Default;
-        public FailureResolutionType GetCurrentResolutionType() => HasResolutions() ? FailureResolutionType.DeleteElements : FailureResolutionType.Default;
-        public void SetCurrentResolutionType(FailureResolutionType type)
-        {
-            if (!HasResolutionOfType(type)) throw new ArgumentException("The failure has no resolution of that type.");
-        }
     }
 
     /// <summary>The failures of the transaction being committed; what is left of them decides whether it commits.</summary>
     public class FailuresAccessor
     {
         private readonly Document document;
-        private readonly string transactionName;
         private readonly List<FailureMessageAccessor> messages;
 
-        internal FailuresAccessor(Document document, IEnumerable<FailureMessage> messages, string transactionName)
+        internal FailuresAccessor(Document document, IEnumerable<FailureMessage> messages)
         {
             this.document = document;
-            this.transactionName = transactionName;
             this.messages = messages.Select(m => new FailureMessageAccessor(m)).ToList();
         }
 
-        public Document GetDocument() => document;
-        public string GetTransactionName() => transactionName;
         public IList<FailureMessageAccessor> GetFailureMessages() => messages.ToList();
-        public IList<FailureMessageAccessor> GetFailureMessages(FailureSeverity severity) => messages.Where(m => m.GetSeverity() == severity).ToList();
         public FailureSeverity GetSeverity() => messages.Select(m => m.GetSeverity()).DefaultIfEmpty(FailureSeverity.None).Max();
 
         public void DeleteWarning(FailureMessageAccessor failure)
@@ -93,8 +80,6 @@ namespace Autodesk.Revit.DB
             if (failure.GetSeverity() != FailureSeverity.Warning) throw new ArgumentException("Only warnings can be deleted.");
             messages.Remove(failure);
         }
-
-        public void DeleteAllWarnings() => messages.RemoveAll(m => m.GetSeverity() == FailureSeverity.Warning);
 
         /// <summary>Resolves an error by deleting the elements it names (those still in the document).</summary>
         public void ResolveFailure(FailureMessageAccessor failure)
@@ -106,37 +91,20 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>
-        /// Runs the preprocessor and the application's FailuresProcessing handlers over the transaction's failures.
+        /// Runs the application's FailuresProcessing handlers over the transaction's failures.
         /// False means roll back: a handler asked for it, or an error is left. Warnings left are kept by the document.
         /// </summary>
-        internal static bool Process(Document document, List<FailureMessage> pending, FailureHandlingOptions options, string transactionName)
+        internal static bool Process(Document document, List<FailureMessage> pending)
         {
             if (pending.Count == 0) return true;
-            var accessor = new FailuresAccessor(document, pending, transactionName);
+            var accessor = new FailuresAccessor(document, pending);
             pending.Clear();
-            var result = options.GetFailuresPreprocessor()?.PreprocessFailures(accessor) ?? FailureProcessingResult.Continue;
-            if (result != FailureProcessingResult.ProceedWithRollBack)
-            {
-                var args = new FailuresProcessingEventArgs(accessor);
-                document.Application?.OnFailuresProcessing(args);
-                result = args.GetProcessingResult();
-            }
+            var args = new FailuresProcessingEventArgs(accessor);
+            document.Application?.OnFailuresProcessing(args);
+            var result = args.GetProcessingResult();
             if (result == FailureProcessingResult.ProceedWithRollBack || accessor.GetSeverity() >= FailureSeverity.Error) return false;
             document.Warnings.AddRange(accessor.messages.Select(m => m.Message));
             return true;
         }
-    }
-
-    public interface IFailuresPreprocessor
-    {
-        FailureProcessingResult PreprocessFailures(FailuresAccessor failuresAccessor);
-    }
-
-    public class FailureHandlingOptions
-    {
-        private IFailuresPreprocessor preprocessor;
-
-        public IFailuresPreprocessor GetFailuresPreprocessor() => preprocessor;
-        public FailureHandlingOptions SetFailuresPreprocessor(IFailuresPreprocessor failuresPreprocessor) { preprocessor = failuresPreprocessor; return this; }
     }
 }

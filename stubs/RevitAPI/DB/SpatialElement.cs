@@ -44,6 +44,5 @@ namespace Autodesk.Revit.DB
     public enum SpatialElementBoundaryLocation
     {
         Finish,
-        Center,
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Revit's Transaction, SubTransaction, TransactionGroup and TransactionStatus: a rollback puts the document back as it was at Start.
+// Stand-in for Revit's Transaction, TransactionGroup and TransactionStatus: a rollback puts the document back as it was at Start.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +20,6 @@ namespace Autodesk.Revit.DB
         private readonly Document document;
         private readonly string name;
         private DocumentState state;
-        private FailureHandlingOptions failureHandlingOptions = new FailureHandlingOptions();
         private TransactionStatus status = TransactionStatus.Uninitialized;
 
         public Transaction(Document document, string name)
@@ -30,11 +29,6 @@ namespace Autodesk.Revit.DB
         }
 
         public string GetName() => name;
-        public TransactionStatus GetStatus() => status;
-        public bool HasStarted() => status == TransactionStatus.Started;
-        public bool HasEnded() => status == TransactionStatus.Committed || status == TransactionStatus.RolledBack;
-        public FailureHandlingOptions GetFailureHandlingOptions() => failureHandlingOptions;
-        public void SetFailureHandlingOptions(FailureHandlingOptions options) => failureHandlingOptions = options;
 
         public TransactionStatus Start()
         {
@@ -48,7 +42,7 @@ namespace Autodesk.Revit.DB
         public TransactionStatus Commit()
         {
             if (status != TransactionStatus.Started) throw new InvalidOperationException("The transaction has not been started.");
-            if (!FailuresAccessor.Process(document, document.PendingFailures, failureHandlingOptions, name)) return RollBack();
+            if (!FailuresAccessor.Process(document, document.PendingFailures)) return RollBack();
             document.OpenTransaction = null;
             document.IsModified = true;
             return status = TransactionStatus.Committed;
@@ -63,43 +57,6 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>A transaction left open is rolled back.</summary>
-        public void Dispose()
-        {
-            if (status == TransactionStatus.Started) RollBack();
-        }
-    }
-
-    /// <summary>A part of an open transaction that can be rolled back on its own.</summary>
-    public class SubTransaction : IDisposable
-    {
-        private readonly Document document;
-        private DocumentState state;
-        private TransactionStatus status = TransactionStatus.Uninitialized;
-
-        public SubTransaction(Document document) { this.document = document; }
-
-        public TransactionStatus GetStatus() => status;
-
-        public TransactionStatus Start()
-        {
-            if (document.OpenTransaction == null) throw new InvalidOperationException("A sub-transaction needs an open transaction.");
-            state = new DocumentState(document);
-            return status = TransactionStatus.Started;
-        }
-
-        public TransactionStatus Commit()
-        {
-            if (status != TransactionStatus.Started) throw new InvalidOperationException("The sub-transaction has not been started.");
-            return status = TransactionStatus.Committed;
-        }
-
-        public TransactionStatus RollBack()
-        {
-            if (status != TransactionStatus.Started) throw new InvalidOperationException("The sub-transaction has not been started.");
-            state.Restore();
-            return status = TransactionStatus.RolledBack;
-        }
-
         public void Dispose()
         {
             if (status == TransactionStatus.Started) RollBack();
@@ -121,7 +78,6 @@ namespace Autodesk.Revit.DB
         }
 
         public string GetName() => name;
-        public TransactionStatus GetStatus() => status;
 
         public TransactionStatus Start()
         {
@@ -129,8 +85,6 @@ namespace Autodesk.Revit.DB
             state = new DocumentState(document);
             return status = TransactionStatus.Started;
         }
-
-        public TransactionStatus Commit() => End(TransactionStatus.Committed);
 
         /// <summary>Commits the group as one undo step.</summary>
         public TransactionStatus Assimilate() => End(TransactionStatus.Committed);

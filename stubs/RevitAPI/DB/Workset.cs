@@ -24,10 +24,6 @@ namespace Autodesk.Revit.DB
     public enum WorksetKind
     {
         UserWorkset,
-        FamilyWorkset,
-        ViewWorkset,
-        StandardWorkset,
-        OtherWorkset,
     }
 
     public class Workset

@@ -5,7 +5,6 @@ namespace Autodesk.Revit.Exceptions
 {
     public class OperationCanceledException : Exception
     {
-        public OperationCanceledException() { }
         public OperationCanceledException(string message) : base(message) { }
     }
 }

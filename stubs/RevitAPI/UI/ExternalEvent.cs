@@ -1,6 +1,4 @@
 // Stand-in for Revit's ExternalEvent, IExternalEventHandler and ExternalEventRequest: Raise runs the handler at once with the host's UI application.
-using System;
-
 namespace Autodesk.Revit.UI
 {
     public interface IExternalEventHandler
@@ -12,12 +10,10 @@ namespace Autodesk.Revit.UI
     public enum ExternalEventRequest
     {
         Accepted,
-        Pending,
         Denied,
-        TimedOut,
     }
 
-    public class ExternalEvent : IDisposable
+    public class ExternalEvent
     {
         private readonly IExternalEventHandler handler;
 
@@ -28,18 +24,12 @@ namespace Autodesk.Revit.UI
 
         public static ExternalEvent Create(IExternalEventHandler handler) => new ExternalEvent(handler);
 
-        public bool IsPending => false;
-
         /// <summary>Denied when no host application is set.</summary>
         public ExternalEventRequest Raise()
         {
             if (HostApplication == null) return ExternalEventRequest.Denied;
             handler.Execute(HostApplication);
             return ExternalEventRequest.Accepted;
-        }
-
-        public void Dispose()
-        {
         }
     }
 }

@@ -19,8 +19,6 @@ namespace Autodesk.Revit.UI
             tabs[tabName] = new List<RibbonPanel>();
         }
 
-        public RibbonPanel CreateRibbonPanel(string panelName) => CreateRibbonPanel(AddInsTab, panelName);
-
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
         {
             var panels = tabs.TryGetValue(tabName, out var list) ? list : throw new ArgumentException("There is no tab " + tabName + ".");
@@ -41,7 +39,6 @@ namespace Autodesk.Revit.UI
         internal RibbonPanel(string name) { Name = name; }
 
         public string Name { get; }
-        public IList<RibbonItem> GetItems() => items.ToList();
 
         public RibbonItem AddItem(RibbonItemData itemData)
         {
@@ -78,20 +75,15 @@ namespace Autodesk.Revit.UI
 
     public abstract class RibbonItem
     {
-        protected RibbonItem(string name, string itemText)
-        {
-            Name = name;
-            ItemText = itemText;
-        }
+        protected RibbonItem(string name) { Name = name; }
 
         public string Name { get; }
-        public string ItemText { get; set; }
         public string ToolTip { get; set; }
     }
 
     public abstract class RibbonButton : RibbonItem
     {
-        protected RibbonButton(string name, string itemText) : base(name, itemText) { }
+        protected RibbonButton(string name) : base(name) { }
 
         public ImageSource Image { get; set; }
         public ImageSource LargeImage { get; set; }
@@ -102,7 +94,7 @@ namespace Autodesk.Revit.UI
     {
         private ContextualHelp contextualHelp;
 
-        internal PushButton(PushButtonData data) : base(data.Name, data.Text)
+        internal PushButton(PushButtonData data) : base(data.Name)
         {
             AssemblyName = data.AssemblyName;
             ClassName = data.ClassName;

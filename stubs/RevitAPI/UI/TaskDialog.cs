@@ -6,11 +6,7 @@ namespace Autodesk.Revit.UI
 {
     public enum TaskDialogResult
     {
-        None = 0,
         Ok = 1,
-        Cancel = 2,
-        Yes = 6,
-        No = 7,
         Close = 8,
     }
 
@@ -27,7 +23,7 @@ namespace Autodesk.Revit.UI
         /// </summary>
         public static TaskDialogResult Show(string title, string mainInstruction)
         {
-            var args = new TaskDialogShowingEventArgs(title, mainInstruction);
+            var args = new TaskDialogShowingEventArgs(mainInstruction);
             ExternalEvent.HostApplication?.OnDialogBoxShowing(args);
             if (args.OverriddenResult is int result) return (TaskDialogResult)result;
             Shown.Add((title, mainInstruction));

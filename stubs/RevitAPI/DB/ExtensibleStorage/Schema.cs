@@ -9,7 +9,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     {
         Public,
         Vendor,
-        Application,
     }
 
     public class Field

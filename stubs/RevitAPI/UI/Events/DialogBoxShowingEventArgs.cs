@@ -5,9 +5,6 @@ namespace Autodesk.Revit.UI.Events
 {
     public class DialogBoxShowingEventArgs : EventArgs
     {
-        internal DialogBoxShowingEventArgs(string dialogId) { DialogId = dialogId; }
-
-        public string DialogId { get; }
         internal int? OverriddenResult { get; private set; }
 
         /// <summary>Answers the dialog with the result (a TaskDialogResult cast to int), so it does not show.</summary>
@@ -20,7 +17,7 @@ namespace Autodesk.Revit.UI.Events
 
     public class TaskDialogShowingEventArgs : DialogBoxShowingEventArgs
     {
-        internal TaskDialogShowingEventArgs(string dialogId, string message) : base(dialogId) { Message = message; }
+        internal TaskDialogShowingEventArgs(string message) { Message = message; }
 
         public string Message { get; }
     }

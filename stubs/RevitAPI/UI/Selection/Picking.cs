@@ -7,7 +7,6 @@ namespace Autodesk.Revit.UI.Selection
 {
     public enum ObjectType
     {
-        Nothing,
         Element,
     }
 
