@@ -160,9 +160,9 @@ namespace RvCameraPlanner.Views
 
         public ProgressStatus Increment(string message)
         {
-            done++;
+            int step = Interlocked.Increment(ref done);
             if (!cancelled && Thread.CurrentThread.ManagedThreadId == ownerThreadId)
-                cancelled = tool.Ask(done, message, null) == GardaTra.DataModels.OperationResult.Cancel;
+                cancelled = tool.Ask(step, message, null) == GardaTra.DataModels.OperationResult.Cancel;
             return cancelled ? ProgressStatus.Cancelled : ProgressStatus.Running;
         }
 
