@@ -9,7 +9,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     {
         Public,
         Vendor,
-        Application,
     }
 
     public class Field
@@ -59,7 +58,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             }
         }
 
-        public IList<Field> ListFields() => fields.ToList();
         public Field GetField(string fieldName) => fields.FirstOrDefault(f => f.FieldName == fieldName);
     }
 
