@@ -221,5 +221,15 @@ namespace RvDeepClean.Tests
                 Autodesk.Revit.UI.ExternalEvent.HostApplication = null;
             }
         }
+
+        [Fact]
+        public void AStoppedRun_IsReadAsCanceledByTheResultWindow_AndAFinishedOneAsNormal()
+        {
+            var context = new RvDeepClean.Models.PluginContext("GardaTra2026.RvDeepClean", "T" + Guid.NewGuid().ToString("N"), new Version(1, 0), "", "", "");
+            context.CurrentProcessState = RvDeepClean.Models.ProgressState.Stopped;
+            Assert.Equal(global::App.TypeCallbacks.LicenseMode.Canceled, context.CheckMode);
+            context.CurrentProcessState = RvDeepClean.Models.ProgressState.Finished;
+            Assert.Equal(global::App.TypeCallbacks.LicenseMode.Normal, context.CheckMode);
+        }
     }
 }

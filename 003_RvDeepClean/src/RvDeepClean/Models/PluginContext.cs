@@ -12,17 +12,19 @@ namespace RvDeepClean.Models
     using GardaTra.Services.RevitEnv;
     using LicenseWindows;
     using Licensing;
+    using LicenseMode = global::App.TypeCallbacks.LicenseMode;
     using Newtonsoft.Json;
     using RvDeepClean_Main.Models;
 
     /// <summary>
     /// The state of a purge run: it runs, it was stopped from the progress window, or it ended.
+    /// Each is the LicenseMode that the result window reads.
     /// </summary>
     public enum ProgressState
     {
-        Running,
-        Stopped,
-        Finished
+        Running = LicenseMode.Running,
+        Stopped = LicenseMode.Canceled,
+        Finished = LicenseMode.Normal
     }
 
     /// <summary>
@@ -43,7 +45,7 @@ namespace RvDeepClean.Models
 
         public ErrorLogger ErrorLogger;
         public string TabName, PanelName;
-        public ProgressState CurrentProcessState;
+        public ProgressState CurrentProcessState { get => (ProgressState)CheckMode; set => CheckMode = (LicenseMode)value; }
         /// <summary>
         /// Lists in a settings file replace the ones a view model starts with.
         /// </summary>

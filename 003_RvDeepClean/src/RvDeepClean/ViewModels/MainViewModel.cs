@@ -1,9 +1,9 @@
 namespace RvDeepClean.ViewModels;
 
 /// <summary>
-/// The purge options. Each option that is a bool property is one step of the purge, and the
-/// progress bar counts those that are on; the sub-options are fields, so they are not counted.
-/// Every option starts off.
+/// The purge options, each bound to a control of the main window. The progress bar counts every
+/// bool property that is on, the sub-options (named with a leading underscore) too. Every option
+/// starts off.
 /// </summary>
 [System.Reflection.Obfuscation(Exclude = true)]
 public class MainViewModel
@@ -62,12 +62,12 @@ public class MainViewModel
     public bool SaveFile { get; set; }
     public bool SyncFile { get; set; }
 
-    public bool _SaveAs;
-    public bool _DismissWarnings;
-    public bool _DismissErrors;
-    public bool _AllowDeletion;
-    public bool _KeepViewsOnSheets;
-    public bool _KeepSheetsWithViews;
+    public bool _SaveAs { get; set; }
+    public bool _DismissWarnings { get; set; }
+    public bool _DismissErrors { get; set; }
+    public bool _AllowDeletion { get; set; }
+    public bool _KeepViewsOnSheets { get; set; }
+    public bool _KeepSheetsWithViews { get; set; }
 
     /// <summary>
     /// Past this many errors the purge rolls back every change that raises one.
