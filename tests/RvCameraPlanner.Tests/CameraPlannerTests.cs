@@ -205,4 +205,45 @@ public class CameraPlannerTests
         Assert.Empty(CameraExtensions.GetParameterNamesForCategory(null, BuiltInCategory.OST_SecurityDevices));
         Assert.Empty(CameraExtensions.GetFilledRegionTypes(null));
     }
+
+    [Fact]
+    public void SettingsViewModel_OffersTheModelsChoices_AndACardFilledFromThemMakesAViewCone()
+    {
+        AppSettings.SetActiveDocument(null);
+        var document = new Document();
+        document.Add(new FilledRegionType { Name = "Solid" });
+        document.Add(new FilledRegionType { Name = "Crosshatch" });
+        var camera = Camera(document, new XYZ(0, 0, 3));
+        camera.AddParameter("Range", StorageType.Double, 10.0);
+        camera.AddParameter("Angle", StorageType.Double, 1.0);
+        var viewModel = new RvCameraPlanner.WPF.ViewModels.CategoryViewModel(document);
+
+        viewModel.AddCardCommand.Execute(null);
+        var card = viewModel.SelectedCard;
+        Assert.Same(card, viewModel.Cards.Single());
+        Assert.Equal(new[] { "Crosshatch", "Solid" }, viewModel.FilledRegionTypes.Select(f => f.Name));
+        Assert.Equal(new[] { "Angle", "Range" }, viewModel.ParameterNames.Select(n => n.Name).Where(n => !n.StartsWith("ELEM_")));
+
+        // The category box picks the card's category, and the parameter choices follow it.
+        viewModel.CameraCategory = BuiltInCategory.OST_Walls;
+        Assert.Empty(viewModel.ParameterNames);
+        viewModel.CameraCategory = BuiltInCategory.OST_SecurityDevices;
+
+        // The grid's Add and delete buttons change the list the grid shows.
+        viewModel.AddConfigCommand.Execute(null);
+        viewModel.DeleteRegionConfigCommand.Execute(card.RegionConfigs[0]);
+        var line = card.RegionConfigs.Single();
+        line.FilledRegionTypeName = viewModel.FilledRegionTypes[1].Name;
+        line.DistanceFromCamera = 10;
+        line.VisionAngleDegrees = 90;
+
+        // Lengths typed in feet are kept in metres.
+        viewModel.IsImperial = true;
+        viewModel.XRegionOffsetDistance = CameraExtensions.MetersToFeet(1);
+        Assert.Equal(1, card.XRegionOffsetDistance, 9);
+
+        double distance = CameraExtensions.MetersToFeet(line.DistanceFromCamera);
+        var cone = camera.CreateViewCone(distance, 2 * distance * Math.Sin(Math.PI / 4), double.NaN, null, card);
+        AssertPoint(CameraExtensions.MetersToFeet(1), 0, 3, cone.MinPoint);
+    }
 }

@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Reflection;
 using Autodesk.Revit.DB;
 using Newtonsoft.Json;
@@ -24,8 +24,8 @@ namespace RvCameraPlanner.WPF.DataModels
         public double CustomCameraRotationAngleRad { get; set; }
         public double XRegionOffsetDistance { get; set; }
         public double YRegionOffsetDistance { get; set; }
-        public List<RegionConfigItem> RegionConfigs { get; set; } = new List<RegionConfigItem>();
-        public List<ParameterConfigItem> ParameterConfigs { get; set; } = new List<ParameterConfigItem>();
+        public ObservableCollection<RegionConfigItem> RegionConfigs { get; set; } = new ObservableCollection<RegionConfigItem>();
+        public ObservableCollection<ParameterConfigItem> ParameterConfigs { get; set; } = new ObservableCollection<ParameterConfigItem>();
 
         /// <summary>
         /// The filter belongs to one document and is not stored; choosing one keeps its name in

@@ -1,5 +1,6 @@
 using Autodesk.Revit.DB;
 using CameraFieldOfView;
+using ViewModelInfrastructure;
 
 namespace RvCameraPlanner.WPF.DataModels
 {
@@ -19,10 +20,13 @@ namespace RvCameraPlanner.WPF.DataModels
     }
 
     /// <summary>
-    /// A model category offered in the category lists; IsSelected marks the ones chosen.
+    /// A model category offered in the category lists; IsSelected marks the ones chosen, and
+    /// its change is raised.
     /// </summary>
-    public class CategoryItem
+    public class CategoryItem : NotifyPropertyBase
     {
+        private bool isSelected;
+
         public CategoryItem(Category category)
         {
             Name = category.Name;
@@ -31,7 +35,15 @@ namespace RvCameraPlanner.WPF.DataModels
 
         public string Name { get; }
         public BuiltInCategory BuiltInCategory { get; }
-        public bool IsSelected { get; set; }
+        public bool IsSelected
+        {
+            get => isSelected;
+            set
+            {
+                isSelected = value;
+                OnPropertyChanged();
+            }
+        }
     }
 
     public class FilledRegionItem
@@ -47,6 +59,7 @@ namespace RvCameraPlanner.WPF.DataModels
     public class DocumentItem
     {
         public string Name { get; init; }
+        public bool IsSelected { get; set; }
     }
 
     public class ParameterNameItem

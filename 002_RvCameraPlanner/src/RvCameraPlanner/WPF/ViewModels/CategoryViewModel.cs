@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -35,16 +36,22 @@ namespace RvCameraPlanner.WPF.ViewModels
 
         private readonly Document document;
         private string categorySearchText = string.Empty;
+        private CameraConfigCard selectedCard;
+        private bool isImperial;
 
         public CategoryViewModel(Document document)
         {
             this.document = document;
             Categories = CameraExtensions.GetCategoryItems(document);
+            foreach (var category in Categories) category.PropertyChanged += (sender, e) => OnPropertyChanged(nameof(SelectedCategories));
+            FilledRegionTypes = CameraExtensions.GetFilledRegionTypes(document);
+            LineStyleNames = FilledRegion.GetValidLineStyleIdsForFilledRegion(document).Select(id => document.GetElement(id)?.Name).ToList();
             Load(AppSettings.GetForDocument(document));
             OkCommand = new RelayCommand(Save);
             AddCardCommand = new RelayCommand(AddCard);
             AddConfigCommand = new RelayCommand(AddConfig, () => SelectedCard != null);
-            RemoveCategoryCommand = new ParameterRelayCommand<IList>(RemoveCategories, items => items?.Count > 0);
+            AddCategoryCommand = new ParameterRelayCommand<IList>(items => SetSelected(items, true), items => items?.Count > 0);
+            RemoveCategoryCommand = new ParameterRelayCommand<IList>(items => SetSelected(items, false), items => items?.Count > 0);
             DeleteRegionConfigCommand = new ParameterRelayCommand<RegionConfigItem>(item => SelectedCard.RegionConfigs.Remove(item), item => SelectedCard?.RegionConfigs.Contains(item) == true);
             DeleteParameterConfigCommand = new ParameterRelayCommand<ParameterConfigItem>(item => SelectedCard.ParameterConfigs.Remove(item), item => SelectedCard?.ParameterConfigs.Contains(item) == true);
             MoveRegionConfigUpCommand = new ParameterRelayCommand<RegionConfigItem>(item => Move(SelectedCard.RegionConfigs, item, -1), item => CanMove(SelectedCard?.RegionConfigs, item, -1));
@@ -58,9 +65,105 @@ namespace RvCameraPlanner.WPF.ViewModels
         public AppSettings Settings { get; private set; }
 
         /// <summary>
-        /// The card that new config lines go to: the first card, or the one added last.
+        /// The document's cards as the card list shows them; a card added here is added to Settings too.
         /// </summary>
-        public CameraConfigCard SelectedCard { get; set; }
+        public ObservableCollection<CameraConfigCard> Cards { get; private set; }
+
+        /// <summary>
+        /// The card being edited, which new config lines go to: the first card, or the one added
+        /// last. Every control that shows a card's value is refreshed when it changes.
+        /// </summary>
+        public CameraConfigCard SelectedCard
+        {
+            get => selectedCard;
+            set
+            {
+                selectedCard = value;
+                ParameterNames = value == null ? new List<ParameterNameItem>() : CameraExtensions.GetParameterNamesForCategory(document, value.CameraCategory);
+                OnPropertyChanged(string.Empty);
+            }
+        }
+
+        /// <summary>
+        /// The selected card's camera category; the parameter names follow it.
+        /// </summary>
+        public BuiltInCategory CameraCategory
+        {
+            get => SelectedCard?.CameraCategory ?? BuiltInCategory.INVALID;
+            set
+            {
+                if (SelectedCard == null) return;
+                SelectedCard.CameraCategory = value;
+                // Selecting the card again reads the new category's parameter names.
+                SelectedCard = SelectedCard;
+            }
+        }
+
+        /// <summary>
+        /// Whether the selected card's regions are sized by typed values or by the camera's
+        /// parameters; the grid that applies is shown.
+        /// </summary>
+        public RegionConfigurationMode RegionConfigMode
+        {
+            get => SelectedCard?.RegionConfigMode ?? RegionConfigurationMode.CustomValues;
+            set
+            {
+                if (SelectedCard == null) return;
+                SelectedCard.RegionConfigMode = value;
+                OnPropertyChanged();
+            }
+        }
+
+        public List<FilledRegionItem> FilledRegionTypes { get; }
+
+        /// <summary>
+        /// The names of the line styles a filled region may be drawn with.
+        /// </summary>
+        public List<string> LineStyleNames { get; }
+
+        /// <summary>
+        /// The parameter names of the instances and types of the selected card's category.
+        /// </summary>
+        public List<ParameterNameItem> ParameterNames { get; private set; }
+
+        /// <summary>
+        /// The host document and the documents of its loaded links; the checked ones are searched
+        /// for obstacles when ObstructionDetectionMode is SelectedDocuments.
+        /// </summary>
+        public List<DocumentItem> Documents { get; private set; }
+
+        /// <summary>
+        /// Lengths are stored in metres; with imperial units they are shown and typed in feet.
+        /// </summary>
+        public bool IsImperial
+        {
+            get => isImperial;
+            set
+            {
+                isImperial = value;
+                OnPropertyChanged(string.Empty);
+            }
+        }
+
+        public bool IsMetric { get => !IsImperial; set => IsImperial = !value; }
+
+        public string LengthUnit => LabelUtils.GetLabelForUnit(IsImperial ? UnitTypeId.Feet : UnitTypeId.Meters);
+
+        public double ElevationOffsetFromLevel { get => ToDisplayLength(Settings.ElevationOffsetFromLevel); set => Settings.ElevationOffsetFromLevel = ToMeters(value); }
+
+        public double OffsetFromCameraLevel { get => ToDisplayLength(Settings.OffsetFromCameraLevel); set => Settings.OffsetFromCameraLevel = ToMeters(value); }
+
+        public double XRegionOffsetDistance
+        {
+            get => ToDisplayLength(SelectedCard?.XRegionOffsetDistance ?? 0);
+            set { if (SelectedCard != null) SelectedCard.XRegionOffsetDistance = ToMeters(value); }
+        }
+
+        public double YRegionOffsetDistance
+        {
+            get => ToDisplayLength(SelectedCard?.YRegionOffsetDistance ?? 0);
+            set { if (SelectedCard != null) SelectedCard.YRegionOffsetDistance = ToMeters(value); }
+        }
 
         /// <summary>
         /// Every model category of the document; the selected ones block the view.
@@ -89,6 +192,7 @@ namespace RvCameraPlanner.WPF.ViewModels
         public ICommand OkCommand { get; }
         public ICommand AddCardCommand { get; }
         public ICommand AddConfigCommand { get; }
+        public ICommand AddCategoryCommand { get; }
         public ICommand RemoveCategoryCommand { get; }
         public ICommand DeleteRegionConfigCommand { get; }
         public ICommand DeleteParameterConfigCommand { get; }
@@ -121,16 +225,19 @@ namespace RvCameraPlanner.WPF.ViewModels
         private void Load(AppSettings settings)
         {
             Settings = settings;
-            SelectedCard = settings.CameraConfigCards.FirstOrDefault();
+            Cards = new ObservableCollection<CameraConfigCard>(settings.CameraConfigCards);
+            Documents = CameraExtensions.GetDocumentNamesWithLinks(document);
+            foreach (var item in Documents)
+                item.IsSelected = settings.SelectedDocumentNames.Contains(item.Name);
             foreach (var category in Categories)
                 category.IsSelected = settings.ObstacleCategories.Contains(category.BuiltInCategory);
-            OnPropertyChanged(nameof(Settings));
-            OnPropertyChanged(nameof(SelectedCategories));
+            SelectedCard = settings.CameraConfigCards.FirstOrDefault();
         }
 
         private void Save()
         {
             Settings.ObstacleCategories = SelectedCategories.Select(c => c.BuiltInCategory).ToList();
+            Settings.SelectedDocumentNames = Documents.Where(d => d.IsSelected).Select(d => d.Name).ToList();
             AppSettings.SetForDocument(document, Settings);
             FieldOfViewBuilder.SaveSettings(document, Settings);
         }
@@ -139,6 +246,7 @@ namespace RvCameraPlanner.WPF.ViewModels
         {
             var card = CameraExtensions.CreateDefaultCameraConfigCard();
             Settings.CameraConfigCards.Add(card);
+            Cards.Add(card);
             SelectedCard = card;
         }
 
@@ -152,19 +260,22 @@ namespace RvCameraPlanner.WPF.ViewModels
             else SelectedCard.RegionConfigs.Add(defaults.RegionConfigs[0]);
         }
 
-        private void RemoveCategories(IList items)
+        private static void SetSelected(IList items, bool isSelected)
         {
-            foreach (var item in items.OfType<CategoryItem>().ToList()) item.IsSelected = false;
-            OnPropertyChanged(nameof(SelectedCategories));
+            foreach (var item in items.OfType<CategoryItem>().ToList()) item.IsSelected = isSelected;
         }
 
-        private static bool CanMove<T>(List<T> list, T item, int step)
+        private double ToDisplayLength(double meters) => IsImperial ? CameraExtensions.MetersToFeet(meters) : meters;
+
+        private double ToMeters(double length) => IsImperial ? CameraExtensions.FeetToMeters(length) : length;
+
+        private static bool CanMove<T>(IList<T> list, T item, int step)
         {
             int index = list?.IndexOf(item) ?? -1;
             return index >= 0 && index + step >= 0 && index + step < list.Count;
         }
 
-        private static void Move<T>(List<T> list, T item, int step)
+        private static void Move<T>(IList<T> list, T item, int step)
         {
             int index = list.IndexOf(item);
             list.RemoveAt(index);
