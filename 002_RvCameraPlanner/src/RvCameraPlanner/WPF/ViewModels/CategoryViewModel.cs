@@ -89,7 +89,7 @@ namespace RvCameraPlanner.WPF.ViewModels
         /// </summary>
         public BuiltInCategory CameraCategory
         {
-            get => SelectedCard?.CameraCategory ?? BuiltInCategory.INVALID;
+            get => SelectedCard?.CameraCategory ?? default;
             set
             {
                 if (SelectedCard == null) return;
