@@ -114,32 +114,10 @@ namespace Autodesk.Revit.DB
             new HermiteSpline(ControlPoints.Select(transform.OfPoint).ToList(), Tangents.Select(transform.OfVector).ToList());
     }
 
-    public class CylindricalHelix : Curve
+    /// <summary>A helix; the stand-in makes none, and the converters only test a curve for the type.</summary>
+    public abstract class CylindricalHelix : Curve
     {
-        private CylindricalHelix(XYZ basePoint, double radius, XYZ xVector, XYZ zVector, double pitch, double startAngle, double endAngle) : base(startAngle, endAngle, true)
-        {
-            BasePoint = basePoint;
-            Radius = radius;
-            XVector = xVector.Normalize();
-            ZVector = zVector.Normalize();
-            Pitch = pitch;
-        }
-
-        public XYZ BasePoint { get; }
-        public double Radius { get; }
-        public XYZ XVector { get; }
-        public XYZ ZVector { get; }
-        /// <summary>The rise along ZVector per full turn.</summary>
-        public double Pitch { get; }
-
-        public static CylindricalHelix Create(XYZ basePoint, double radius, XYZ xVector, XYZ zVector, double pitch, double startAngle, double endAngle) =>
-            new CylindricalHelix(basePoint, radius, xVector, zVector, pitch, startAngle, endAngle);
-
-        internal override XYZ PointAt(double angle) =>
-            BasePoint + (XVector * Math.Cos(angle) + ZVector.CrossProduct(XVector) * Math.Sin(angle)) * Radius + ZVector * (Pitch * angle / (2 * Math.PI));
-
-        public override Curve CreateTransformed(Transform transform) =>
-            new CylindricalHelix(transform.OfPoint(BasePoint), Radius, transform.OfVector(XVector), transform.OfVector(ZVector), Pitch, GetEndParameter(0), GetEndParameter(1));
+        private CylindricalHelix() : base(0, 0, true) { }
     }
 
     public class PolyLine : GeometryObject

@@ -5,15 +5,11 @@ namespace Autodesk.Revit.DB
 {
     public class View3D : View
     {
-        private ViewOrientation3D orientation;
-
         public View3D()
         {
             ViewType = ViewType.ThreeD;
             AddParameter(BuiltInParameter.VIEWER_BOUND_OFFSET_FAR, StorageType.Double, 0.0);
         }
-
-        public bool IsPerspective { get; private set; }
 
         /// <summary>Needs an open transaction and a 3D view family type.</summary>
         public static View3D CreatePerspective(Document document, ElementId viewFamilyTypeId)
@@ -21,18 +17,15 @@ namespace Autodesk.Revit.DB
             document.EnsureModifiable();
             if (!(document.GetElement(viewFamilyTypeId) is ViewFamilyType type) || type.ViewFamily != ViewFamily.ThreeDimensional)
                 throw new ArgumentException("The id does not name a 3D view family type.");
-            var view = document.Add(new View3D { IsPerspective = true });
+            var view = document.Add(new View3D());
             view.ChangeTypeId(viewFamilyTypeId);
             view.Name = "3D View " + view.Id;
             return view;
         }
 
-        public ViewOrientation3D GetOrientation() => orientation;
-
         /// <summary>The view looks from the eye along the forward direction.</summary>
         public void SetOrientation(ViewOrientation3D newViewOrientation3D)
         {
-            orientation = newViewOrientation3D;
             Origin = newViewOrientation3D.EyePosition;
             ViewDirection = -newViewOrientation3D.ForwardDirection;
         }
@@ -43,12 +36,10 @@ namespace Autodesk.Revit.DB
         public ViewOrientation3D(XYZ eyePosition, XYZ upDirection, XYZ forwardDirection)
         {
             EyePosition = eyePosition;
-            UpDirection = upDirection;
             ForwardDirection = forwardDirection;
         }
 
         public XYZ EyePosition { get; }
-        public XYZ UpDirection { get; }
         public XYZ ForwardDirection { get; }
     }
 
