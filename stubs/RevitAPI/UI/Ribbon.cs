@@ -51,26 +51,14 @@ namespace Autodesk.Revit.UI
 
     public abstract class RibbonItemData
     {
-        protected RibbonItemData(string name, string text)
-        {
-            Name = name;
-            Text = text;
-        }
+        protected RibbonItemData(string name) { Name = name; }
 
         public string Name { get; }
-        public string Text { get; set; }
     }
 
     public class PushButtonData : RibbonItemData
     {
-        public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text)
-        {
-            AssemblyName = assemblyName;
-            ClassName = className;
-        }
-
-        public string AssemblyName { get; set; }
-        public string ClassName { get; set; }
+        public PushButtonData(string name, string text, string assemblyName, string className) : base(name) { }
     }
 
     public abstract class RibbonItem
@@ -89,21 +77,14 @@ namespace Autodesk.Revit.UI
         public ImageSource LargeImage { get; set; }
     }
 
-    /// <summary>Runs the command class ClassName in the assembly AssemblyName.</summary>
+    /// <summary>A button on a panel; it runs nothing itself: the host runs a command by creating its class and calling Execute.</summary>
     public class PushButton : RibbonButton
     {
         private ContextualHelp contextualHelp;
 
-        internal PushButton(PushButtonData data) : base(data.Name)
-        {
-            AssemblyName = data.AssemblyName;
-            ClassName = data.ClassName;
-        }
+        internal PushButton(PushButtonData data) : base(data.Name) { }
 
-        public string AssemblyName { get; }
-        public string ClassName { get; }
         public void SetContextualHelp(ContextualHelp help) => contextualHelp = help;
-        public ContextualHelp GetContextualHelp() => contextualHelp;
     }
 
     public enum ContextualHelpType
@@ -113,13 +94,6 @@ namespace Autodesk.Revit.UI
 
     public class ContextualHelp
     {
-        public ContextualHelp(ContextualHelpType helpType, string helpPath)
-        {
-            HelpType = helpType;
-            HelpPath = helpPath;
-        }
-
-        public ContextualHelpType HelpType { get; }
-        public string HelpPath { get; }
+        public ContextualHelp(ContextualHelpType helpType, string helpPath) { }
     }
 }
