@@ -18,17 +18,10 @@ namespace Autodesk.Revit.DB
     public class Transaction : IDisposable
     {
         private readonly Document document;
-        private readonly string name;
         private DocumentState state;
         private TransactionStatus status = TransactionStatus.Uninitialized;
 
-        public Transaction(Document document, string name)
-        {
-            this.document = document;
-            this.name = name;
-        }
-
-        public string GetName() => name;
+        public Transaction(Document document, string name) { this.document = document; }
 
         public TransactionStatus Start()
         {
@@ -67,17 +60,10 @@ namespace Autodesk.Revit.DB
     public class TransactionGroup : IDisposable
     {
         private readonly Document document;
-        private readonly string name;
         private DocumentState state;
         private TransactionStatus status = TransactionStatus.Uninitialized;
 
-        public TransactionGroup(Document document, string name)
-        {
-            this.document = document;
-            this.name = name;
-        }
-
-        public string GetName() => name;
+        public TransactionGroup(Document document, string name) { this.document = document; }
 
         public TransactionStatus Start()
         {

@@ -26,7 +26,6 @@ namespace Autodesk.Revit.DB
 
         public bool Compact { get; set; }
         public void SetRelinquishOptions(RelinquishOptions options) => relinquishOptions = options;
-        public RelinquishOptions GetRelinquishOptions() => relinquishOptions;
     }
 
     public class WorksharingSaveAsOptions
@@ -41,7 +40,6 @@ namespace Autodesk.Revit.DB
         public bool OverwriteExistingFile { get; set; }
         public bool Compact { get; set; }
         public void SetWorksharingOptions(WorksharingSaveAsOptions options) => worksharingOptions = options;
-        public WorksharingSaveAsOptions GetWorksharingOptions() => worksharingOptions;
     }
 
     public static class WorksharingUtils

@@ -28,21 +28,13 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         private static readonly Dictionary<Guid, Schema> Registered = new Dictionary<Guid, Schema>();
         private readonly List<Field> fields;
 
-        internal Schema(Guid guid, string name, string vendorId, AccessLevel readAccess, AccessLevel writeAccess, List<Field> fields)
+        internal Schema(Guid guid, List<Field> fields)
         {
             GUID = guid;
-            SchemaName = name;
-            VendorId = vendorId;
-            ReadAccessLevel = readAccess;
-            WriteAccessLevel = writeAccess;
             this.fields = fields;
         }
 
         public Guid GUID { get; }
-        public string SchemaName { get; }
-        public string VendorId { get; }
-        public AccessLevel ReadAccessLevel { get; }
-        public AccessLevel WriteAccessLevel { get; }
 
         public static Schema Lookup(Guid guid)
         {
@@ -84,7 +76,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         }
 
         /// <summary>Registers the schema; a GUID can be registered once.</summary>
-        public Schema Finish() => Schema.Register(new Schema(guid, name, vendorId, readAccess, writeAccess, fields.ToList()));
+        public Schema Finish() => Schema.Register(new Schema(guid, fields.ToList()));
     }
 
     /// <summary>Field values of one schema; an entity without a schema is not valid.</summary>
