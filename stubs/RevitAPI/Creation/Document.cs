@@ -19,7 +19,6 @@ namespace Autodesk.Revit.Creation
             if (curve.Tessellate().Any(p => Math.Abs(plane.SignedDistanceTo(p)) > 1e-6)) throw new ArgumentException("The curve does not lie in the sketch plane.");
             var modelCurve = new ModelCurve();
             modelCurve.GeometryCurve = curve;
-            modelCurve.SketchPlane = sketchPlane;
             modelCurve.Category = document.Settings.Categories.get_Item(BuiltInCategory.OST_Lines);
             modelCurve.LineStyle = document.GetElement(GraphicsStyle.LineStyleIds(document).FirstOrDefault());
             return document.Add(modelCurve);

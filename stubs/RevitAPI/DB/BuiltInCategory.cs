@@ -3,7 +3,6 @@ namespace Autodesk.Revit.DB
 {
     public enum BuiltInCategory
     {
-        INVALID = -1,
         OST_AreaSchemeLines = -2000100,
         OST_Areas,
         OST_AreaTags,

@@ -19,7 +19,6 @@ namespace Autodesk.Revit.DB
 
     public class ModelCurve : CurveElement
     {
-        public SketchPlane SketchPlane { get; set; }
     }
 
     public class DetailCurve : CurveElement

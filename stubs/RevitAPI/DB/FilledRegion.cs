@@ -15,7 +15,7 @@ namespace Autodesk.Revit.DB
     {
         private List<CurveLoop> boundaries = new List<CurveLoop>();
 
-        public ElementId LineStyleId { get; private set; } = ElementId.InvalidElementId;
+        private ElementId lineStyleId = ElementId.InvalidElementId;
 
         /// <summary>Needs an open transaction, a filled region type, a view and closed loops of at least three curves.</summary>
         public static FilledRegion Create(Document document, ElementId typeId, ElementId viewId, IList<CurveLoop> boundaries)
@@ -35,7 +35,7 @@ namespace Autodesk.Revit.DB
         public void SetLineStyleId(ElementId lineStyleId)
         {
             if (!GetValidLineStyleIdsForFilledRegion(Document).Contains(lineStyleId)) throw new ArgumentException("The id does not name a line style.");
-            LineStyleId = lineStyleId;
+            this.lineStyleId = lineStyleId;
         }
 
         internal override IEnumerable<GeometryObject> AllGeometry() => GeometryObjects.Concat(boundaries.SelectMany(b => b));

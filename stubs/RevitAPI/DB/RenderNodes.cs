@@ -54,14 +54,12 @@ namespace Autodesk.Revit.DB
     public enum HorizontalTextAlignment
     {
         Left,
-        Center,
         Right,
     }
 
     public enum VerticalTextAlignment
     {
         Top,
-        Middle,
         Bottom,
     }
 
@@ -75,8 +73,8 @@ namespace Autodesk.Revit.DB
 
         public string Text { get; }
         public XYZ Position { get; }
-        public HorizontalTextAlignment HorizontalAlignment { get; internal set; } = HorizontalTextAlignment.Left;
-        public VerticalTextAlignment VerticalAlignment { get; internal set; } = VerticalTextAlignment.Bottom;
+        public HorizontalTextAlignment HorizontalAlignment { get; } = HorizontalTextAlignment.Left;
+        public VerticalTextAlignment VerticalAlignment { get; } = VerticalTextAlignment.Bottom;
     }
 
     /// <summary>Nodes the stand-in's exporter never sends; they exist for the callbacks that take them.</summary>

@@ -33,10 +33,10 @@ namespace Autodesk.Revit.UI
         /// <summary>The document's active view; it cannot change while a transaction is open.</summary>
         public View ActiveView { get => Document.ActiveView; set => Document.ActiveView = Document.IsModifiable ? throw new InvalidOperationException("The active view cannot change during a transaction.") : value; }
 
-        /// <summary>The ids last shown, as the host would zoom to them.</summary>
-        public ICollection<ElementId> ShownElementIds { get; private set; } = new List<ElementId>();
-
-        public void ShowElements(ICollection<ElementId> ids) => ShownElementIds = new List<ElementId>(ids);
+        /// <summary>The host would zoom to the elements; the stand-in has no window to move.</summary>
+        public void ShowElements(ICollection<ElementId> ids)
+        {
+        }
     }
 }
 
@@ -46,7 +46,6 @@ namespace Autodesk.Revit.UI.Selection
     {
         private List<ElementId> ids = new List<ElementId>();
 
-        public ICollection<ElementId> GetElementIds() => new List<ElementId>(ids);
         public void SetElementIds(ICollection<ElementId> elementIds) => ids = new List<ElementId>(elementIds);
     }
 }
