@@ -220,7 +220,7 @@ public class CameraPlannerTests
 
         viewModel.AddCardCommand.Execute(null);
         var card = viewModel.SelectedCard;
-        Assert.Same(card, viewModel.Cards.Single());
+        Assert.Same(card, viewModel.Settings.CameraConfigCards.Single());
         Assert.Equal(new[] { "Crosshatch", "Solid" }, viewModel.FilledRegionTypes.Select(f => f.Name));
         Assert.Equal(new[] { "Angle", "Range" }, viewModel.ParameterNames.Select(n => n.Name).Where(n => !n.StartsWith("ELEM_")));
 

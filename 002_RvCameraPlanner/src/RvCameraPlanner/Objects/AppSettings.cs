@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using RvCameraPlanner.Enums;
 using RvCameraPlanner.WPF.DataModels;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Reflection;
 
 namespace RvCameraPlanner.Objects
@@ -24,7 +25,7 @@ namespace RvCameraPlanner.Objects
 
 		[Obfuscation(Exclude = true, ApplyToMembers = false)] public string AppName { get; set; } = nameof(RvCameraPlanner);
 
-		[Obfuscation(Exclude = true, ApplyToMembers = false)] public List<CameraConfigCard> CameraConfigCards { get; set; } = new List<CameraConfigCard>();
+		[Obfuscation(Exclude = true, ApplyToMembers = false)] public ObservableCollection<CameraConfigCard> CameraConfigCards { get; set; } = new ObservableCollection<CameraConfigCard>();
 		[Obfuscation(Exclude = true, ApplyToMembers = false)] public List<string> SelectedDocumentNames { get; set; } = new List<string>();
 
 		[Obfuscation(Exclude = true, ApplyToMembers = false)] public List<BuiltInCategory> ObstacleCategories { get; set; } = new List<BuiltInCategory>();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -63,11 +62,6 @@ namespace RvCameraPlanner.WPF.ViewModels
         }
 
         public AppSettings Settings { get; private set; }
-
-        /// <summary>
-        /// The document's cards as the card list shows them; a card added here is added to Settings too.
-        /// </summary>
-        public ObservableCollection<CameraConfigCard> Cards { get; private set; }
 
         /// <summary>
         /// The card being edited, which new config lines go to: the first card, or the one added
@@ -225,7 +219,6 @@ namespace RvCameraPlanner.WPF.ViewModels
         private void Load(AppSettings settings)
         {
             Settings = settings;
-            Cards = new ObservableCollection<CameraConfigCard>(settings.CameraConfigCards);
             Documents = CameraExtensions.GetDocumentNamesWithLinks(document);
             foreach (var item in Documents)
                 item.IsSelected = settings.SelectedDocumentNames.Contains(item.Name);
@@ -246,7 +239,6 @@ namespace RvCameraPlanner.WPF.ViewModels
         {
             var card = CameraExtensions.CreateDefaultCameraConfigCard();
             Settings.CameraConfigCards.Add(card);
-            Cards.Add(card);
             SelectedCard = card;
         }
 
