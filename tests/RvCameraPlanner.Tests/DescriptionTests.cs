@@ -170,6 +170,9 @@ public class DescriptionTests
 
         Assert.True(smallest.Segment.GetStartPoint().X > 10);
         Assert.Equal(2, ((GeometryGroup)section.SmallestFacet(false)).Children.Count);
+        var bare = new Section { Start = V(1, 2), End = V(1, 2, 5) };
+        Assert.Null(bare.SmallestFacet());
+        Assert.Empty(((GeometryGroup)bare.SmallestFacet(false)).Children);
     }
 
     [Fact]

@@ -42,6 +42,15 @@ public class GeometryConversionTests
     }
 
     [Fact]
+    public void OpenPolyLine_StaysOpen()
+    {
+        var data = PolyLine.Create(new List<XYZ> { new XYZ(0, 0, 0), new XYZ(10, 0, 0), new XYZ(10, 10, 0) }).ToPolylineData();
+
+        Assert.Equal(3, data.Points.Count);
+        Assert.Equal(3.048, data.Points[2].Y, 9);
+    }
+
+    [Fact]
     public void CurveLoop_RoundTripsSegmentBySegment_ButNotAsOneCurve()
     {
         var a = new XYZ(0, 0, 0);

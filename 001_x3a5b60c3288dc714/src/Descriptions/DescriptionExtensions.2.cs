@@ -344,9 +344,9 @@ namespace Descriptions
         {
             if (x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.GetText681())) return null;
             IEnumerable<Shape> af = ad.SectionFaces();
-            // The facets are ordered by FacetSize and the first is taken. First() throws if the
-            // section yields no PathNode.
-            PathNode ag = af.OfType<PathNode>().OrderBy(FacetSize).First();
+            // The facets are ordered by FacetSize and the first is taken, or null if the section
+            // yields no PathNode.
+            PathNode ag = af.OfType<PathNode>().OrderBy(FacetSize).FirstOrDefault();
             // When ae is false, every face is returned in a group, not just the smallest one.
             if (ae) return ag;
             return new GeometryGroup() {Children = af.ToList()};

@@ -293,7 +293,7 @@ namespace FormControls
         }
 
         //Constructors
-        protected DependencyCollectionBase() : base() { }
+        protected DependencyCollectionBase() : base() { Items = new ObservableCollection<T0>(); }
 
         //Methods
         protected override object CreateItem()
@@ -302,11 +302,10 @@ namespace FormControls
         }
         static DependencyCollectionBase()
         {
-            // Registered under the name "ItemsSource" with owner DependencyObjectBase, so all
-            // closed generic types share that owner and name. The default collection instance is
-            // shared by every object that never sets Items.
-            ItemsProperty = DependencyProperty.Register("ItemsSource", typeof(ObservableCollection<T0>), typeof(DependencyObjectBase),
-            new FrameworkPropertyMetadata(new ObservableCollection<T0>(), FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, 
+            // Registered under the name "ItemsSource" with each closed generic type as its owner.
+            // Every object gets its own collection from the constructor.
+            ItemsProperty = DependencyProperty.Register("ItemsSource", typeof(ObservableCollection<T0>), typeof(DependencyCollectionBase<T0>),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, 
                 new PropertyChangedCallback((d, e) => ((DependencyCollectionBase<T0>)d).OnPropertiesChanged())));
         }
     }
@@ -405,12 +404,12 @@ namespace FormControls
             if (window == null)
                 return;
 
-            // Closing a non-modal window is cancelled, but it is still removed from the stack and
-            // the top window is recomputed.
+            // Closing a non-modal window is cancelled and it stays on the stack; the modal window
+            // is removed and the top window is recomputed.
             if (!window.Equals(_windowInModal))
                 e.Cancel = true;
-
-            RemoveWindow(window);
+            else
+                RemoveWindow(window);
         }
 
         /// <summary>

@@ -119,7 +119,6 @@ public static class GeometryExtensions
         if (points == null || points.Count < 2)
             return null;
         var data = points.Select(p => GeometryConverter.ToPointData(p)).ToList();
-        data.Add(data[0]);
         return new Polyline() { Points = data };
     }
 

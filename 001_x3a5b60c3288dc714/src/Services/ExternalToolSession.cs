@@ -29,8 +29,9 @@ namespace Services
           rvuButtonText, _windowHandle, overrideHelpUrl, overrideHelpTopic);
       _rvuOperation = operation;
       // The operation is marked running while the window is open; Finish or Release sets normal or
-      // canceled.
+      // canceled. The cancel flag is cleared here, so the session can be opened again.
       _rvuOperation.CheckMode = LicenseMode.Running;
+      _cancelRequested = false;
     }
 
     public OperationResult Ask(string? rvuButtonText = null)
@@ -96,10 +97,6 @@ namespace Services
     {
       if (_rvuOperation != null)
         _rvuOperation.CheckMode = _cancelRequested ? LicenseMode.Canceled : LicenseMode.Normal;
-
-      // The cancel flag is cleared after being copied into the operation mode, so the session can
-      // be opened again.
-      _cancelRequested = false;
     }
   }
 }

@@ -169,7 +169,9 @@ namespace Geometry.Contours
             else
             {
                 // Several outside pieces are merged into one segment through the end-to-start
-                // checks below. Pieces that do not touch the first one leave it unchanged.
+                // checks below. Pieces that do not touch the first one leave it unchanged. A ray
+                // split where it grazes a region corner starts at that corner, which
+                // BuildOutlinePoints takes as the edge of the shadow.
                 var start = outside[0].Start;
                 var end = outside[0].End;
                 for (int i = 1; i < outside.Count; i++)
