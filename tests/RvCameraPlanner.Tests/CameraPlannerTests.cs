@@ -177,6 +177,10 @@ public class CameraPlannerTests
         Assert.Equal(10 + CameraExtensions.MetersToFeet(1), camera.GetCameraElevation(), 9);
         camera.LevelId = cameraLevel.Id;
         Assert.Equal(20 + CameraExtensions.MetersToFeet(1), camera.GetCameraElevation(), 9);
+        var hosted = Camera(document, new XYZ(1, 2, 3));
+        hosted.AddParameter(BuiltInParameter.ELEM_CATEGORY_PARAM_MT, StorageType.ElementId, hosted.Category.Id);
+        hosted.AddParameter(BuiltInParameter.HOST_LEVEL_PARAM, StorageType.ElementId, cameraLevel.Id);
+        Assert.Equal(20 + CameraExtensions.MetersToFeet(1), hosted.GetCameraElevation(), 9);
     }
 
     [Fact]

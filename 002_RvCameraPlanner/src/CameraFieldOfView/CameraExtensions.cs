@@ -277,15 +277,15 @@ public static class CameraExtensions
             BuiltInParameter.RBS_START_OFFSET_PARAM
         };
 
-        // Parameters are tried in list order and the first valid element-id value wins; parameters
-        // stored as anything but ElementId are skipped.
+        // Parameters are tried in list order and the first value that is a level's id wins;
+        // parameters stored as anything but ElementId, or naming another element, are skipped.
         foreach (var builtInParameter in levelParameters)
         {
             var parameter = element.get_Parameter(builtInParameter);
             if (parameter != null && parameter.StorageType == StorageType.ElementId)
             {
                 levelId = parameter.AsElementId();
-                if (levelId.IsValidId()) return levelId;
+                if (levelId.IsValidId() && element.Document.GetElement(levelId) is Level) return levelId;
             }
         }
 

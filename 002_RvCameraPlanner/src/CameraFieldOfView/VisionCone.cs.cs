@@ -41,8 +41,8 @@ namespace CameraFieldOfView
         private static FilledRegionType defaultFilledRegionType;
         private static IProgressTracker progressTracker;
         /// <summary>
-        /// The caches are static and keyed by UniqueId, so they last across runs in the session
-        /// until an entry fails validation.
+        /// The caches are static and keyed by UniqueId. They are cleared at the start of every run,
+        /// so a run sees the model as it is and cameras in one run share what was read.
         /// </summary>
         private static Dictionary<string, List<Solid>> solidCache = new Dictionary<string, List<Solid>>(); private static Dictionary<string, List<FootprintData>> footprintCache = new Dictionary<string, List<FootprintData>>(); private static readonly object progressLock = new object();
         public static Dictionary<string, RevitLinkInstance> LinkInstancesByName { get; set; }
@@ -90,12 +90,12 @@ namespace CameraFieldOfView
         /// <summary>
         /// Every enabled card that passes both its category filter and its optional parameter
         /// filter contributes, not just the first one. Each valid config line adds one frustum.
-        /// Lines with a non-positive or NaN distance, or a non-positive angle, are skipped
+        /// Lines with a non-positive or NaN distance, or a non-positive or NaN angle, are skipped
         /// silently. Custom distances are stored in meters and converted to feet here. A camera
         /// matching no card still gets a setup with an empty item list, so it produces no regions
         /// and no result row.
         /// </summary>
-        private static CameraSetup BuildCameraSetup(this FamilyInstance familyInstance) { double height = double.NaN; List<FrustumCorners> frustums = new List<FrustumCorners>(); AppSettings settings = AppSettings.Current; List<ParameterFilterElement> parameterFilters = new FilteredElementCollector(currentDocument).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>().ToList(); List<CameraConfigCard> matchingCards = new List<CameraConfigCard>(); if (settings.CameraConfigCards != null && settings.CameraConfigCards.Count > 0) { foreach (var candidate in settings.CameraConfigCards) { if (!candidate.Enabled) continue; if (!CameraExtensions.PassesCameraCategoryFilter(candidate, currentDocument, familyInstance)) continue; if (candidate.SelectedFilter != null && !candidate.SelectedFilter.IsEmpty) { var parameterFilter = parameterFilters.FirstOrDefault(g => g.Name == candidate.SelectedFilter.Name); if (parameterFilter == null) continue; var elementFilter = parameterFilter.GetElementFilter(); if (!elementFilter.PassesFilter(currentDocument, familyInstance.Id)) continue; } matchingCards.Add(candidate); } } if (matchingCards.Count == 0) return new CameraSetup { OwnerId = familyInstance.Id, Label = familyInstance.Name, Items = new List<FrustumCorners>() }; foreach (var card in matchingCards) { if (card.RegionConfigMode == RegionConfigurationMode.Parameters) { var parameterConfigs = card.ParameterConfigs; if (parameterConfigs == null || parameterConfigs.Count == 0) continue; foreach (var parameterConfig in parameterConfigs) { if (parameterConfig == null) continue; var fillType = GetFilledRegionType(parameterConfig.FilledRegionTypeName); var lineStyleId = GetLineStyleId(parameterConfig.LineStyleName); var viewDistance = GetParameterValue(familyInstance, parameterConfig.ViewDistanceParameterName); if (double.IsNaN(viewDistance) || viewDistance <= 0) continue; var visionAngle = GetAngleParameterValue(familyInstance, parameterConfig.VisionAngleParameterName); if (visionAngle <= 0) continue; double chordLength = GetChordLength(viewDistance, visionAngle); var frustum = ViewConeExtensions.CreateViewCone(familyInstance, viewDistance, chordLength, height, fillType, card, lineStyleId); frustums.Add(frustum); } } else { var regionConfigs = card.RegionConfigs; if (regionConfigs == null || regionConfigs.Count == 0) continue; foreach (var regionConfig in regionConfigs) { if (regionConfig == null) continue; var fillType = GetFilledRegionType(regionConfig.FilledRegionTypeName); var lineStyleId = GetLineStyleId(regionConfig.LineStyleName); var distance = CameraExtensions.MetersToFeet(regionConfig.DistanceFromCamera); if (double.IsNaN(distance) || distance <= 0) continue; if (regionConfig.VisionAngleDegrees <= 0) continue; double visionAngle = regionConfig.VisionAngleDegrees * Math.PI / 180d; double chordLength = GetChordLength(distance, visionAngle); var frustum = ViewConeExtensions.CreateViewCone(familyInstance, distance, chordLength, height, fillType, card, lineStyleId); frustums.Add(frustum); } } } return new CameraSetup() { OwnerId = familyInstance.Id, Label = familyInstance.Name, Items = frustums }; }
+        private static CameraSetup BuildCameraSetup(this FamilyInstance familyInstance) { double height = double.NaN; List<FrustumCorners> frustums = new List<FrustumCorners>(); AppSettings settings = AppSettings.Current; List<ParameterFilterElement> parameterFilters = new FilteredElementCollector(currentDocument).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>().ToList(); List<CameraConfigCard> matchingCards = new List<CameraConfigCard>(); if (settings.CameraConfigCards != null && settings.CameraConfigCards.Count > 0) { foreach (var candidate in settings.CameraConfigCards) { if (!candidate.Enabled) continue; if (!CameraExtensions.PassesCameraCategoryFilter(candidate, currentDocument, familyInstance)) continue; if (candidate.SelectedFilter != null && !candidate.SelectedFilter.IsEmpty) { var parameterFilter = parameterFilters.FirstOrDefault(g => g.Name == candidate.SelectedFilter.Name); if (parameterFilter == null) continue; var elementFilter = parameterFilter.GetElementFilter(); if (!elementFilter.PassesFilter(currentDocument, familyInstance.Id)) continue; } matchingCards.Add(candidate); } } if (matchingCards.Count == 0) return new CameraSetup { OwnerId = familyInstance.Id, Label = familyInstance.Name, Items = new List<FrustumCorners>() }; foreach (var card in matchingCards) { if (card.RegionConfigMode == RegionConfigurationMode.Parameters) { var parameterConfigs = card.ParameterConfigs; if (parameterConfigs == null || parameterConfigs.Count == 0) continue; foreach (var parameterConfig in parameterConfigs) { if (parameterConfig == null) continue; var fillType = GetFilledRegionType(parameterConfig.FilledRegionTypeName); var lineStyleId = GetLineStyleId(parameterConfig.LineStyleName); var viewDistance = GetParameterValue(familyInstance, parameterConfig.ViewDistanceParameterName); if (double.IsNaN(viewDistance) || viewDistance <= 0) continue; var visionAngle = GetAngleParameterValue(familyInstance, parameterConfig.VisionAngleParameterName); if (double.IsNaN(visionAngle) || visionAngle <= 0) continue; double chordLength = GetChordLength(viewDistance, visionAngle); var frustum = ViewConeExtensions.CreateViewCone(familyInstance, viewDistance, chordLength, height, fillType, card, lineStyleId); frustums.Add(frustum); } } else { var regionConfigs = card.RegionConfigs; if (regionConfigs == null || regionConfigs.Count == 0) continue; foreach (var regionConfig in regionConfigs) { if (regionConfig == null) continue; var fillType = GetFilledRegionType(regionConfig.FilledRegionTypeName); var lineStyleId = GetLineStyleId(regionConfig.LineStyleName); var distance = CameraExtensions.MetersToFeet(regionConfig.DistanceFromCamera); if (double.IsNaN(distance) || distance <= 0) continue; if (regionConfig.VisionAngleDegrees <= 0) continue; double visionAngle = regionConfig.VisionAngleDegrees * Math.PI / 180d; double chordLength = GetChordLength(distance, visionAngle); var frustum = ViewConeExtensions.CreateViewCone(familyInstance, distance, chordLength, height, fillType, card, lineStyleId); frustums.Add(frustum); } } } return new CameraSetup() { OwnerId = familyInstance.Id, Label = familyInstance.Name, Items = frustums }; }
         private static FilledRegionType GetFilledRegionType(string typeName)
         { FilledRegionType fillType = defaultFilledRegionType; if (!string.IsNullOrWhiteSpace(typeName) && typeName != Resources.StringPool.GetString59()) { var fillTypes = new FilteredElementCollector(currentDocument).OfClass(typeof(FilledRegionType)).Cast<FilledRegionType>().ToList(); var match = fillTypes.FirstOrDefault(g => g.Name == typeName); if (match != null) fillType = match; } return fillType; }
         private static ElementId GetLineStyleId(string lineStyleName)
@@ -148,6 +148,7 @@ namespace CameraFieldOfView
             // All cameras are assumed to come from the same document as the first one. The static
             // fields below are reset for every run.
             currentDocument = cameraDevices[0].Document;
+            solidCache.Clear(); footprintCache.Clear();
             Segments = new List<Line2>();
             Polylines = new List<CameraEntry>();
             View activeView = ActiveViewProvider.GetActiveView(currentDocument);
@@ -319,9 +320,10 @@ namespace CameraFieldOfView
                     if (!(element is FamilyInstance camera)) { result.ResultType = OperationResult.Failed; result.Result = Resources.StringPool.GetString133(); results.Add(result); continue; }
                     if (!(camera.Location is LocationPoint location)) { result.ResultType = OperationResult.Failed; result.Result = Resources.StringPool.GetString134(); results.Add(result); continue; }
                     CameraConfigCard matchedCard = null;
-                    // The first card whose category filter passes decides the camera's distance.
-                    // Card order in the settings therefore matters.
-                    foreach (var card in settings.CameraConfigCards) { if (CameraExtensions.PassesCameraCategoryFilter(card, document, camera)) { matchedCard = card; break; } }
+                    // The first enabled card whose category filter and optional parameter filter
+                    // pass decides the camera's distance, as for regions. Card order therefore
+                    // matters.
+                    foreach (var card in settings.CameraConfigCards) { if (!card.Enabled || !CameraExtensions.PassesCameraCategoryFilter(card, document, camera)) continue; if (card.SelectedFilter != null && !card.SelectedFilter.IsEmpty) { var parameterFilter = new FilteredElementCollector(document).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>().FirstOrDefault(g => g.Name == card.SelectedFilter.Name); if (parameterFilter == null || !parameterFilter.GetElementFilter().PassesFilter(document, camera.Id)) continue; } matchedCard = card; break; }
                     if (matchedCard == null) { result.ResultType = OperationResult.Failed; result.Result = Resources.StringPool.GetString135(); results.Add(result); continue; }
                     double viewDistance = 0;
                     if (matchedCard.RegionConfigMode == RegionConfigurationMode.Parameters)
@@ -443,7 +445,7 @@ namespace CameraFieldOfView
             if (!polylines.Any()) return detailCurveArrays;
             // Each polyline is drawn with needTransaction false, so only this one transaction is
             // opened.
-            if (needTransaction) { using (var transaction = new Transaction(document, Resources.StringPool.GetString142())) { transaction.Start(); polylines.ForEach(g => document.PolylineToDetailCurveArray(g, view, false)); transaction.Commit(); } }
+            if (needTransaction) { using (var transaction = new Transaction(document, Resources.StringPool.GetString142())) { transaction.Start(); polylines.ForEach(g => detailCurveArrays.Add(document.PolylineToDetailCurveArray(g, view, false))); transaction.Commit(); } }
             else { polylines.ForEach(g => detailCurveArrays.Add(document.PolylineToDetailCurveArray(g, view, false))); }
             return detailCurveArrays;
         }
@@ -482,7 +484,7 @@ namespace CameraFieldOfView
                     transaction.Commit();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { LogException(ex); }
         }
         private static Schema GetOrCreateSchema()
         {
@@ -922,7 +924,10 @@ namespace CameraFieldOfView
             {
                 var linkInstance = ElementGeometryHelper.GetLinkInstance(document); var linkType = currentDocument.GetElement(linkInstance.GetTypeId()) as RevitLinkType;
                 var phaseMap = linkType.GetPhaseMap();
-                if (phaseMap.ContainsKey(phaseId)) phaseId = phaseMap[phaseId];
+                // The map runs from the link's phases to the host's, so the link phase mapped to the
+                // host phase is taken.
+                var linkPhaseId = phaseMap.FirstOrDefault(g => g.Value == phaseId).Key;
+                if (linkPhaseId != null) phaseId = linkPhaseId;
             }
             // Only New and Existing elements block. Demolished and temporary ones are ignored.
             return new ElementPhaseStatusFilter(phaseId, new List<ElementOnPhaseStatus> { ElementOnPhaseStatus.New, ElementOnPhaseStatus.Existing });
@@ -940,8 +945,8 @@ namespace CameraFieldOfView
             // the result lie at camera height and give the plan cut.
             var loops = new List<CurveLoop>(); var solids = element.GetSolids(linkInstance); var cutPlane = Plane.CreateByNormalAndOrigin(XYZ.BasisZ, new XYZ(0, 0, height));
             var cutSolids = new List<Solid>();
-            // A failing cut returns no loops, and nothing is cached for that height.
-            try { cutSolids = solids.Select(g => BooleanOperationsUtils.CutWithHalfSpace(g, cutPlane)).Where(g => g != null).ToList(); } catch { return loops; }
+            // A failing cut is logged and returns no loops, and nothing is cached for that height.
+            try { cutSolids = solids.Select(g => BooleanOperationsUtils.CutWithHalfSpace(g, cutPlane)).Where(g => g != null).ToList(); } catch (Exception ex) { LogException(ex); return loops; }
             var bottomFaces = new List<Face>();
             foreach (var solid in cutSolids) { foreach (Face face in solid.Faces) { if (face is PlanarFace planarFace && Math.Abs(planarFace.FaceNormal.Z + 1) < 0.000001) bottomFaces.Add(face); } }
             if (bottomFaces.Count > 0) { foreach (var face in bottomFaces) loops.AddRange(face.GetEdgesAsCurveLoops()); }

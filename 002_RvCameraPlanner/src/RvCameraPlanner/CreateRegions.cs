@@ -31,8 +31,8 @@ namespace RvCameraPlanner
                 // have changed since the last command.
                 App.Session.UiApplication = uiapp;
                 App.Session.Application = uiapp.Application;
-                App.Session.Document = uiapp.ActiveUIDocument.Document;
-                App.Session.UiDocument = new UIDocument(App.Session.Document);
+                App.Session.Document = uiapp.ActiveUIDocument?.Document;
+                App.Session.UiDocument = App.Session.Document == null ? null : new UIDocument(App.Session.Document);
                 // An exact string match after trimming, so a build of the add-in runs only in the
                 // host version it was built for.
                 if (App.Session.RevitVersion != App.Session.Application.VersionNumber.Trim())

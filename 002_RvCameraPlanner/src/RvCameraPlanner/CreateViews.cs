@@ -28,8 +28,8 @@ namespace RvCameraPlanner
                 var uiapp = rvData.Application;
                 App.Session.UiApplication = uiapp;
                 App.Session.Application = uiapp.Application;
-                App.Session.Document = uiapp.ActiveUIDocument.Document;
-                App.Session.UiDocument = new UIDocument(App.Session.Document);
+                App.Session.Document = uiapp.ActiveUIDocument?.Document;
+                App.Session.UiDocument = App.Session.Document == null ? null : new UIDocument(App.Session.Document);
                 // Requires the same exact, trimmed version match as CreateRegions.
                 if (App.Session.RevitVersion != App.Session.Application.VersionNumber.Trim())
                 {

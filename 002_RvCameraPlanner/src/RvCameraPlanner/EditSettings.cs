@@ -27,8 +27,8 @@ namespace RvCameraPlanner
                 // before the window uses them.
                 App.Session.UiApplication = uiapp;
                 App.Session.Application = uiapp.Application;
-                App.Session.Document = uiapp.ActiveUIDocument.Document;
-                App.Session.UiDocument = new UIDocument(App.Session.Document);
+                App.Session.Document = uiapp.ActiveUIDocument?.Document;
+                App.Session.UiDocument = App.Session.Document == null ? null : new UIDocument(App.Session.Document);
                 // The same exact, trimmed version match as the other commands.
                 if (App.Session.RevitVersion != App.Session.Application.VersionNumber.Trim())
                 {

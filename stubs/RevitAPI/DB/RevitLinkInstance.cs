@@ -25,7 +25,7 @@ namespace Autodesk.Revit.DB
         /// <summary>How the path to the linked file is stored.</summary>
         public PathType PathType { get; set; } = PathType.Relative;
 
-        /// <summary>Host phase id to linked phase id; the map itself, so the host or a test fills it in place.</summary>
+        /// <summary>Linked phase id to host phase id; the map itself, so the host or a test fills it in place.</summary>
         public IDictionary<ElementId, ElementId> GetPhaseMap() => phaseMap;
     }
 }
