@@ -66,6 +66,7 @@ namespace RvDeepClean.Tests
             Assert.True(PurgeRunner.IsPlacedOnSheet(placed));
             Assert.False(PurgeRunner.IsPlacedOnSheet(loose));
             Assert.False(PurgeRunner.IsPlacedOnSheet(sheet));
+            Assert.False(PurgeRunner.IsPlacedOnSheet(Add(doc, new ViewSchedule { Name = "Doors" })));
         }
 
         [Fact]

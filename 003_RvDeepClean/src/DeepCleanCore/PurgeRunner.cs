@@ -149,12 +149,16 @@ namespace DeepCleanCore
          }
 
          RvDeepClean.App.Context.CurrentProcessState = ProgressState.Running;
-         PrepareRun();
-
-         // If PrepareRun throws, this line and the next are skipped and both handlers stay
-         // attached.
-         app.FailuresProcessing -= FailureTracker.OnFailureProcessing;
-         RvDeepClean.App.Context.RevitUiApplication.DialogBoxShowing -= OnDialogBoxShowing;
+         try
+         {
+            PrepareRun();
+         }
+         finally
+         {
+            // Both handlers are detached even when PrepareRun throws.
+            app.FailuresProcessing -= FailureTracker.OnFailureProcessing;
+            RvDeepClean.App.Context.RevitUiApplication.DialogBoxShowing -= OnDialogBoxShowing;
+         }
 
          if( FailureTracker.IsFail || ActiveViewModel.LogAllIds )
          {
@@ -574,8 +578,7 @@ namespace DeepCleanCore
 
       /// <summary>
       /// A bound shared or project parameter counts as unused when no non-type element of a bound
-      /// category has a non-blank text or value string for it. Parameters that only store
-      /// ElementIds never count as used, so they can be returned even when elements set them.
+      /// category has a non-blank text or value string, or a valid element id, for it.
       /// </summary>
       private static List<ElementId> GetUnusedParameters( Document doc )
       {
@@ -621,7 +624,7 @@ namespace DeepCleanCore
                }
                Parameter param = elem.get_Parameter( def );
                if( param == null ) { continue; }
-               if( param.StorageType == StorageType.ElementId ) { continue; }
+               if( param.StorageType == StorageType.ElementId ) { if( param.AsElementId() == ElementId.InvalidElementId ) { continue; } isUsedOutsideFamily = true; break; }
                if( param.HasValue == false ) { continue; }
                // AsString returns null for numeric storage, so the display string is used instead.
                // A value that formats to blank is treated as not set.
@@ -1300,7 +1303,7 @@ namespace DeepCleanCore
       }
 
       /// <summary>
-      /// Lists every non-template view but the browsers, unless it is kept. A view is kept when its
+      /// Lists every non-template view but the browsers and sheets, unless it is kept. A view is kept when its
       /// lower-case name is in the keep list, or, with _KeepViewsOnSheets, when it or a dependent
       /// view is on a sheet, or it is a placed legend or a schedule on a sheet.
       /// </summary>
@@ -1369,6 +1372,10 @@ namespace DeepCleanCore
                if( hasPlacedDependent ) continue;
             }
 
+            // Sheets are visited above for their legends only: deleting them is left to the sheet
+            // options.
+            if( viewType == ViewType.DrawingSheet ) continue;
+
             // The view name is lower-cased here but not trimmed, unlike the keep list, so a name
             // with outer spaces never matches.
             if( viewNamesToKeep.Contains( view.Name.ToLower() ) ) continue;
@@ -1382,12 +1389,12 @@ namespace DeepCleanCore
 
       /// <summary>
       /// A view counts as placed when either viewport sheet parameter has a value. Views that lack
-      /// these parameters make get_Parameter return null, and this throws.
+      /// these parameters, such as schedules, are not placed by a viewport.
       /// </summary>
       public static bool IsPlacedOnSheet( View view )
       {
-         string sheetNumber = view.get_Parameter( BuiltInParameter.VIEWPORT_SHEET_NUMBER ).AsString();
-         string sheetName = view.get_Parameter( BuiltInParameter.VIEWPORT_SHEET_NAME ).AsString();
+         string sheetNumber = view.get_Parameter( BuiltInParameter.VIEWPORT_SHEET_NUMBER )?.AsString();
+         string sheetName = view.get_Parameter( BuiltInParameter.VIEWPORT_SHEET_NAME )?.AsString();
          return sheetNumber != null || sheetName != null;
       }
 

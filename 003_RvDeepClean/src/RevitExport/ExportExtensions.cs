@@ -98,11 +98,12 @@ namespace RevitExport
                 var p1 = center - direction - up;
                 var p3 = p1 + 2 * direction + 2 * up;
                 // Left alignment moves the box by one half-width along direction, and right
-                // alignment moves it back. Top and bottom do the same with up.
+                // alignment moves it back. Bottom and top do the same with up, so the box lies on
+                // the far side of the anchor from its aligned edge.
                 if (textNode.HorizontalAlignment == HorizontalTextAlignment.Left) { p1 += direction; p3 += direction; }
                 else if (textNode.HorizontalAlignment == HorizontalTextAlignment.Right) { p1 -= direction; p3 -= direction; }
-                if (textNode.VerticalAlignment == VerticalTextAlignment.Bottom) { p1 -= up; p3 -= up; }
-                else if (textNode.VerticalAlignment == VerticalTextAlignment.Top) { p1 += up; p3 += up; }
+                if (textNode.VerticalAlignment == VerticalTextAlignment.Bottom) { p1 += up; p3 += up; }
+                else if (textNode.VerticalAlignment == VerticalTextAlignment.Top) { p1 -= up; p3 -= up; }
                 var p2 = p1 + 2 * up;
                 var p4 = p3 - 2 * up;
                 return new List<FilterCriterion>() { p1, p2, p3, p4 };

@@ -44,9 +44,10 @@ namespace Autodesk.Revit.DB
         private readonly Dictionary<ElementId, OverrideGraphicSettings> categoryOverrides = new Dictionary<ElementId, OverrideGraphicSettings>();
         private BoundingBoxXYZ cropBox;
 
-        /// <summary>Every view has the two sheet parameters; they hold text once the view is placed on a sheet.</summary>
+        /// <summary>Every view but a schedule has the two sheet parameters; they hold text once the view is placed on a sheet.</summary>
         public View()
         {
+            if (this is ViewSchedule) return;
             AddParameter(BuiltInParameter.VIEWPORT_SHEET_NUMBER, StorageType.String, null);
             AddParameter(BuiltInParameter.VIEWPORT_SHEET_NAME, StorageType.String, null);
         }
