@@ -125,10 +125,11 @@ namespace RvDeepClean.Tests
             var structural = Add(doc, new PropertySetElement());
             var thermal = Add(doc, new PropertySetElement());
             var propertySetUnused = Add(doc, new PropertySetElement());
+            var globalAsset = Add(doc, new AppearanceAssetElement());
             var used = Add(doc, new Material { Name = "Concrete", AppearanceAssetId = appearanceUsed.Id, StructuralAssetId = structural.Id, ThermalAssetId = thermal.Id });
             var painted = Add(doc, new Material { Name = "Paint" });
             var topography = Add(doc, new Material { Name = "Earth" });
-            var global = Add(doc, new Material { Name = RvDeepClean_Resources.Str_GlobalParamMaterient });
+            var global = Add(doc, new Material { Name = RvDeepClean_Resources.Str_GlobalParamMaterient, AppearanceAssetId = globalAsset.Id });
             var unused = Add(doc, new Material { Name = "Glass", AppearanceAssetId = appearanceUnused.Id });
             var wall = Add(doc, new Element(), BuiltInCategory.OST_Walls);
             wall.AddParameter("Material", StorageType.ElementId, used.Id);
@@ -137,7 +138,7 @@ namespace RvDeepClean.Tests
 
             PurgeRunner.PurgeUnusedMaterialsAndAssets(doc, new MainViewModel());
 
-            var kept = new[] { appearanceUsed.Id, structural.Id, thermal.Id, used.Id, painted.Id, topography.Id, global.Id, wall.Id, surface.Id };
+            var kept = new[] { appearanceUsed.Id, structural.Id, thermal.Id, globalAsset.Id, used.Id, painted.Id, topography.Id, global.Id, wall.Id, surface.Id };
             Assert.Equal(kept, new FilteredElementCollector(doc).ToElementIds());
         }
 

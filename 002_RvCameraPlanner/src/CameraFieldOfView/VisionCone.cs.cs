@@ -941,14 +941,14 @@ namespace CameraFieldOfView
         {
             string cacheKey = element.GetCacheKey(linkInstance);
             if (footprintCache.TryGetValue(cacheKey, out var footprints)) { foreach (var footprint in footprints) { if (Math.Abs(footprint.Height - height) < 0.01) return footprint.Loops; } }
-            // CutWithHalfSpace keeps the part on the +Z side of the plane. The downward faces of
-            // the result lie at camera height and give the plan cut.
+            // CutWithHalfSpace keeps the part on the +Z side of the plane. Its downward faces at
+            // camera height give the plan cut; those higher up, such as a door head, do not.
             var loops = new List<CurveLoop>(); var solids = element.GetSolids(linkInstance); var cutPlane = Plane.CreateByNormalAndOrigin(XYZ.BasisZ, new XYZ(0, 0, height));
             var cutSolids = new List<Solid>();
             // A failing cut is logged and returns no loops, and nothing is cached for that height.
             try { cutSolids = solids.Select(g => BooleanOperationsUtils.CutWithHalfSpace(g, cutPlane)).Where(g => g != null).ToList(); } catch (Exception ex) { LogException(ex); return loops; }
             var bottomFaces = new List<Face>();
-            foreach (var solid in cutSolids) { foreach (Face face in solid.Faces) { if (face is PlanarFace planarFace && Math.Abs(planarFace.FaceNormal.Z + 1) < 0.000001) bottomFaces.Add(face); } }
+            foreach (var solid in cutSolids) { foreach (Face face in solid.Faces) { if (face is PlanarFace planarFace && Math.Abs(planarFace.FaceNormal.Z + 1) < 0.000001 && Math.Abs(planarFace.Origin.Z - height) < 0.000001) bottomFaces.Add(face); } }
             if (bottomFaces.Count > 0) { foreach (var face in bottomFaces) loops.AddRange(face.GetEdgesAsCurveLoops()); }
             else if (element.Location is LocationCurve) { loops.Add(element.CreateLocationCurveFootprint(linkInstance)); }
             var footprintData = new FootprintData { Height = height, Loops = loops };

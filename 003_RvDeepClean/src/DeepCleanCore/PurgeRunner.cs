@@ -1176,8 +1176,8 @@ namespace DeepCleanCore
 
       /// <summary>
       /// A material is deleted when no non-type element uses it, except the material named
-      /// Str_GlobalParamMaterient. Appearance assets not used by a used material are deleted as
-      /// well.
+      /// Str_GlobalParamMaterient. Appearance assets not used by a used or kept material are
+      /// deleted as well.
       /// </summary>
       public static void PurgeUnusedMaterialsAndAssets( Document doc, MainViewModel mainVM )
       {
@@ -1189,6 +1189,10 @@ namespace DeepCleanCore
          {
             if( material.Name == RvDeepClean_Resources.Str_GlobalParamMaterient )
             {
+               // The kept material keeps its assets as well.
+               materialAssetsInUse.Add( material.AppearanceAssetId.GetIdInt() );
+               structuralAssetsInUse.Add( material.StructuralAssetId.GetIdInt() );
+               thermalAssetsInUse.Add( material.ThermalAssetId.GetIdInt() );
                continue;
             }
             // viewTemplatesInUse holds material ids here, filled by CollectAssetIdsInUse, and does
