@@ -310,6 +310,7 @@ namespace CameraFieldOfView
             var progress = AddinSession.CreateProgressTracker();
             progress.Start(RvCameraPlanner.App.Session, Resources.StringPool.GetString129(), elements.Count, Resources.StringPool.GetString114());
             List<ResultItem> results = new List<ResultItem>();
+            List<ParameterFilterElement> parameterFilters = new FilteredElementCollector(document).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>().ToList();
             using (var transaction = new Transaction(document, Resources.StringPool.GetString130()))
             {
                 transaction.Start(); View3D lastView = null;
@@ -323,7 +324,7 @@ namespace CameraFieldOfView
                     // The first enabled card whose category filter and optional parameter filter
                     // pass decides the camera's distance, as for regions. Card order therefore
                     // matters.
-                    foreach (var card in settings.CameraConfigCards) { if (!card.Enabled || !CameraExtensions.PassesCameraCategoryFilter(card, document, camera)) continue; if (card.SelectedFilter != null && !card.SelectedFilter.IsEmpty) { var parameterFilter = new FilteredElementCollector(document).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>().FirstOrDefault(g => g.Name == card.SelectedFilter.Name); if (parameterFilter == null || !parameterFilter.GetElementFilter().PassesFilter(document, camera.Id)) continue; } matchedCard = card; break; }
+                    foreach (var card in settings.CameraConfigCards) { if (!card.Enabled || !CameraExtensions.PassesCameraCategoryFilter(card, document, camera)) continue; if (card.SelectedFilter != null && !card.SelectedFilter.IsEmpty) { var parameterFilter = parameterFilters.FirstOrDefault(g => g.Name == card.SelectedFilter.Name); if (parameterFilter == null || !parameterFilter.GetElementFilter().PassesFilter(document, camera.Id)) continue; } matchedCard = card; break; }
                     if (matchedCard == null) { result.ResultType = OperationResult.Failed; result.Result = Resources.StringPool.GetString135(); results.Add(result); continue; }
                     double viewDistance = 0;
                     if (matchedCard.RegionConfigMode == RegionConfigurationMode.Parameters)

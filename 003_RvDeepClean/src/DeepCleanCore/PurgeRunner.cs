@@ -1307,9 +1307,9 @@ namespace DeepCleanCore
       }
 
       /// <summary>
-      /// Lists every non-template view but the browsers and sheets, unless it is kept. A view is kept when its
-      /// lower-case name is in the keep list, or, with _KeepViewsOnSheets, when it or a dependent
-      /// view is on a sheet, or it is a placed legend or a schedule on a sheet.
+      /// Lists every non-template view but the browsers and sheets, unless it is kept. A view is
+      /// kept when its lower-case name is in the keep list, or, with _KeepViewsOnSheets, when it
+      /// or a dependent view is on a sheet, or it is a placed legend or a schedule on a sheet.
       /// </summary>
       public static List<ElementId> FindUnusedViews( MainViewModel mainVM, Document doc )
       {
