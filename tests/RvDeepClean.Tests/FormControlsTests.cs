@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using FormControls;
-using x58fd653eb2381e02;
 using Xunit;
 
 namespace RvDeepClean.Tests

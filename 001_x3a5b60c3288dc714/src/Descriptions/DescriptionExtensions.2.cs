@@ -3,7 +3,7 @@ using Geometry;
 using Resources;
 using System.Collections.Generic;
 using System.Linq;
-using x0656fa0a0eba7c1b;
+using Logging;
 using x1c1a378ce70ceca7;
 using x1fdc9f931fe6afce;
 using x3ecf6ea431353cf3;
@@ -151,7 +151,7 @@ namespace Descriptions
             // holds at least the start and end points.
             if (ae < 1)
             {
-                Logger.xdb7fa1a37a59bfc0(StringCache.aOd());
+                Logger.TraceWarning(StringCache.aOd());
                 ae = 1;
             }
             Point2D ah;
@@ -202,7 +202,7 @@ namespace Descriptions
         private static IEnumerable<Curve2> PolygonCurves (this Polygon ad) => Measure.xb15c303dac678a1c((Solid)ad, true);
         private static IEnumerable<Curve2> FallbackCurves (this Container ad)
         {
-            Logger.xdb7fa1a37a59bfc0(StringCache.aOE() + ad.GetType().FullName);
+            Logger.TraceWarning(StringCache.aOE() + ad.GetType().FullName);
             return new List<Curve2>();
         }
         public static double[] MeasurementValues (this Measurements ad)

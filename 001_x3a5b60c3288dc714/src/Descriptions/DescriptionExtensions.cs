@@ -16,7 +16,7 @@ using Model;
 using Resources;
 using Topology;
 using Validation;
-using x0656fa0a0eba7c1b;
+using Logging;
 using x1c1a378ce70ceca7;
 using xa8e7d3177ba649f6;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Geometry;
-using x0656fa0a0eba7c1b;
+using Logging;
 using x1c1a378ce70ceca7;
 using x9aff18613bf54c89;
 

@@ -10,7 +10,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using Resources;
-using x0656fa0a0eba7c1b;
+using Logging;
 
 namespace FormControls
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using x0656fa0a0eba7c1b;
 
 namespace FormControls
 {

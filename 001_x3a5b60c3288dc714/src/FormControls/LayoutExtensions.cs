@@ -2,8 +2,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using x24566c21d4b81933;
-using x58fd653eb2381e02;
 using CheckBox = System.Windows.Controls.CheckBox;
 using TextBox = System.Windows.Controls.TextBox;
 namespace FormControls;

@@ -4,7 +4,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Geometry;
 using Resources;
-using x0656fa0a0eba7c1b;
+using Logging;
 using x1c1a378ce70ceca7;
 using x48f48d1623759550;
 using xdd93ef9b37ce4bb4;

@@ -10,7 +10,7 @@ namespace Proximity
         {
             if (frameA == null || frameB == null)
             {
-                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText470());
+                Logging.Logger.TraceError(Resources.StringCache.GetText470());
                 return double.NaN;
             }
 
@@ -18,7 +18,7 @@ namespace Proximity
             // must test with double.IsNaN, because comparing NaN is always false.
             if (!frameA.IsCloseTo(frameB, connectionLength, tolerance, planeTolerance))
             {
-                x0656fa0a0eba7c1b.Logger.xdb7fa1a37a59bfc0(Resources.StringCache.GetText471());
+                Logging.Logger.TraceWarning(Resources.StringCache.GetText471());
                 return double.NaN;
             }
 
@@ -72,12 +72,12 @@ namespace Proximity
         {
             if (b == null)
             {
-                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText472());
+                Logging.Logger.TraceError(Resources.StringCache.GetText472());
                 return null;
             }
             if (b.CWv == null)
             {
-                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText473());
+                Logging.Logger.TraceError(Resources.StringCache.GetText473());
                 return null;
             }
 
@@ -98,7 +98,7 @@ namespace Proximity
         {
             if (b == null || c == null)
             {
-                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText474());
+                Logging.Logger.TraceError(Resources.StringCache.GetText474());
                 return false;
             }
 
@@ -175,7 +175,7 @@ namespace Proximity
         {
             if (b == null)
             {
-                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText475());
+                Logging.Logger.TraceError(Resources.StringCache.GetText475());
                 return new List<xf21e3c166a23d2d0.IPathMarker>();
             }
 
@@ -186,7 +186,7 @@ namespace Proximity
         {
             if (b == null)
             {
-                x0656fa0a0eba7c1b.Logger.x12fda70f04f7dce3(Resources.StringCache.GetText476());
+                Logging.Logger.TraceError(Resources.StringCache.GetText476());
                 return new List<xf21e3c166a23d2d0.IPathMarker>();
             }
 

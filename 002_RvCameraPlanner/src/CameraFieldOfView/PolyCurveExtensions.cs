@@ -11,7 +11,7 @@ using CurveFactory = x1c1a378ce70ceca7.Builder;
 using CurveBuilder = x1c1a378ce70ceca7.CurveOps;
 using CurveExtensions = x1c1a378ce70ceca7.Converter;
 using CurveApproximator = Geometry.Contours.ArcConversions;
-using TraceLog = x0656fa0a0eba7c1b.Logger;
+using TraceLog = Logging.Logger;
 
 namespace CameraFieldOfView
 {

@@ -30,7 +30,7 @@ using CurveBuilder = x1c1a378ce70ceca7.CurveOps;
 using CurveExtensions = x1c1a378ce70ceca7.Converter;
 using CurveAnalysis = x1c1a378ce70ceca7.CurveAnalysis;
 using VisibilityCalculator = Geometry.Contours.ContourBuilder;
-using TraceLog = x0656fa0a0eba7c1b.Logger;
+using TraceLog = Logging.Logger;
 using ResultsWindow = LicenseWindows.ResultWindow;
 
 namespace CameraFieldOfView

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System;
 using Geometry;
 using Geometry.Arcs;
-using x0656fa0a0eba7c1b;
+using Logging;
 using x1c1a378ce70ceca7;
 using Resources;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Geometry;
 using Geometry.Arcs;
-using x0656fa0a0eba7c1b;
+using Logging;
 using x1c1a378ce70ceca7;
 using Resources;
 

@@ -8,7 +8,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Licensing;
 using Services;
-using x0656fa0a0eba7c1b;
+using Logging;
 
 namespace RvCameraPlanner.Views
 {

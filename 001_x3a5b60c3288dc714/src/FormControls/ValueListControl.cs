@@ -1,9 +1,8 @@
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
-using FormControls;
 
-namespace x58fd653eb2381e02
+namespace FormControls
 {
     /// <summary>
     /// Lists the values of a list field, one row of ItemHeight each; the values are its items, so

@@ -1,6 +1,6 @@
 using System.Diagnostics;
 
-namespace x0656fa0a0eba7c1b
+namespace Logging
 {
     /// <summary>
     /// Writes the framework's errors and warnings to the trace listeners.
@@ -20,8 +20,8 @@ namespace x0656fa0a0eba7c1b
         /// </summary>
         public static void Fail(string message) => Error(message);
 
-        public static void x12fda70f04f7dce3(string message) => Error(message);
+        public static void TraceError(string message) => Error(message);
 
-        public static void xdb7fa1a37a59bfc0(string message) => Warn(message);
+        public static void TraceWarning(string message) => Warn(message);
     }
 }

@@ -1,4 +1,4 @@
-namespace x0656fa0a0eba7c1b
+namespace Logging
 {
     public static partial class Logger
     {

@@ -1,6 +1,6 @@
 using System.Diagnostics;
 
-namespace x0656fa0a0eba7c1b
+namespace Logging
 {
     /// <summary>
     /// Writes the framework's log lines to the trace listeners.

@@ -1,8 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
-using x0656fa0a0eba7c1b;
 
-namespace xcba329c2dccf710a
+namespace FormControls
 {
     /// <summary>
     /// An editor that lists several choices.

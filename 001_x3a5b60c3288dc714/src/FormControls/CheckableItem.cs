@@ -1,4 +1,4 @@
-namespace x58fd653eb2381e02
+namespace FormControls
 {
     /// <summary>
     /// An item of a list whose checked entries can be moved or removed together.

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using FormControls;
-using x0656fa0a0eba7c1b;
 
-namespace xeb906768222d5f97
+namespace FormControls
 {
     /// <summary>
     /// A drop-down of options; SelectedItem is an option or the key of one.

@@ -1,4 +1,4 @@
-namespace x24566c21d4b81933
+namespace FormControls
 {
     /// <summary>
     /// Sizes used when building form controls; a value of zero or less counts as unset.

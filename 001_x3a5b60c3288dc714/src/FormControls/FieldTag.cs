@@ -1,4 +1,4 @@
-namespace x0656fa0a0eba7c1b
+namespace FormControls
 {
     /// <summary>
     /// Base of every field tag; ControlFactory.ToControl builds the control that matches the

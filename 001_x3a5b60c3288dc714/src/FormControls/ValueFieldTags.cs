@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using x0656fa0a0eba7c1b;
 
-namespace xcab743cb8dda0bb6
+namespace FormControls
 {
     /// <summary>
     /// A check box field.
