@@ -1,12 +1,12 @@
-using x6a2cd1f8a574f009;
+using Markers;
 
 namespace Containers
 {
     /// <summary>
     /// Owner has a setter, and its type does not exclude null.
     /// </summary>
-    public interface IOwned : GM, BindingContext
+    public interface IOwned : IOwnedItem, BindingContext
     {
-        nj Owner { get; set; }
+        IOwner Owner { get; set; }
 	}
 }

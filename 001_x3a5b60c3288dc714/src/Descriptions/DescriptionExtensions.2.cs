@@ -9,11 +9,10 @@ using x1fdc9f931fe6afce;
 using x3ecf6ea431353cf3;
 using x4386cf779933a7a6;
 using x6460ca282b3de116;
-using x6a2cd1f8a574f009;
+using Markers;
 using x9aff18613bf54c89;
 using xa8e7d3177ba649f6;
 using xd976920652bbdd67;
-using xe9e04afb422dbde7;
 using xf21e3c166a23d2d0;
 using Assembly2 = x949649992c505442.Assembly2;
 

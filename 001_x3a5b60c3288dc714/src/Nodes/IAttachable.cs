@@ -1,13 +1,12 @@
-using x54890d86a5d5e708;
-using x6a2cd1f8a574f009;
+using Markers;
 
 namespace Nodes
 {
     /// <summary>
     /// Payload has a setter, and its type does not exclude null.
     /// </summary>
-    public interface IAttachable : Go, BindingContext
+    public interface IAttachable : ITreeNode, BindingContext
     {
-        GP Payload { get; set; }
+        INodePayload Payload { get; set; }
     }
 }

@@ -1,13 +1,12 @@
-using x54890d86a5d5e708;
-using x6a2cd1f8a574f009;
+using Markers;
 
 namespace Nodes
 {
     /// <summary>
     /// The node holds a single Child. INodeContainer is the type that holds many.
     /// </summary>
-    public interface INode : jb, Go, BindingContext
+    public interface INode : IParentNode, ITreeNode, BindingContext
     {
-        Go Child { get; set; }
+        ITreeNode Child { get; set; }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using x54890d86a5d5e708;
-using x6a2cd1f8a574f009;
+using Markers;
 
 namespace Nodes
 {
@@ -8,8 +7,8 @@ namespace Nodes
     /// The setter replaces the whole list, so references to the old list no longer track this
     /// container.
     /// </summary>
-    public interface INodeContainer : jb, Go, BindingContext
+    public interface INodeContainer : IParentNode, ITreeNode, BindingContext
     {
-        List<Go> Children { get; set; }
+        List<ITreeNode> Children { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using x6a2cd1f8a574f009;
+using Markers;
 
 namespace Services2
 {

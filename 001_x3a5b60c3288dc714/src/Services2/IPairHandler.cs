@@ -1,5 +1,4 @@
-using x54890d86a5d5e708;
-using x6a2cd1f8a574f009;
+using Markers;
 
 namespace Services2
 {

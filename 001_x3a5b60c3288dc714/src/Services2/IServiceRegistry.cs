@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using x54890d86a5d5e708;
-using x6a2cd1f8a574f009;
+using Markers;
 
 namespace Services2
 {
@@ -18,7 +17,7 @@ namespace Services2
             FA options = null);
 
         IEnumerable<object> Enumerate(
-            fB source,
+            IItemSource source,
             ServiceScope scope = ServiceScope.Value0,
             FA options = null);
 
@@ -28,14 +27,14 @@ namespace Services2
         /// </summary>
         bool IsEquivalentTo(
             IServiceRegistry other,
-            fB source,
+            IItemSource source,
             ServiceScope scope = ServiceScope.Value0,
             FA options = null,
             ServiceKind kind = ServiceKind.Value6,
             FA compareOptions = null);
 
         int CountMatches(
-            fB source,
+            IItemSource source,
             FA options = null);
 
         /// <summary>

@@ -1,6 +1,5 @@
 using Microsoft.Win32;
-using x54890d86a5d5e708;
-using x6a2cd1f8a574f009;
+using Markers;
 
 namespace Tags
 {

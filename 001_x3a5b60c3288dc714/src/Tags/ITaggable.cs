@@ -1,13 +1,12 @@
 using System.Collections.Generic;
-using x54890d86a5d5e708;
-using x6a2cd1f8a574f009;
+using Markers;
 
 namespace Tags
 {
     /// <summary>
     /// Tags is a List, so duplicates and order are kept, unlike the HashSet in ILabeled.
     /// </summary>
-    public interface ITaggable : gw, fB, BindingContext
+    public interface ITaggable : ITaggedItem, IItemSource, BindingContext
     {
         List<string> Tags { get; set; }
     }

@@ -1,5 +1,5 @@
 using x5103e3473ab4d3a4;
-using x6a2cd1f8a574f009;
+using Markers;
 using xe757c215f0858c52;
 
 namespace x3a5b60c3288dc714;

@@ -1,9 +1,9 @@
-namespace x6a2cd1f8a574f009
+namespace Markers
 {
     /// <summary>
     /// Marks an item that has an owner (the base of IOwned).
     /// </summary>
-    public interface GM
+    public interface IOwnedItem
     {
     }
 }

@@ -1,4 +1,4 @@
-namespace xe9e04afb422dbde7
+namespace Markers
 {
     /// <summary>
     /// Marks a node that can be shown as text.

@@ -1,9 +1,9 @@
-namespace x54890d86a5d5e708
+namespace Markers
 {
     /// <summary>
     /// Marks a payload attached to a node, the type of IAttachable.Payload.
     /// </summary>
-    public interface GP
+    public interface INodePayload
     {
     }
 }

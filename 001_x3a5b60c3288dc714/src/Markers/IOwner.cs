@@ -1,9 +1,9 @@
-namespace x6a2cd1f8a574f009
+namespace Markers
 {
     /// <summary>
     /// Marks an owner, the type of IOwned.Owner.
     /// </summary>
-    public interface nj
+    public interface IOwner
     {
     }
 }

@@ -1,9 +1,9 @@
-namespace x54890d86a5d5e708
+namespace Markers
 {
     /// <summary>
     /// Marks an item that carries tags (a base of ITaggable).
     /// </summary>
-    public interface gw
+    public interface ITaggedItem
     {
     }
 }

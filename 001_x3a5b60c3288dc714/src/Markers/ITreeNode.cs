@@ -1,9 +1,9 @@
-namespace x54890d86a5d5e708
+namespace Markers
 {
     /// <summary>
     /// Marks a node of a tree: the base of the node interfaces and the type of their children.
     /// </summary>
-    public interface Go
+    public interface ITreeNode
     {
     }
 }

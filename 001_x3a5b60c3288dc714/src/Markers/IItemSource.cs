@@ -1,9 +1,9 @@
-namespace x54890d86a5d5e708
+namespace Markers
 {
     /// <summary>
     /// Marks a source of items (a base of ITaggable and the source a service registry reads).
     /// </summary>
-    public interface fB
+    public interface IItemSource
     {
     }
 }
