@@ -7,7 +7,7 @@ namespace Transforms
     /// <summary>
     /// The signature allows the output count to differ from the input count.
     /// </summary>
-    public interface ITransform : Services2.am
+    public interface ITransform : Services.IService
     {
         IEnumerable<IValueSet> Transform(IEnumerable<IValueSet> values);
     }

@@ -1,4 +1,4 @@
-namespace Services2
+namespace Services
 {
     /// <summary>
     /// Value0 is the only member and serves as the default scope in IServiceRegistry.

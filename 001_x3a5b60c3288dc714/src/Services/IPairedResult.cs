@@ -1,9 +1,9 @@
-namespace Services2
+namespace Services
 {
     /// <summary>
     /// A result paired with a second value, as a service registry's Evaluate answers.
     /// </summary>
-    public interface gf<T1, T2>
+    public interface IPairedResult<T1, T2>
     {
     }
 }

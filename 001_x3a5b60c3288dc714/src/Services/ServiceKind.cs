@@ -1,4 +1,4 @@
-namespace Services2
+namespace Services
 {
 	/// <summary>
 	/// Value6 is 6, the default kind in IServiceRegistry. Inserting a member before it changes

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using Markers;
 
-namespace Services2
+namespace Services
 {
     /// <summary>
     /// TInput is contravariant and TOutput is covariant, so conversions between base and derived
     /// value sets are assignable.
     /// </summary>
-    public interface IConverter<in TInput, out TOutput> : am
+    public interface IConverter<in TInput, out TOutput> : IService
         where TInput : IValueSet
         where TOutput : IValueSet
     {

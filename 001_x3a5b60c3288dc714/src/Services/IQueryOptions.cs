@@ -1,9 +1,9 @@
-namespace Services2
+namespace Services
 {
     /// <summary>
     /// Options a service registry's queries take.
     /// </summary>
-    public interface FA
+    public interface IQueryOptions
     {
     }
 }

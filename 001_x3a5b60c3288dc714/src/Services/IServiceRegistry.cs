@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Markers;
 
-namespace Services2
+namespace Services
 {
     /// <summary>
     /// Optional parameter defaults are compiled into each caller. Changing "", Value6 or null here
@@ -14,39 +14,39 @@ namespace Services2
             IEnumerable<object> items,
             string filter = "",
             ServiceKind kind = ServiceKind.Value6,
-            FA options = null);
+            IQueryOptions options = null);
 
         IEnumerable<object> Enumerate(
             IItemSource source,
             ServiceScope scope = ServiceScope.Value0,
-            FA options = null);
+            IQueryOptions options = null);
 
         /// <summary>
-        /// Two separate FA arguments, options and compareOptions, are passed here, and each
+        /// Two separate IQueryOptions arguments, options and compareOptions, are passed here, and each
         /// defaults to null.
         /// </summary>
         bool IsEquivalentTo(
             IServiceRegistry other,
             IItemSource source,
             ServiceScope scope = ServiceScope.Value0,
-            FA options = null,
+            IQueryOptions options = null,
             ServiceKind kind = ServiceKind.Value6,
-            FA compareOptions = null);
+            IQueryOptions compareOptions = null);
 
         int CountMatches(
             IItemSource source,
-            FA options = null);
+            IQueryOptions options = null);
 
         /// <summary>
-        /// The result pairs a List&lt;object&gt; with a bool through gf.
+        /// The result pairs a List&lt;object&gt; with a bool through IPairedResult.
         /// </summary>
-        gf<List<object>, bool> Evaluate(
-            ey input,
-            FA options = null);
+        IPairedResult<List<object>, bool> Evaluate(
+            IEvaluationInput input,
+            IQueryOptions options = null);
 
         Type ServiceType { get; }
 
-        aN Provider { get; }
+        IRegistryProvider Provider { get; }
 
         Dictionary<Type, object> Instances { get; }
 

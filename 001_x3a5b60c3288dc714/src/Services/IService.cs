@@ -1,9 +1,9 @@
-namespace Services2
+namespace Services
 {
     /// <summary>
     /// Marks a service: the common base of converters, pair handlers and transforms.
     /// </summary>
-    public interface am
+    public interface IService
     {
     }
 }

@@ -1,9 +1,9 @@
-namespace Services2
+namespace Services
 {
     /// <summary>
     /// The input a service registry evaluates.
     /// </summary>
-    public interface ey
+    public interface IEvaluationInput
     {
     }
 }

@@ -1,9 +1,9 @@
-namespace Services2
+namespace Services
 {
     /// <summary>
     /// The provider behind a service registry.
     /// </summary>
-    public interface aN
+    public interface IRegistryProvider
     {
     }
 }
