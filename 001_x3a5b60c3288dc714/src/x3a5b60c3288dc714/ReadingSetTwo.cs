@@ -1,6 +1,6 @@
-using x5103e3473ab4d3a4;
+using Readings;
 using Markers;
-using xe757c215f0858c52;
+using Annotations;
 
 namespace x3a5b60c3288dc714;
 

@@ -1,4 +1,4 @@
-namespace x5103e3473ab4d3a4
+namespace Readings
 {
     /// <summary>
     /// Marks a fixed set of readings.

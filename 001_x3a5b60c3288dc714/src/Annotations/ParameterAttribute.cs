@@ -1,9 +1,9 @@
 // The instrument records name this attribute too, without importing this namespace.
-global using ParameterAttribute = xe757c215f0858c52.ParameterAttribute;
+global using ParameterAttribute = Annotations.ParameterAttribute;
 
 using System;
 
-namespace xe757c215f0858c52
+namespace Annotations
 {
     /// <summary>
     /// Marks a property that holds an input value.
