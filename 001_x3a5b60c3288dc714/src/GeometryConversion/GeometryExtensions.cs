@@ -6,7 +6,6 @@ using Geometry;
 using Resources;
 using Logging;
 using x1c1a378ce70ceca7;
-using x48f48d1623759550;
 using xdd93ef9b37ce4bb4;
 using LineSegment = Geometry.LineSegment;
 

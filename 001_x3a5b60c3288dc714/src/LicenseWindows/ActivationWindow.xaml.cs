@@ -20,7 +20,7 @@ namespace LicenseWindows
             InitializeComponent();
             ValueText.Text = mainWindow.AppName;
 
-            var sourceFontFamily = x48f48d1623759550.WindowUtils.GetSystemUIFontFamily();
+            var sourceFontFamily = WindowUtils.GetSystemUIFontFamily();
             LabelText.FontFamily = sourceFontFamily;
             ValueText.FontFamily = sourceFontFamily;
         }

@@ -6,7 +6,6 @@ using System.Windows.Threading;
 using App.TypeCallbacks;
 using GardaTra.DataModels;
 using Licensing;
-using x48f48d1623759550;
 
 namespace LicenseWindows
 {

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Runtime.InteropServices;
 
-namespace x48f48d1623759550
+namespace LicenseWindows
 {
     /// <summary>
     /// Saves a window's place on the screen as a token, "left,top,right,bottom" in screen pixels,

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Media;
 
-namespace x48f48d1623759550
+namespace LicenseWindows
 {
     /// <summary>
     /// Window handle checks and the system fonts the licence windows use.

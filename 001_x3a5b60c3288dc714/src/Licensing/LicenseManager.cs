@@ -6,7 +6,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Services;
 using LicenseWindows;
-using x48f48d1623759550;
 using App.TypeCallbacks;
 using GardaTra.Components;
 using GardaTra.DataModels;

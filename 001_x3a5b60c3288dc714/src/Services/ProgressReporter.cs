@@ -8,11 +8,11 @@ namespace Services
   /// </summary>
   public class ProgressReporter
   {
-    ProgressWindow2 _rvuWindow = null;
+    BusyWindow _rvuWindow = null;
 
     public void Show(LicenseManager operation, string message = "Initializing")
     {
-      _rvuWindow = ProgressWindow2.Create(message, operation.OwnerHandle);
+      _rvuWindow = BusyWindow.Create(message, operation.OwnerHandle);
     }
 
     public void Hide()

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using x48f48d1623759550;
+using LicenseWindows;
 
 namespace App.TypeCallbacks
 {

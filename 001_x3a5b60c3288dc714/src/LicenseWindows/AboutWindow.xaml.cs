@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Security.Cryptography.X509Certificates;
 using App.TypeCallbacks;
-using x48f48d1623759550;
 using Resources;
 using Licensing;
 using GardaTra.Components;

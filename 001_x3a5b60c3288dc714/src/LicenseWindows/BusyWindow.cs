@@ -1,20 +1,19 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
-using x48f48d1623759550;
 
 namespace LicenseWindows
 {
     /// <summary>
     /// A small modeless window with a message and a busy bar, shown while a check runs. The
-    /// window is held rather than derived from, so the classes that keep a ProgressWindow2 field
+    /// window is held rather than derived from, so the classes that keep a BusyWindow field
     /// load without the window types.
     /// </summary>
-    public class ProgressWindow2
+    public class BusyWindow
     {
         private Window window;
 
-        public static ProgressWindow2 Create(string message, nint owner)
+        public static BusyWindow Create(string message, nint owner)
         {
             StackPanel panel = new StackPanel { Margin = new Thickness(10) };
             panel.Children.Add(new TextBlock { Text = message, Margin = new Thickness(0, 0, 0, 6), TextWrapping = TextWrapping.Wrap });
@@ -31,7 +30,7 @@ namespace LicenseWindows
             if (WindowUtils.IsValidHandle(owner))
                 new WindowInteropHelper(window).Owner = owner;
             window.Show();
-            return new ProgressWindow2 { window = window };
+            return new BusyWindow { window = window };
         }
 
         public void CloseInputWindow()
