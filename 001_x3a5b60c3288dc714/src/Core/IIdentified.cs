@@ -3,7 +3,7 @@ namespace Core
     /// <summary>
     /// Base class of the identified records. It is a class, so a record names it first among its
     /// bases and every other base must be an interface. A record names itself by overriding Title,
-    /// Label or Caption; each reads through the next, so CJx, the name readers take, sees whichever
+    /// Label or Caption; each reads through the next, so ShownName, the name readers take, sees whichever
     /// one the record overrides.
     /// </summary>
     public abstract class IIdentified
@@ -22,6 +22,6 @@ namespace Core
             set => Label = value;
         }
 
-        public string CJx => Caption;
+        public string ShownName => Caption;
     }
 }

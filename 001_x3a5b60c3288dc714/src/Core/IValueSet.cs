@@ -1,11 +1,11 @@
 namespace Core
 {
     /// <summary>
-    /// Marks a set of values that converters, pair handlers and transforms take and return. CJx is
+    /// Marks a set of values that converters, pair handlers and transforms take and return. ShownName is
     /// the set's name: an identified record's own name, none for other sets.
     /// </summary>
     public interface IValueSet
     {
-        string CJx => null;
+        string ShownName => null;
     }
 }

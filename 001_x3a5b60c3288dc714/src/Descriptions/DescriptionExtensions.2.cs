@@ -44,11 +44,11 @@ namespace Descriptions
         private static string RecordName (ItemRecord ad)
         {
             if (ad == null) return StringCache.anq();
-            if (string.IsNullOrEmpty(ad.CJx)) return StringCache.anR();
-            return ad.CJx;
+            if (string.IsNullOrEmpty(ad.ShownName)) return StringCache.anR();
+            return ad.ShownName;
         }
-        private static string ReportRecordText (this ReportRecord ad) => string.Format(StringCache.anr(), ad.cUQ) + string.Format(StringCache.anS(), ad.cFj) + string.Format(StringCache.ans(), ad.cUq) + string.Format(StringCache.anT(), ad.cUR) + string.Format(StringCache.ant(), ad.crZ);
-        private static string SummaryRecordText (this SummaryRecord ad) => StringCache.anU() + ad.cUr.PointText() + StringCache.GetText326() + string.Format(StringCache.anS(), ad.cFj) + StringCache.anu() + ad.cUS.PointText() + StringCache.anV() + ad.cUs.PointText() + StringCache.GetText610() + string.Format(StringCache.ant(), ad.crZ);
+        private static string ReportRecordText (this ReportRecord ad) => string.Format(StringCache.anr(), ad.Price) + string.Format(StringCache.anS(), ad.Cost) + string.Format(StringCache.ans(), ad.Discount) + string.Format(StringCache.anT(), ad.Tax) + string.Format(StringCache.ant(), ad.Total);
+        private static string SummaryRecordText (this SummaryRecord ad) => StringCache.anU() + ad.FirstPoint.PointText() + StringCache.GetText326() + string.Format(StringCache.anS(), ad.Cost) + StringCache.anu() + ad.SecondPoint.PointText() + StringCache.anV() + ad.ThirdPoint.PointText() + StringCache.GetText610() + string.Format(StringCache.ant(), ad.Total);
         private static string PointText (this Angle ad)
         {
             if (ad == null) return null;
@@ -132,16 +132,16 @@ namespace Descriptions
             string ae = StringCache.GetText100();
             // A name is only taken from IValueSet. An empty or whitespace name falls through to
             // the dynamic description.
-            if ((object)ad is IValueSet) ae = ((object)ad as IValueSet).CJx;
+            if ((object)ad is IValueSet) ae = ((object)ad as IValueSet).ShownName;
             if (string.IsNullOrWhiteSpace(ae)) return DescribeDynamic(ad);
             return ae;
         }
         public static string DisplayName (this DisplayElement ad)
         {
-            // When ad is null, ad?.CJx is null, so this branch runs and ToDisplayText returns the
+            // When ad is null, ad?.ShownName is null, so this branch runs and ToDisplayText returns the
             // text for null.
-            if (string.IsNullOrWhiteSpace(ad?.CJx)) return ad.ToDisplayText();
-            return ad.CJx;
+            if (string.IsNullOrWhiteSpace(ad?.ShownName)) return ad.ToDisplayText();
+            return ad.ShownName;
         }
         public static List<Point2D> DivideSection (this Section ad, int ae, double af = 0, double ag = 0)
         {
@@ -184,9 +184,9 @@ namespace Descriptions
         public static List<Curve2> ModelCurves (this Model.Model ad)
         {
             if (x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.GetCachedString1146())) return null;
-            // A model without clO gives an empty list, not null. Null is returned only when the
+            // A model without Path gives an empty list, not null. Null is returned only when the
             // guard at the top returns early.
-            if (ad.clO != null) return Converter.xeff9640c8f3db6c6(ad.clO);
+            if (ad.Path != null) return Converter.xeff9640c8f3db6c6(ad.Path);
             return new List<Curve2>();
         }
         public static IEnumerable<Curve2> CurvesOf (this Container ad)

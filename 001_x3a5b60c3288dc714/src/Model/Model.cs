@@ -3,10 +3,10 @@ using Geometry;
 namespace Model
 {
     /// <summary>
-    /// A container whose curves are the path clO.
+    /// A container whose curves are those of its Path.
     /// </summary>
     public class Model : Container
     {
-        public CompositePath clO { get; set; }
+        public CompositePath Path { get; set; }
     }
 }

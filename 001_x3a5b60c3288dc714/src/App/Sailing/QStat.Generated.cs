@@ -530,11 +530,11 @@ namespace App.Sailing
         /// <summary>
         /// The report shows the five figures before Rebate and Surcharge, in the order above.
         /// </summary>
-        double ReportRecord.cUQ => Price;
-        double ReportRecord.cFj => Cost;
-        double ReportRecord.cUq => Discount;
-        double ReportRecord.cUR => Tax;
-        double ReportRecord.crZ => Total;
+        double ReportRecord.Price => Price;
+        double ReportRecord.Cost => Cost;
+        double ReportRecord.Discount => Discount;
+        double ReportRecord.Tax => Tax;
+        double ReportRecord.Total => Total;
     }
 
     /// <summary>

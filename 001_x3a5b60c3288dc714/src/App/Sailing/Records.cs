@@ -3,11 +3,11 @@ using Geometry;
 namespace App.Sailing
 {
     /// <summary>
-    /// A record that items name; CJx is its name.
+    /// A record that items name; ShownName is its name.
     /// </summary>
     public interface ItemRecord
     {
-        string CJx { get; }
+        string ShownName { get; }
     }
 
     /// <summary>
@@ -15,15 +15,15 @@ namespace App.Sailing
     /// </summary>
     public interface ReportRecord
     {
-        double cUQ { get; }
+        double Price { get; }
 
-        double cFj { get; }
+        double Cost { get; }
 
-        double cUq { get; }
+        double Discount { get; }
 
-        double cUR { get; }
+        double Tax { get; }
 
-        double crZ { get; }
+        double Total { get; }
     }
 
     /// <summary>
@@ -32,15 +32,15 @@ namespace App.Sailing
     /// </summary>
     public interface SummaryRecord
     {
-        Angle cUr => null;
+        Angle FirstPoint => null;
 
-        double cFj => 0d;
+        double Cost => 0d;
 
-        Angle cUS => null;
+        Angle SecondPoint => null;
 
-        Angle cUs => null;
+        Angle ThirdPoint => null;
 
-        double crZ => 0d;
+        double Total => 0d;
     }
 
     /// <summary>
@@ -48,10 +48,10 @@ namespace App.Sailing
     /// </summary>
     public interface ValueRecord : SummaryRecord
     {
-        Angle Value1 => cUr;
+        Angle Value1 => FirstPoint;
 
-        Angle Value2 => cUS;
+        Angle Value2 => SecondPoint;
 
-        Angle Value3 => cUs;
+        Angle Value3 => ThirdPoint;
     }
 }

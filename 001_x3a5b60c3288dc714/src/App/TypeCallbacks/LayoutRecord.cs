@@ -15,10 +15,10 @@ namespace App.TypeCallbacks
 
 		public int Level;
 
-		public ah Start;
+		public LayoutEnd Start;
 
-		public ah End;
+		public LayoutEnd End;
 
-		public aH Source;
+		public LayoutSource Source;
 	}
 }

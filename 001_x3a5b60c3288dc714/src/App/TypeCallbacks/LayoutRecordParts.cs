@@ -3,14 +3,14 @@ namespace App.TypeCallbacks
 	/// <summary>
 	/// The start and end of a layout record.
 	/// </summary>
-	public struct ah
+	public struct LayoutEnd
 	{
 	}
 
 	/// <summary>
 	/// The source of a layout record.
 	/// </summary>
-	public struct aH
+	public struct LayoutSource
 	{
 	}
 }
