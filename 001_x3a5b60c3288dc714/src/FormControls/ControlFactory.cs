@@ -36,13 +36,13 @@ namespace FormControls
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
             v = v.WithDefaults();
-            CheckBox czs = new()
+            CheckBox control = new()
             {
                 Name = c.Name,
                 IsChecked = c.IsChecked
             };
-            czs.SetDefaultHeight( v );
-            return czs;
+            control.SetDefaultHeight( v );
+            return control;
         }
 
         public static TextBox CreateControl(this StringFieldTag c, LayoutOptions v)
@@ -52,9 +52,9 @@ namespace FormControls
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
             v = v.WithDefaults();
-            TextBox czs = c.CreateTextBox( v );
-            czs.Text = c.Text;
-            return czs;
+            TextBox control = c.CreateTextBox( v );
+            control.Text = c.Text;
+            return control;
         }
 
         public static ValueListControl CreateControl(this StringListFieldTag c, LayoutOptions v)
@@ -64,9 +64,9 @@ namespace FormControls
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
             v = v.WithDefaults();
-            ValueListControl czs = c.CreateListControl( v );
-            czs.Values = new ObservableCollection<string>( c.List );
-            return czs;
+            ValueListControl control = c.CreateListControl( v );
+            control.Values = new ObservableCollection<string>( c.List );
+            return control;
         }
 
         public static TextBox CreateControl(this TextFieldTag c, LayoutOptions v)
@@ -76,11 +76,11 @@ namespace FormControls
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
             v = v.WithDefaults();
-            TextBox czs = c.CreateTextBox( v );
+            TextBox control = c.CreateTextBox( v );
             // NaN marks an unset value, so the box stays empty instead of showing NaN.
             if (!double.IsNaN( c.Value ))
-                czs.Text = c.Value.FormatNumber( c.Min, c.Max, 6 );
-            return czs;
+                control.Text = c.Value.FormatNumber( c.Min, c.Max, 6 );
+            return control;
         }
 
         public static ValueListControl CreateControl(this DoubleListFieldTag c, LayoutOptions v)
@@ -90,10 +90,10 @@ namespace FormControls
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
             v = v.WithDefaults();
-            ValueListControl czs = c.CreateListControl( v );
+            ValueListControl control = c.CreateListControl( v );
             // Each number in the list is formatted the same way as a single numeric field.
-            czs.Values = new ObservableCollection<string>( c.List.Select( e => e.FormatNumber( c.Min, c.Max, 6 ) ) );
-            return czs;
+            control.Values = new ObservableCollection<string>( c.List.Select( e => e.FormatNumber( c.Min, c.Max, 6 ) ) );
+            return control;
         }
 
         public static TextBox CreateControl(this NumericFieldTag c, LayoutOptions v)
@@ -103,9 +103,9 @@ namespace FormControls
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
             v = v.WithDefaults();
-            TextBox czs = c.CreateTextBox( v );
-            czs.Text = c.Value.ToString();
-            return czs;
+            TextBox control = c.CreateTextBox( v );
+            control.Text = c.Value.ToString();
+            return control;
         }
 
         public static ValueListControl CreateControl(this IntegerListFieldTag c, LayoutOptions v)
@@ -115,9 +115,9 @@ namespace FormControls
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
             v = v.WithDefaults();
-            ValueListControl czs = c.CreateListControl( v );
-            czs.Values = new ObservableCollection<string>( c.List.Select( e => e.ToString() ) );
-            return czs;
+            ValueListControl control = c.CreateListControl( v );
+            control.Values = new ObservableCollection<string>( c.List.Select( e => e.ToString() ) );
+            return control;
         }
 
         public static FieldModel CreateControl(this MultiValueEditorTag c, LayoutOptions v)
@@ -127,14 +127,14 @@ namespace FormControls
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
             v = v.WithDefaults();
-            MultiValueEditor cxs = new()
+            MultiValueEditor editor = new()
             {
                 Choices = c.Choices,
                 Text = c.Text,
                 Name = c.Name
             };
-            cxs.SetDefaultHeight( v );
-            return cxs;
+            editor.SetDefaultHeight( v );
+            return editor;
         }
 
         public static MultiValueFieldTemplate CreateControl(this MultiValueTemplateTag c, LayoutOptions v)
@@ -160,13 +160,13 @@ namespace FormControls
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
             v = v.WithDefaults();
-            SingleValueEditor cxs = new()
+            SingleValueEditor editor = new()
             {
                 Text = c.Text,
                 Name = c.Name
             };
-            cxs.SetDefaultHeight( v );
-            return cxs;
+            editor.SetDefaultHeight( v );
+            return editor;
         }
 
         public static SingleValueFieldTemplate CreateControl(this SingleValueTemplateTag c, LayoutOptions v)
@@ -191,25 +191,25 @@ namespace FormControls
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
             v = v.WithDefaults();
-            ComboBox czs = new()
+            ComboBox control = new()
             {
                 Name = c.Name
             };
-            czs.SetDefaultHeight( v );
+            control.SetDefaultHeight( v );
             // The list items are ChoiceItem objects, so these paths choose which of their members
             // is stored and which is shown.
-            czs.SelectedValuePath = StringCache.GetText217();
-            czs.DisplayMemberPath = StringCache.GetText267();
+            control.SelectedValuePath = StringCache.GetText217();
+            control.DisplayMemberPath = StringCache.GetText267();
             ItemsPanelTemplate template = new ItemsPanelTemplate();
             // A virtualizing panel builds only the visible rows, which keeps long option lists
             // quick to open.
             template.VisualTree = new FrameworkElementFactory( typeof(VirtualizingStackPanel) );
-            czs.ItemsPanel = template;
+            control.ItemsPanel = template;
             // With no options the box is returned empty, because the fallback below reads Items[0]
             // and would throw on an empty list.
-            if (c.Options == null || c.Options.Count == 0) return czs;
+            if (c.Options == null || c.Options.Count == 0) return control;
             foreach (ChoiceItem option in c.Options)
-                czs.Items.Add( option );
+                control.Items.Add( option );
 
             if (c.SelectedItem != null)
             {
@@ -221,14 +221,14 @@ namespace FormControls
                 ChoiceItem opt = value == null
                     ? c.Options.FirstOrDefault( e => e.KeyValue == null )
                     : c.Options.FirstOrDefault( e => value.Equals( e.KeyValue ) );
-                czs.SelectedItem = opt;
+                control.SelectedItem = opt;
             }
 
             // Runs when nothing was preselected or no option matched, so the first option is
             // always shown as selected.
-            if (czs.SelectedItem == null)
-                czs.SelectedItem = czs.Items[0];
-            return czs;
+            if (control.SelectedItem == null)
+                control.SelectedItem = control.Items[0];
+            return control;
         }
 
         public static CollectionControl CreateControl<A>(this CollectionFieldTag<A> c, LayoutOptions v)
@@ -280,15 +280,15 @@ namespace FormControls
 
         static TextBox CreateTextBox(this ValueFieldTag c, LayoutOptions v)
         {
-            ValueTextBox kozBox = new ValueTextBox()
+            ValueTextBox textBox = new ValueTextBox()
             {
                 Name = c.ControlName
             };
-            kozBox.SetDefaultHeight(v);
+            textBox.SetDefaultHeight(v);
             // The tag is kept on the control so the field it came from can be read back from the
             // control.
-            kozBox.Tag = c;
-            return kozBox;
+            textBox.Tag = c;
+            return textBox;
         }
 
         static ValueListControl CreateListControl(this ValueFieldTag c, LayoutOptions v)

@@ -39,11 +39,11 @@ namespace LicenseWindows
             Close();
         }
 
-        public ProgressWindow(WorkerStartInfo AnalyzerDzlg)
+        public ProgressWindow(WorkerStartInfo startInfo)
         {
             this.InitializeComponent();
 
-            this.Title = AnalyzerDzlg.Message;
+            this.Title = startInfo.Message;
             ViewModel = new ProgressViewModel();
             this.DataContext = ViewModel;
             return;

@@ -12,7 +12,7 @@ namespace Services
   public class ExternalToolSession
   {
     const string NO_ERROR_IMAGE = "";
-    ToolWindow? _rvuEvtHandler;
+    ToolWindow? _toolWindow;
     LicenseManager? _rvuOperation;
     nint _windowHandle;
     bool _cancelRequested = false;
@@ -25,7 +25,7 @@ namespace Services
     public void Open(LicenseManager operation, string imageFileName, int numButtons,
       string rvuButtonText = NO_ERROR_IMAGE, string? overrideHelpUrl = null, string? overrideHelpTopic = null)
     {
-      _rvuEvtHandler = ToolWindow.Create(operation, imageFileName, numButtons,
+      _toolWindow = ToolWindow.Create(operation, imageFileName, numButtons,
           rvuButtonText, _windowHandle, overrideHelpUrl, overrideHelpTopic);
       _rvuOperation = operation;
       // The operation is marked running while the window is open; Finish or Release sets normal or
@@ -37,54 +37,54 @@ namespace Services
     public OperationResult Ask(string? rvuButtonText = null)
     {
       // Before Open, or after Release, every Ask returns Undefined.
-      if (_rvuEvtHandler == null)
+      if (_toolWindow == null)
         return OperationResult.Undefined;
       if (_cancelRequested)
         return OperationResult.Cancel;
 
-      OperationResult result = _rvuEvtHandler.Ask(rvuButtonText);
+      OperationResult result = _toolWindow.Ask(rvuButtonText);
       _cancelRequested = result == OperationResult.Cancel;
       return result;
     }
 
     public OperationResult Ask(double progress, double total, string? rvuButtonText = null)
     {
-      if (_rvuEvtHandler == null)
+      if (_toolWindow == null)
         return OperationResult.Undefined;
       if (_cancelRequested)
         return OperationResult.Cancel;
 
-      OperationResult result = _rvuEvtHandler.Ask(progress, total, rvuButtonText);
+      OperationResult result = _toolWindow.Ask(progress, total, rvuButtonText);
       _cancelRequested = result == OperationResult.Cancel;
       return result;
     }
 
     public OperationResult Ask(int index, string text, string rvuButtonText)
     {
-      if (_rvuEvtHandler == null)
+      if (_toolWindow == null)
         return OperationResult.Undefined;
       if (_cancelRequested)
         return OperationResult.Cancel;
 
-      OperationResult result = _rvuEvtHandler.Ask(index, text, rvuButtonText);
+      OperationResult result = _toolWindow.Ask(index, text, rvuButtonText);
       _cancelRequested = result == OperationResult.Cancel;
       return result;
     }
 
     public void Finish()
     {
-      if (_rvuEvtHandler != null)
-        _rvuEvtHandler.CompleteInputWindow();
+      if (_toolWindow != null)
+        _toolWindow.CompleteInputWindow();
 
       UpdateRvuOperationProgressEvent();
     }
 
     public void Release()
     {
-      if (_rvuEvtHandler != null)
+      if (_toolWindow != null)
       {
-        _rvuEvtHandler.CloseInputWindow();
-        _rvuEvtHandler = null;
+        _toolWindow.CloseInputWindow();
+        _toolWindow = null;
       }
 
       UpdateRvuOperationProgressEvent();

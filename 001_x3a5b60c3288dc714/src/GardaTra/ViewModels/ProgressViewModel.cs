@@ -32,7 +32,7 @@ namespace GardaTra.ViewModels
     }
 
 
-    private ICommand mUpdater;
+    private ICommand mAbortCommand;
 
     public ICommand AbortCommand
     {
@@ -40,13 +40,13 @@ namespace GardaTra.ViewModels
       {
         // The abort command is created lazily, so a command assigned through the setter before
         // first read replaces the default.
-        if (mUpdater == null)
-          mUpdater = new ToggleStateCommand();
-        return mUpdater;
+        if (mAbortCommand == null)
+          mAbortCommand = new ToggleStateCommand();
+        return mAbortCommand;
       }
       set
       {
-        mUpdater = value;
+        mAbortCommand = value;
       }
     }
 
