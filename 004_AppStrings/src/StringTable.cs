@@ -22,22 +22,22 @@ internal partial class StringTable
 	internal static string[] Cache = new string[451];
 
 	/// <summary>
-	/// Decodes one slice of the byte block, stores it in the cache slot, and returns it. la is the
-	/// cache slot, lb the byte offset and lc the byte count. Encoding.UTF8.GetString throws
-	/// ArgumentOutOfRangeException if lb or lc is negative or if lb + lc runs past the end of
-	/// Utf8Bytes. So every caller's offset and count must stay inside the array.
+	/// Decodes one slice of the byte block, stores it in the cache slot, and returns it. slot is the
+	/// cache slot, offset the byte offset and length the byte count. Encoding.UTF8.GetString throws
+	/// ArgumentOutOfRangeException if offset or length is negative or if offset + length runs past
+	/// the end of Utf8Bytes. So every caller's offset and length must stay inside the array.
 	/// </summary>
-	private static string DecodeRange(int la, int lb, int lc)
+	private static string DecodeRange(int slot, int offset, int length)
 	{
 		// Bytes that are not valid UTF-8 do not throw here. The decoder replaces them with U+FFFD.
 		// A slice boundary that cuts through a multi-byte character therefore gives replacement
 		// characters at both ends instead of an error.
-		string text = Encoding.UTF8.GetString(Utf8Bytes, lb, lc);
+		string text = Encoding.UTF8.GetString(Utf8Bytes, offset, length);
 		// Storing before returning means the next call to the same accessor finds a non-null slot
 		// and skips decoding. There is no lock. Two threads that miss at the same moment each
 		// decode and store their own string. Those strings are equal by value, but callers may
 		// receive different instances.
-		Cache[la] = text;
+		Cache[slot] = text;
 		return text;
 	}
 
