@@ -1,9 +1,7 @@
-using System.Runtime.InteropServices;
 using System.Text;
 
 namespace App.Strings;
 
-[StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
 internal partial class StringTable
 {
 	/// <summary>
