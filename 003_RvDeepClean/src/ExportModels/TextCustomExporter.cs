@@ -4,15 +4,15 @@ namespace ExportModels
     using System.Collections.Generic;
     using Autodesk.Revit.DB;
     using GeometryTypes;
-    using FilterCriterion = Geometry.Point2D;
+    using Point2D = Geometry.Point2D;
 
     public class ExportedElementData
     {
-        public virtual List<FilterCriterion> Polylines { get { return _pointsList; } set { _pointsList = value; } }
+        public virtual List<Point2D> Polylines { get { return _pointsList; } set { _pointsList = value; } }
         public virtual string Text { get { return _name; } set { _name = value; } }
         public virtual ElementId Key { get { return _id; } set { _id = value; } }
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private List<FilterCriterion> _pointsList = new List<FilterCriterion>();
+        private List<Point2D> _pointsList = new List<Point2D>();
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private string _name = App.Strings.StringTable.Text24();
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -41,7 +41,7 @@ namespace DeepCleanCore
     using GeometryFactories;
     using GeometryTools;
     using GeometryTypes;
-    using FilterCriterion = Geometry.Point2D;
+    using Point2D = Geometry.Point2D;
     using GeometryConverter = GeometryConversion.GeometryConverter;
 
     /// <summary>
@@ -118,7 +118,7 @@ namespace DeepCleanCore
                 if (_currentElement == null) return RenderNodeAction.Skip;
                 var cv = node.GetCurve();
                 var id = _currentElement.Id;
-                List<FilterCriterion> pp = new List<FilterCriterion>();
+                List<Point2D> pp = new List<Point2D>();
                 // Unbound curves are tessellated in full. Bound curves contribute just their two
                 // end points.
                 if (!cv.IsBound)

@@ -7,7 +7,7 @@ namespace RevitExport
     using ExportModels;
     using GeometryTypes;
     using Axis = Geometry.Angle;
-    using FilterCriterion = Geometry.Point2D;
+    using Point2D = Geometry.Point2D;
     using IndependentTag = Autodesk.Revit.DB.IndependentTag;
 
     public static class ExportExtensions
@@ -88,7 +88,7 @@ namespace RevitExport
         /// Returns the four corners of a text box in the order p1, p2, p3, p4. p1 and p3 are
         /// opposite corners. The box is shifted from the center by the node's alignment.
         /// </summary>
-        public static List<FilterCriterion> GetTextBoxCorners(Axis direction, Axis up, double width, double height, FilterCriterion center, TextNode textNode)
+        public static List<Point2D> GetTextBoxCorners(Axis direction, Axis up, double width, double height, Point2D center, TextNode textNode)
         {
             {
                 // The axes are scaled to half-extents. Example: width 4 and height 2 give
@@ -106,7 +106,7 @@ namespace RevitExport
                 else if (textNode.VerticalAlignment == VerticalTextAlignment.Top) { p1 -= up; p3 -= up; }
                 var p2 = p1 + 2 * up;
                 var p4 = p3 - 2 * up;
-                return new List<FilterCriterion>() { p1, p2, p3, p4 };
+                return new List<Point2D>() { p1, p2, p3, p4 };
             }
         }
     }
