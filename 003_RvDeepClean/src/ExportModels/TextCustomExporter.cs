@@ -50,7 +50,7 @@ namespace DeepCleanCore
     /// </summary>
     public class ElementExportContext : IExportContext2D
     {
-        private ExportSettings _args;
+        private ExportSettings _settings;
         private Document _document = null;
         private Element _currentElement = null;
         private XYZ _tagHeadPosition = null;
@@ -68,7 +68,7 @@ namespace DeepCleanCore
         {
             _document = document;
             _elementIds = elementIds;
-            _args = settings;
+            _settings = settings;
         }
 
         /// <summary>
@@ -77,15 +77,15 @@ namespace DeepCleanCore
         /// </summary>
         public Dictionary<ElementId, ExportedElementData> TakeResults()
         {
-            var r = new Dictionary<ElementId, ExportedElementData>();
+            var results = new Dictionary<ElementId, ExportedElementData>();
             foreach (var kvp in _results)
             {
-                var val = kvp.Value;
-                val.Key = kvp.Key;
-                if (val.Text != null) val.Text = _textCleaner.Replace(val.Text, App.Strings.StringTable.Text24());
-                r.Add(kvp.Key, val);
+                var data = kvp.Value;
+                data.Key = kvp.Key;
+                if (data.Text != null) data.Text = _textCleaner.Replace(data.Text, App.Strings.StringTable.Text24());
+                results.Add(kvp.Key, data);
             }
-            return r;
+            return results;
         }
 
         /// <summary>
@@ -116,39 +116,39 @@ namespace DeepCleanCore
                 // Skips curves drawn outside any chosen element, since OnElementBegin2D sets the
                 // current element to null for those.
                 if (_currentElement == null) return RenderNodeAction.Skip;
-                var cv = node.GetCurve();
+                var curve = node.GetCurve();
                 var id = _currentElement.Id;
-                List<Point2D> pp = new List<Point2D>();
+                List<Point2D> points = new List<Point2D>();
                 // Unbound curves are tessellated in full. Bound curves contribute just their two
                 // end points.
-                if (!cv.IsBound)
+                if (!curve.IsBound)
                 {
-                    pp = cv.Tessellate().Select(lk => GeometryConverter.ToPoint(OutlineFactory.FromXyz(lk))).ToList();
+                    points = curve.Tessellate().Select(xyz => GeometryConverter.ToPoint(OutlineFactory.FromXyz(xyz))).ToList();
                 }
                 else
                 {
-                    var pp2 = new List<XYZ>() { cv.GetEndPoint(0), cv.GetEndPoint(1) };
+                    var endPoints = new List<XYZ>() { curve.GetEndPoint(0), curve.GetEndPoint(1) };
                     // Keeps only the end points not near a visited point. If exactly one is new,
                     // the whole curve is skipped. The visited list is never filled here, so both
                     // end points normally stay.
-                    var ppl = pp2.Where((XYZ x) => _visitedPoints.All(lk => !lk.IsAlmostEqualTo(x))).ToList();
-                    if (ppl.Count == 1) { return RenderNodeAction.Skip; }
-                    else if (ppl.Any())
+                    var newEndPoints = endPoints.Where((XYZ x) => _visitedPoints.All(visited => !visited.IsAlmostEqualTo(x))).ToList();
+                    if (newEndPoints.Count == 1) { return RenderNodeAction.Skip; }
+                    else if (newEndPoints.Any())
                     {
-                        pp = pp2.Select(lk => GeometryConverter.ToPoint(OutlineFactory.FromXyz(lk))).ToList();
+                        points = endPoints.Select(xyz => GeometryConverter.ToPoint(OutlineFactory.FromXyz(xyz))).ToList();
                     }
                 }
-                if (pp.Any())
+                if (points.Any())
                 {
                     // An element can draw many curves, so points are added to the existing entry
                     // instead of replacing it.
                     if (this._results.ContainsKey(id))
                     {
-                        this._results[id].Polylines.AddRange(pp);
+                        this._results[id].Polylines.AddRange(points);
                     }
                     else
                     {
-                        this._results[id] = new ExportedElementData() { Polylines = pp };
+                        this._results[id] = new ExportedElementData() { Polylines = points };
                     }
                 }
                 // Skip is returned because the curve has already been read, and nothing inside it
@@ -182,7 +182,7 @@ namespace DeepCleanCore
                 // An element is skipped when it is missing, has no category, or is not in the
                 // requested ids. A null id list means every element is accepted.
                 if (!(_currentElement != null && _currentElement.Category != null) || (_elementIds != null && !_elementIds.Contains(node.ElementId))) { _currentElement = null; return RenderNodeAction.Skip; }
-                _currentBounds = OutlineFactory.FromBoundingBox(_currentElement.get_BoundingBox(_args.TargetView));
+                _currentBounds = OutlineFactory.FromBoundingBox(_currentElement.get_BoundingBox(_settings.TargetView));
                 // An element with no bounding box in the target view is still marked as current,
                 // but its contents are skipped.
                 if (_currentBounds == null) return RenderNodeAction.Skip;
@@ -264,19 +264,19 @@ namespace DeepCleanCore
         {
             {
                 if (_currentElement == null) return;
-                var po = node.Position;
-                if (po == null) return;
-                var ps = GeometryConverter.ToPoint(OutlineFactory.FromXyz(po));
+                var position = node.Position;
+                if (position == null) return;
+                var point = GeometryConverter.ToPoint(OutlineFactory.FromXyz(position));
                 // Text outside the element's bounds is tested once more at the tag head, or at the
                 // text position, plus the position times LeaderOffset. If that point is also
                 // outside the bounds, the text is dropped.
                 if (this._currentBounds != null)
                 {
-                    var i = BoundsExtensions.IsInside(ps, _currentBounds, 1e-06);
-                    if (!i)
+                    var isInside = BoundsExtensions.IsInside(point, _currentBounds, 1e-06);
+                    if (!isInside)
                     {
-                        XYZ p = _tagHeadPosition != null ? _tagHeadPosition : po; ps = GeometryConverter.ToPoint(OutlineFactory.FromXyz(p + po * this._args.LeaderOffset));
-                        if (!BoundsExtensions.IsInside(ps, _currentBounds, 1e-06)) return;
+                        XYZ anchor = _tagHeadPosition != null ? _tagHeadPosition : position; point = GeometryConverter.ToPoint(OutlineFactory.FromXyz(anchor + position * this._settings.LeaderOffset));
+                        if (!BoundsExtensions.IsInside(point, _currentBounds, 1e-06)) return;
                     }
                 }
                 var id = _currentElement.Id;
