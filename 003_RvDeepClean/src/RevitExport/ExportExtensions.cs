@@ -22,7 +22,7 @@ namespace RevitExport
             var context = new ElementExportContext(elementIds, document, settings);
             // Errors do not stop the export, and annotation objects are included so that tags and
             // text nodes reach the context.
-            var exporter = new CustomExporter(document, (IExportContext)context)
+            var exporter = new CustomExporter(document, context)
             {
                 ShouldStopOnError = false,
                 IncludeGeometricObjects = true,
@@ -31,8 +31,7 @@ namespace RevitExport
             exporter.Export(new List<ElementId>() { settings.TargetView.Id });
             // TakeResults must run after Export has returned, because only then has the context
             // seen every element.
-            var results = context.TakeResults();
-            return results;
+            return context.TakeResults();
         }
 
         /// <summary>
@@ -45,10 +44,10 @@ namespace RevitExport
             {
                 if (element is IndependentTag)
                 {
-                    var l = (element as IndependentTag).GetTaggedElementIds().ToList();
-                    foreach (var lk in l)
+                    var taggedIds = (element as IndependentTag).GetTaggedElementIds().ToList();
+                    foreach (var taggedId in taggedIds)
                     {
-                        if (lk.IsInUnloadedLink(document))
+                        if (taggedId.IsInUnloadedLink(document))
                             return true;
                     }
                 }
@@ -78,9 +77,9 @@ namespace RevitExport
         {
             {
                 if (linkElementId.LinkInstanceId == ElementId.InvalidElementId) return false;
-                var rl = document.GetElement(linkElementId.LinkInstanceId) as RevitLinkInstance;
+                var linkInstance = document.GetElement(linkElementId.LinkInstanceId) as RevitLinkInstance;
                 // A link instance whose document is not loaded returns null from GetLinkDocument.
-                return rl.GetLinkDocument() == null;
+                return linkInstance.GetLinkDocument() == null;
             }
         }
 
