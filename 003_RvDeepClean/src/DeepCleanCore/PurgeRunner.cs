@@ -55,7 +55,7 @@ namespace DeepCleanCore
       private static RelinquishOptions relinquishOptions;
       private static SpatialElementBoundaryOptions boundarySegmentOptions;
 
-      private static List<int> viewTemplatesInUse = new List<int>();
+      private static List<int> materialsInUse = new List<int>();
       private static List<int> materialAssetsInUse = new List<int>();
       private static List<int> structuralAssetsInUse = new List<int>();
       private static List<int> thermalAssetsInUse = new List<int>();
@@ -1195,9 +1195,9 @@ namespace DeepCleanCore
                thermalAssetsInUse.Add( material.ThermalAssetId.GetIdInt() );
                continue;
             }
-            // viewTemplatesInUse holds material ids here, filled by CollectAssetIdsInUse, and does
-            // not hold view template ids.
-            if( viewTemplatesInUse.Contains( material.Id.GetIdInt() ) ) { continue; }
+            // materialsInUse holds the ids of the materials that elements use, filled by
+            // CollectAssetIdsInUse.
+            if( materialsInUse.Contains( material.Id.GetIdInt() ) ) { continue; }
             deleteMaterialsIds.Add( material.Id );
          }
          matCollector.Dispose();
@@ -1235,7 +1235,7 @@ namespace DeepCleanCore
 
       public static void CollectAssetIdsInUse( Document doc )
       {
-         viewTemplatesInUse.Clear();
+         materialsInUse.Clear();
          materialAssetsInUse.Clear();
          structuralAssetsInUse.Clear();
          thermalAssetsInUse.Clear();
@@ -1265,7 +1265,7 @@ namespace DeepCleanCore
             {
                // Ids land in the lists in element order with duplicates, then the Distinct calls
                // below thin them.
-               viewTemplatesInUse.Add( matId.GetIdInt() );
+               materialsInUse.Add( matId.GetIdInt() );
                var mat = doc.GetElement( matId ) as Material;
                if( mat == null ) continue;
                materialAssetsInUse.Add( mat.AppearanceAssetId.GetIdInt() );
@@ -1275,7 +1275,7 @@ namespace DeepCleanCore
             }
          }
          elemCollector.Dispose();
-         viewTemplatesInUse = viewTemplatesInUse.Distinct().ToList();
+         materialsInUse = materialsInUse.Distinct().ToList();
          materialAssetsInUse = materialAssetsInUse.Distinct().ToList();
          structuralAssetsInUse = structuralAssetsInUse.Distinct().ToList();
          thermalAssetsInUse = thermalAssetsInUse.Distinct().ToList();
@@ -1809,7 +1809,7 @@ namespace DeepCleanCore
       }
 
       /// <summary>
-      /// A tag counts as empty when its exported text normalises to CachedString252, or when its
+      /// A tag counts as empty when its exported text normalises to Text252, or when its
       /// text is empty but it still draws lines.
       /// </summary>
       private static List<ElementId> GetEmptyTags( Document doc )
