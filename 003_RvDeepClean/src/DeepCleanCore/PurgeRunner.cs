@@ -751,7 +751,7 @@ namespace DeepCleanCore
          foreach( View view in views )
          {
             if( ignoredViewTypes.Contains( view.ViewType ) ) { continue; }
-            if( Equals( ( (Element)view ).Document, null ) || ( (Element)view ).Document.IsFamilyDocument ) { continue; }
+            if( Equals( view.Document, null ) || view.Document.IsFamilyDocument ) { continue; }
             if( !view.AreGraphicsOverridesAllowed() ) { continue; }
 
             foreach( Category cat in doc.Settings.Categories )
@@ -782,7 +782,7 @@ namespace DeepCleanCore
                {
                   // One collector per view over all its elements makes this the slow part of the
                   // scan on large models.
-                  var eleIds = new FilteredElementCollector( doc, ( (Element)view ).Id )
+                  var eleIds = new FilteredElementCollector( doc, view.Id )
                      .WhereElementIsNotElementType().ToList();
                   foreach( Element viewElem in eleIds )
                   {
@@ -889,7 +889,7 @@ namespace DeepCleanCore
          foreach( View view in allViews )
          {
             if( ignoredViewTypes.Contains( view.ViewType ) ) { continue; }
-            if( Equals( ( (Element)view ).Document, null ) || ( (Element)view ).Document.IsFamilyDocument ) { continue; }
+            if( Equals( view.Document, null ) || view.Document.IsFamilyDocument ) { continue; }
             if( !view.AreGraphicsOverridesAllowed() ) { continue; }
 
             foreach( Category cat in doc.Settings.Categories )
@@ -914,7 +914,7 @@ namespace DeepCleanCore
             {
                try
                {
-                  var eleIds = new FilteredElementCollector( doc, ( (Element)view ).Id )
+                  var eleIds = new FilteredElementCollector( doc, view.Id )
                     .WhereElementIsNotElementType().ToList();
                   foreach( Element viewElem in eleIds )
                   {
@@ -992,7 +992,7 @@ namespace DeepCleanCore
                SketchPlane sketchPlane = SketchPlane.Create( doc, firstLevel.Id );
                Element sampleCurveEle = doc.Create.NewModelCurve( sampleCurve, sketchPlane );
                ModelCurve sampleModelCurve = sampleCurveEle as ModelCurve;
-               lineStyleIds = ( (CurveElement)sampleModelCurve ).GetLineStyleIds().ToList();
+               lineStyleIds = sampleModelCurve.GetLineStyleIds().ToList();
                // The rollback also removes the sketch plane created above.
                t.RollBack();
             }
@@ -2056,7 +2056,7 @@ namespace DeepCleanCore
          List<string> filterIdsToKeep = new List<string>();
          foreach( View view in new FilteredElementCollector( doc ).OfClass( typeof( View ) ) )
          {
-            if( ignoredViewTypes.Contains( view.ViewType ) || Equals( ( (Element)view ).Document, null ) ) continue;
+            if( ignoredViewTypes.Contains( view.ViewType ) || Equals( view.Document, null ) ) continue;
 
             if( purgeFilters && view.AreGraphicsOverridesAllowed() )
             {
@@ -2077,9 +2077,9 @@ namespace DeepCleanCore
             {
                if( view.IsTemplate )
                {
-                  if( !viewTemplatesToKeepTempIds.Contains( ( (Element)view ).Id.ToString() ) )
+                  if( !viewTemplatesToKeepTempIds.Contains( view.Id.ToString() ) )
                   {
-                     viewTemplatesToKeepTempIds.Add( ( (Element)view ).Id.ToString() );
+                     viewTemplatesToKeepTempIds.Add( view.Id.ToString() );
                   }
                }
                else
@@ -2328,15 +2328,15 @@ namespace DeepCleanCore
          foreach( View view in new FilteredElementCollector( doc ).OfClass( typeof( ViewDrafting ) ).WhereElementIsNotElementType() )
          {
             if( view.IsTemplate ) { continue; }
-            string viewName = ( (Element)view ).Name.ToLower().Trim();
+            string viewName = view.Name.ToLower().Trim();
             if( viewNamesToKeep.Contains( viewName ) ) { continue; }
             // Counts only elements with a category, so a view whose only contents have none counts
             // as empty.
-            int elementCount = new FilteredElementCollector( doc, ( (Element)view ).Id ).Where( e => e.Category != null ).Select( e => e ).Count();
+            int elementCount = new FilteredElementCollector( doc, view.Id ).Where( e => e.Category != null ).Select( e => e ).Count();
 
             if( elementCount == 0 )
             {
-               toDeleteIds.Add( ( (Element)view ).Id );
+               toDeleteIds.Add( view.Id );
             }
          }
          return toDeleteIds;
@@ -2352,7 +2352,7 @@ namespace DeepCleanCore
          var boxVals = new List<int>();
          foreach( View view in new FilteredElementCollector( doc ).OfClass( typeof( View ) ).WhereElementIsNotElementType() )
          {
-            var para = ( (Element)view ).get_Parameter( BuiltInParameter.VIEWER_VOLUME_OF_INTEREST_CROP );
+            var para = view.get_Parameter( BuiltInParameter.VIEWER_VOLUME_OF_INTEREST_CROP );
             if( para == null ) { continue; }
             ElementId eId = para.AsElementId();
             if( eId == ElementId.InvalidElementId ) { continue; }
