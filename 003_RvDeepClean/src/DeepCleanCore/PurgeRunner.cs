@@ -175,7 +175,7 @@ namespace DeepCleanCore
       }
 
       // Function to initialize the ProgWindow Class and show
-      private static void ProgWindow( object obj )
+      private static void ProgWindow( object ownerHandle )
       {
          SynchronizationContext.SetSynchronizationContext( new DispatcherSynchronizationContext( Dispatcher.CurrentDispatcher ) );
          RvDeepClean.App.Context.CreateUpdateOrShowReportWindow( null, null );
@@ -184,7 +184,7 @@ namespace DeepCleanCore
          // below, which lets the background thread exit.
          PluginContext.ProgressWindow.Closed += ( sender, args ) => Dispatcher.CurrentDispatcher.BeginInvokeShutdown( DispatcherPriority.Background );
 
-         var frame = new WindowInteropHelper( PluginContext.ProgressWindow ) { Owner = (IntPtr)obj };
+         var helper = new WindowInteropHelper( PluginContext.ProgressWindow ) { Owner = (IntPtr)ownerHandle };
          PluginContext.ProgressWindow.Show();
          // Set only after Show, because RunPurge waits on this signal before it starts the purge.
          WorkerDoneSignal.Set();
