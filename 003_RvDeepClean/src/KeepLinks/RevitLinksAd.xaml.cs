@@ -11,41 +11,41 @@ namespace KeepLinks
 {
   public partial class KeepRevitLinksWindow : Window
   {
-    private List<LinkItem> linksToSave;
-    private bool saveResult = true;
+    private List<LinkItem> originalLinks;
+    private bool restoreOnClose = true;
     public KeepRevitLinksWindow()
     {
       InitializeComponent();
 
       var initColl = RvDeepClean.App.Data.RvtLinksVM.LinkCollection.ToList();
-      linksToSave = UtilityHelper.DeepCopy<List<LinkItem>>(initColl);
+      originalLinks = UtilityHelper.DeepCopy<List<LinkItem>>(initColl);
 
       DataContext = RvDeepClean.App.Data.RvtLinksVM;
     }
 
-    private void SaveBnt_Click(object sender, RoutedEventArgs e)
+    private void okButton_Click(object sender, RoutedEventArgs e)
     {
-      saveResult = false;
+      restoreOnClose = false;
       this.Close();
     }
 
     //关闭窗口时执行以下方法
     private void Window_Closed(object sender, EventArgs e)
     {
-      if (saveResult)
+      if (restoreOnClose)
       {
-        RvDeepClean.App.Data.RvtLinksVM.RestoreLinkCollection(linksToSave);
+        RvDeepClean.App.Data.RvtLinksVM.RestoreLinkCollection(originalLinks);
       }
     }
 
-    private void rfButton_Click(object sender, RoutedEventArgs e)
+    private void refreshButton_Click(object sender, RoutedEventArgs e)
     {
       RvDeepClean.App.Data.RvtLinksVM.UpdateLinks();
     }
 
-    private void DeleteBnt_Click(object sender, RoutedEventArgs e)
+    private void cancelButton_Click(object sender, RoutedEventArgs e)
     {
-      saveResult = true;   
+      restoreOnClose = true;   
       this.Close();
     }
   }
