@@ -12,8 +12,8 @@ namespace ErrorHandling
         public static void ReportError(this Exception exception)
         {
             {
-                var v = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-                RvDeepClean.App.Context.ErrorLogger.LogError(exception, v, true);
+                var version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+                RvDeepClean.App.Context.ErrorLogger.LogError(exception, version, true);
             }
         }
     }
