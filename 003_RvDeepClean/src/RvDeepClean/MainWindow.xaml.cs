@@ -212,7 +212,7 @@ namespace RvDeepClean
 
       if (PluginContext.PositionService != null)
       {
-        PluginContext.PositionService.CalPointPosition();
+        PluginContext.PositionService.KeepOnScreen();
       }
     }
     private void Window_PreviewKeyDown(object sender, KeyEventArgs e)

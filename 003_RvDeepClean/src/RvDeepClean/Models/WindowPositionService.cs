@@ -18,7 +18,7 @@ namespace RvDeepClean_Main.Models
         /// <summary>
         /// Moves the window back inside the desktop where its position left it partly outside.
         /// </summary>
-        public void CalPointPosition()
+        public void KeepOnScreen()
         {
             window.Left = Math.Max(SystemParameters.VirtualScreenLeft, Math.Min(window.Left, SystemParameters.VirtualScreenLeft + SystemParameters.VirtualScreenWidth - window.ActualWidth));
             window.Top = Math.Max(SystemParameters.VirtualScreenTop, Math.Min(window.Top, SystemParameters.VirtualScreenTop + SystemParameters.VirtualScreenHeight - window.ActualHeight));
