@@ -7,7 +7,7 @@ using Autodesk.Revit.DB;
 using RelayCommands;
 using Resources;
 using RvCameraPlanner.WPF.DataModels;
-using x2b6cd9a69e21460b;
+using WindowHelpers;
 using CategoryViewModel = RvCameraPlanner.WPF.ViewModels.CategoryViewModel;
 
 namespace Dialogs

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Media;
 using App.TypeCallbacks;
 
-namespace x2b6cd9a69e21460b
+namespace WindowHelpers
 {
     public static class BrowserHelper
     {
