@@ -166,11 +166,11 @@ namespace CameraFieldOfView
             // the indexing of the first and last elements below.
             if (crv.GetCurveElements().Count == 0 || crv.IsClosed(1e-06)) return;
 
-            List<CurveBase> delCnt = new List<CurveBase>();
+            List<CurveBase> bridgedCurves = new List<CurveBase>();
 
             for (int i = 0; i < crv.GetCurveElements().Count; i++)
             {
-                delCnt.Add(crv.GetCurveElements()[i]);
+                bridgedCurves.Add(crv.GetCurveElements()[i]);
 
                 if (i < crv.GetCurveElements().Count - 1)
                 {
@@ -181,12 +181,12 @@ namespace CameraFieldOfView
                     // start by more than the tolerance. The closing line below does the same for
                     // the last-to-first gap.
                     if (p1.DistanceTo(p2) > tolerance)
-                        delCnt.Add(CurveFactory.CreateBound(p1, p2));
+                        bridgedCurves.Add(CurveFactory.CreateBound(p1, p2));
                 }
             }
 
             crv.GetCurveElements().Clear();
-            crv.GetCurveElements().AddRange(delCnt);
+            crv.GetCurveElements().AddRange(bridgedCurves);
 
             // Check and add a closing line if needed to ensure polycurve is closed.
             var endPnt = crv.GetCurveElements()[crv.GetCurveElements().Count - 1].GetEndPoint();
@@ -234,13 +234,13 @@ namespace CameraFieldOfView
         /// <summary>
         /// Adjusting the endpoints of the curve elements.
         /// </summary>
-        /// <param name="cc">List of Curve Elements to update.</param>
+        /// <param name="curveElements">List of Curve Elements to update.</param>
         /// <returns name="groupedDict">List of the updated curve elements.</returns>
-        private static List<CurveBase> TrimOrExtendCurveElementsArray(List<CurveBase> cc, double tolerance = 1e-6)
+        private static List<CurveBase> TrimOrExtendCurveElementsArray(List<CurveBase> curveElements, double tolerance = 1e-6)
         {
             List<CurveBase> retData = new List<CurveBase>();
 
-            foreach (CurveBase ce in cc)
+            foreach (CurveBase ce in curveElements)
             {
                 Arc arc = ce as Arc;
 
@@ -259,27 +259,27 @@ namespace CameraFieldOfView
         /// <summary>
         /// Adds a value to a List collection value groups in a Dictionary.
         /// </summary>
-        /// <param name="dic">Dictionary to add a value to.</param>
+        /// <param name="dictionary">Dictionary to add a value to.</param>
         /// <param name="key">A string key for access to the values.</param>
-        /// <param name="val">A value for unpacking.</param>
-        public static void AddToDictionaryList<A, a>(this Dictionary<A, List<a>> dic, A key, a val)
+        /// <param name="value">A value for unpacking.</param>
+        public static void AddToDictionaryList<TKey, TValue>(this Dictionary<TKey, List<TValue>> dictionary, TKey key, TValue value)
         {
             // Adds the value to the existing list for the key, or creates a one-item list when the
             // key is new.
-            if (dic.TryGetValue(key, out List<a> v))
-                v.Add(val);
+            if (dictionary.TryGetValue(key, out List<TValue> values))
+                values.Add(value);
             else
-                dic.Add(key, new List<a> { val });
+                dictionary.Add(key, new List<TValue> { value });
         }
 
-        public static void AddToDictionaryList<A, a>(this Dictionary<A, List<a>> dic, A key, List<a> data)
+        public static void AddToDictionaryList<TKey, TValue>(this Dictionary<TKey, List<TValue>> dictionary, TKey key, List<TValue> data)
         {
             // When the key is new, the data is copied into a fresh list, so later changes to the
             // caller's list do not affect the dictionary.
-            if (dic.TryGetValue(key, out List<a> v))
-                v.AddRange(data);
+            if (dictionary.TryGetValue(key, out List<TValue> values))
+                values.AddRange(data);
             else
-                dic.Add(key, new List<a>(data));
+                dictionary.Add(key, new List<TValue>(data));
         }
     }
 }

@@ -3,7 +3,6 @@ using RvCameraPlanner.Views;
 using RvCameraPlanner.WPF.DataModels;
 using System;
 using System.Linq;
-using ParameterLookup = CameraFieldOfView.ActiveViewProvider;
 
 namespace CameraFieldOfView
 {
@@ -89,30 +88,30 @@ namespace CameraFieldOfView
                 Transform customRotationTransform = Transform.CreateRotation(XYZ.BasisZ, customRotationRad);
                 handOrient = customRotationTransform.Inverse.OfPoint(handOrient);
             }
-            var src = origin.Add(handOrient * distance);
+            var farPoint = origin.Add(handOrient * distance);
             // Rotating the far point by half the wedge angle each way about the origin puts the
             // wedge symmetric around the facing direction. StartPoint is the clockwise side and
             // EndPoint the counterclockwise side.
-            var up = Transform.CreateRotationAtPoint(XYZ.BasisZ, angleToRotate / 2.0, origin);
+            var halfAngleRotation = Transform.CreateRotationAtPoint(XYZ.BasisZ, angleToRotate / 2.0, origin);
 
-            var src1 = up.Inverse.OfPoint(src);
-            var src2 = up.OfPoint(src);
+            var startPoint = halfAngleRotation.Inverse.OfPoint(farPoint);
+            var endPoint = halfAngleRotation.OfPoint(farPoint);
 
             var lvlZ = CameraExtensions.GetCameraElevation(familyInstance);
 
             // Every corner is flattened to the camera elevation, so the cone is drawn in plan
             // regardless of the source Z values.
-            var VCItem = new FrustumCorners
+            var viewConeItem = new FrustumCorners
             {
                 FillType = filledRegionType,
                 SymbolId = lineStyleId,
                 MinPoint = new XYZ(origin.X, origin.Y, lvlZ),
-                MaxPoint = new XYZ(src.X, src.Y, lvlZ),
-                StartPoint = new XYZ(src1.X, src1.Y, lvlZ),
-                EndPoint = new XYZ(src2.X, src2.Y, lvlZ)
+                MaxPoint = new XYZ(farPoint.X, farPoint.Y, lvlZ),
+                StartPoint = new XYZ(startPoint.X, startPoint.Y, lvlZ),
+                EndPoint = new XYZ(endPoint.X, endPoint.Y, lvlZ)
             };
 
-            return VCItem;
+            return viewConeItem;
         }
 
         /// <summary>
@@ -138,7 +137,7 @@ namespace CameraFieldOfView
                 originPnt = new XYZ(
                     totTrans.Origin.X,
                     totTrans.Origin.Y,
-                    instance.get_BoundingBox(ParameterLookup.GetActiveView(doc)).Max.Z
+                    instance.get_BoundingBox(ActiveViewProvider.GetActiveView(doc)).Max.Z
                 );
             }
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using CategoryIdConverter = CameraFieldOfView.ElementGeometryHelper;
+using CameraFieldOfView;
 
 namespace CameraSelection;
 
@@ -53,7 +53,7 @@ public class CameraCategoryFilter : ISelectionFilter
         if (element.Category == null) return false;
         // The category id value is cast to BuiltInCategory so it can be compared with the
         // configured categories. A user-defined category will not match any of them.
-        var category = (Autodesk.Revit.DB.BuiltInCategory)CategoryIdConverter.GetIdValue(element.Category.Id);
+        var category = (Autodesk.Revit.DB.BuiltInCategory)ElementGeometryHelper.GetIdValue(element.Category.Id);
         return _cameraCategories.Contains(category);
     }
 
