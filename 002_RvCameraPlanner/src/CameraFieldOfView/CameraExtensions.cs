@@ -178,8 +178,7 @@ public static class CameraExtensions
         // millimetre project.
         double feet = meters * 3.28084;
         ForgeTypeId unitId = GetProjectLengthUnit();
-        double displayValue = UnitUtils.ConvertFromInternalUnits(feet, unitId);
-        return displayValue;
+        return UnitUtils.ConvertFromInternalUnits(feet, unitId);
     }
 
     public static double ConvertDisplayToInternalLength(double displayValue)
@@ -188,8 +187,7 @@ public static class CameraExtensions
         double feet = UnitUtils.ConvertToInternalUnits(displayValue, unitId);
         // Inverse of the display conversion: display value to internal feet, then feet to metres.
         // Example: 2000 in a millimetre project gives 6.56168 ft, then 2 m.
-        double meters = feet / 3.28084;
-        return meters;
+        return feet / 3.28084;
     }
 
     public static double MetersToFeet(double meters)
@@ -217,8 +215,7 @@ public static class CameraExtensions
 
         if (linkInstance == null || !linkInstance.IsValidObject) return -1L;
 
-        var idValue = ElementGeometryHelper.GetIdValue(linkInstance.Id);
-        return idValue;
+        return ElementGeometryHelper.GetIdValue(linkInstance.Id);
     }
 
     // Vérifie si au moins une carte de caméra est activée avant de lancer la création

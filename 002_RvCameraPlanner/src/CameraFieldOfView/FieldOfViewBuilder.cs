@@ -25,6 +25,7 @@ using Line2 = Geometry.LineSegment;
 using CurveBase = Geometry.Curve2;
 using Point = Geometry.Point2D;
 using Plane2D = Geometry.Plane2;
+using Tolerances = Geometry.Tolerances;
 using CurveFactory = x1c1a378ce70ceca7.Builder;
 using CurveBuilder = x1c1a378ce70ceca7.CurveOps;
 using CurveExtensions = x1c1a378ce70ceca7.Converter;
@@ -78,7 +79,7 @@ namespace CameraFieldOfView
                 if (progressTracker != null) { lock (progressLock) { progressTracker.Increment(Resources.StringPool.GetString104() + region.Parent.OwnerId + Resources.StringPool.GetString105() + region.Parent.Label); } }
                 // A failure here clears Boundary, so the region is left out of the filled-region
                 // pass and out of the per-camera count.
-                var shape = VisibilityCalculator.ComputeVisibleShape(region.Source, region.Entries, 0.000001, 0.000001);
+                var shape = VisibilityCalculator.ComputeVisibleShape(region.Source, region.Entries, Tolerances.SmallTolerance, Tolerances.SmallTolerance);
                 // Only shapes with more than three curves are simplified. A plain triangle or a
                 // shorter loop is kept exactly.
                 if (shape?.GetCurves().Count > 3) shape = PolyCurveExtensions.SimplifyPolyCurve(shape, region.Source, 0.01, 0.01);
@@ -546,8 +547,7 @@ namespace CameraFieldOfView
             var points = loopPoints.Where(g => g != null && !double.IsNaN(g.X) && !double.IsNaN(g.Y) && !double.IsNaN(g.Z)).Select(g => VectorConverter.ToPoint(g)).Where(g => g != (Point)null).ToList();
             if (points.Count < 3) return null;
             points.Add(points[0]);
-            var polyline = CurveFactory.CreatePolyline(points);
-            return polyline;
+            return CurveFactory.CreatePolyline(points);
         }
         [ParameterInfo("curve", "BH.oM.Geometry.PolyCurve to be cleaned and converted.")]
         [ParameterInfo("plane", "Optional plane to project the curve onto before conversion. If null, a best-fit plane is computed. Returns null if no plane can be determined.")]
@@ -577,7 +577,7 @@ namespace CameraFieldOfView
             shape = filteredShape;
             // A null plane falls back to a best-fit plane. If no plane can be fitted, no loop is
             // built.
-            var projectionPlane = plane ?? CurveAnalysis.FitPlane(shape, 0.000001);
+            var projectionPlane = plane ?? CurveAnalysis.FitPlane(shape, Tolerances.SmallTolerance);
             if (projectionPlane == null) { TraceLog.Write(Resources.StringPool.GetString151()); return null; }
             shape = CurveBuilder.Project(shape, projectionPlane);
             curves = CurveExtensions.SubParts(shape).Where(g => CurveExtensions.Length(g) > tolerance).ToList();
@@ -587,7 +587,7 @@ namespace CameraFieldOfView
             // A self-intersecting shape is cut at its crossings, and only the piece with the
             // largest bounding-box area is kept.
             if (CurveExtensions.IsSelfIntersecting(shape, tolerance)) {
-                var polyline = CurveBuilder.CollapseToPolyline(shape, 0.000001, 100); if (polyline != null) { if (!CurveExtensions.IsClosed(polyline, tolerance)) polyline = CurveBuilder.Close(polyline, tolerance); var pieces = CurveAnalysis.SplitAtSelfIntersections(polyline, tolerance); if (pieces != null && pieces.Count > 0) { var largest = pieces.OrderByDescending(g => CurveExtensions.Area(CurveExtensions.Bounds(g))).First(); curves = CurveExtensions.SubParts(largest).Cast<CurveBase>().Where(g => CurveExtensions.Length(g) > tolerance).ToList(); if (curves.Count < 2) return null; } }
+                var polyline = CurveBuilder.CollapseToPolyline(shape, Tolerances.SmallTolerance, 100); if (polyline != null) { if (!CurveExtensions.IsClosed(polyline, tolerance)) polyline = CurveBuilder.Close(polyline, tolerance); var pieces = CurveAnalysis.SplitAtSelfIntersections(polyline, tolerance); if (pieces != null && pieces.Count > 0) { var largest = pieces.OrderByDescending(g => CurveExtensions.Area(CurveExtensions.Bounds(g))).First(); curves = CurveExtensions.SubParts(largest).Cast<CurveBase>().Where(g => CurveExtensions.Length(g) > tolerance).ToList(); if (curves.Count < 2) return null; } }
             }
             var startPoint = CurveExtensions.StartPoint(curves.First()); var endPoint = CurveExtensions.EndPoint(curves.Last());
             var gap = CurveExtensions.Distance(startPoint, endPoint);
@@ -668,14 +668,14 @@ namespace CameraFieldOfView
             // Unlike the clean path, a simplification failure here ends the attempt, because this
             // path is the last fallback.
             try { simplified = CurveBuilder.Simplify(simplified, 0.0001595272235916); } catch { TraceLog.Write(Resources.StringPool.GetString155()); return null; }
-            var polyline = CurveBuilder.CollapseToPolyline(simplified, 0.000001, 100);
+            var polyline = CurveBuilder.CollapseToPolyline(simplified, Tolerances.SmallTolerance, 100);
             if (polyline == null || polyline.GetControlPoints().Count < 3) return null;
-            polyline = CurveBuilder.CleanPolyline(polyline, 0.000001, tolerance);
+            polyline = CurveBuilder.CleanPolyline(polyline, Tolerances.SmallTolerance, tolerance);
             if (polyline == null || polyline.GetControlPoints().Count < 3) return null;
-            var projectionPlane = plane ?? CurveAnalysis.FitPlane(polyline, 0.000001);
+            var projectionPlane = plane ?? CurveAnalysis.FitPlane(polyline, Tolerances.SmallTolerance);
             if (projectionPlane == null) { TraceLog.Write(Resources.StringPool.GetString156()); return null; }
             polyline = CurveBuilder.Project(polyline, projectionPlane);
-            polyline = CurveBuilder.CleanPolyline(polyline, 0.000001, tolerance);
+            polyline = CurveBuilder.CleanPolyline(polyline, Tolerances.SmallTolerance, tolerance);
             if (polyline == null || polyline.GetControlPoints().Count < 3) return null;
             var points = polyline.GetControlPoints().ToList();
             // The point list is closed by repeating the first point when the ends are further
@@ -687,7 +687,7 @@ namespace CameraFieldOfView
                 var pieces = CurveAnalysis.SplitAtSelfIntersections(polyline, tolerance);
                 if (pieces == null || pieces.Count == 0) return null;
                 polyline = pieces.OrderByDescending(g => CurveExtensions.Area(CurveExtensions.Bounds(g))).First();
-                polyline = CurveBuilder.CleanPolyline(polyline, 0.000001, tolerance);
+                polyline = CurveBuilder.CleanPolyline(polyline, Tolerances.SmallTolerance, tolerance);
                 if (polyline == null || polyline.GetControlPoints().Count < 3) return null;
             }
 
@@ -769,8 +769,7 @@ namespace CameraFieldOfView
                 }
             }
             if (!placements.Any()) return null;
-            var spatialIndex = SpatialIndexBuilder.Build(placements, g => g.Placement, 16, 16, 60);
-            return spatialIndex;
+            return SpatialIndexBuilder.Build(placements, g => g.Placement, 16, 16, 60);
         }
         private static CurveLoop CreateLocationCurveFootprint(this Element element, RevitLinkInstance linkInstance)
         {
@@ -787,8 +786,7 @@ namespace CameraFieldOfView
             var side2 = Line.CreateBound(end.Add(rightOffset), end.Add(leftOffset));
             var side3 = Line.CreateBound(end.Add(leftOffset), start.Add(leftOffset));
             var side4 = Line.CreateBound(start.Add(leftOffset), start.Add(rightOffset));
-            var footprint = CurveLoop.Create(new List<Curve> { side1, side2, side3, side4 });
-            return footprint;
+            return CurveLoop.Create(new List<Curve> { side1, side2, side3, side4 });
         }
         private static List<Element> CollectElements(this Document document, List<ElementFilter> filters)
         {
