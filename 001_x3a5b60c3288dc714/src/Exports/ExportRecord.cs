@@ -66,15 +66,15 @@ namespace Exports
       {
         {
           Resources.StringCache.GetPrimaryKeyText(),
-          (object) context.Batch.Primary
+          context.Batch.Primary
         },
         {
           Resources.StringCache.GetSecondaryKeyText(),
-          (object) context.Batch.Secondary
+          context.Batch.Secondary
         },
         {
           Resources.StringCache.GetTertiaryKeyText(),
-          (object) context.Batch.Tertiary
+          context.Batch.Tertiary
         }
       };
       this.identifier = context.Identifier;
