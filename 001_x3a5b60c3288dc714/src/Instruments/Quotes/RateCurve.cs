@@ -29,21 +29,21 @@ namespace Instruments.Quotes
         [CurvePoint] public virtual double Rate9 => rate9;
 
         public RateCurve(IComparable variableX, IComparable variableY, int modelCategoryID, double yAmt, double xAmt, int cycle,
-                  double smallX,
-                  double smallY, double bigX, double bigY, double tinyX, double tinyY, double zY, double xY, double xX) : base(variableX, variableY, modelCategoryID, yAmt, xAmt, cycle)
+                  double rate1,
+                  double rate2, double rate3, double rate4, double rate5, double rate6, double rate7, double rate8, double rate9) : base(variableX, variableY, modelCategoryID, yAmt, xAmt, cycle)
         {
-            // Parameters map to fields by position, not by name: smallX becomes Rate1, smallY
-            // Rate2, and so on up to xX as Rate9. Reordering the parameters silently reassigns the
+            // Parameters map to fields by position: the first rate becomes Rate1, the second
+            // Rate2, and so on up to Rate9. Reordering the parameters silently reassigns the
             // rates.
-            rate1 = smallX;
-            rate2 = smallY;
-            rate3 = bigX;
-            rate4 = bigY;
-            rate5 = tinyX;
-            rate6 = tinyY;
-            rate7 = zY;
-            rate8 = xY;
-            rate9 = xX;
+            this.rate1 = rate1;
+            this.rate2 = rate2;
+            this.rate3 = rate3;
+            this.rate4 = rate4;
+            this.rate5 = rate5;
+            this.rate6 = rate6;
+            this.rate7 = rate7;
+            this.rate8 = rate8;
+            this.rate9 = rate9;
         }
     }
 }
