@@ -17,185 +17,185 @@ namespace FormControls
     /// </summary>
     public static class ControlFactory
     {
-        public static Control ToControl(this FieldTag c, LayoutOptions v)
+        public static Control ToControl(this FieldTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullTemplateText() );return null!;
             }
             // The dynamic cast picks the CreateControl overload from the runtime tag type, so a
             // new tag type needs its own overload here.
-            dynamic control = ControlFactory.CreateControl( (dynamic)c, v );
+            dynamic control = ControlFactory.CreateControl( (dynamic)tag, options );
             return control;
         }
 
-        public static CheckBox CreateControl(this CheckFieldTag c, LayoutOptions v)
+        public static CheckBox CreateControl(this CheckFieldTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
+            options = options.WithDefaults();
             CheckBox control = new()
             {
-                Name = c.Name,
-                IsChecked = c.IsChecked
+                Name = tag.Name,
+                IsChecked = tag.IsChecked
             };
-            control.SetDefaultHeight( v );
+            control.SetDefaultHeight( options );
             return control;
         }
 
-        public static TextBox CreateControl(this StringFieldTag c, LayoutOptions v)
+        public static TextBox CreateControl(this StringFieldTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
-            TextBox control = c.CreateTextBox( v );
-            control.Text = c.Text;
+            options = options.WithDefaults();
+            TextBox control = tag.CreateTextBox( options );
+            control.Text = tag.Text;
             return control;
         }
 
-        public static ValueListControl CreateControl(this StringListFieldTag c, LayoutOptions v)
+        public static ValueListControl CreateControl(this StringListFieldTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
-            ValueListControl control = c.CreateListControl( v );
-            control.Values = new ObservableCollection<string>( c.List );
+            options = options.WithDefaults();
+            ValueListControl control = tag.CreateListControl( options );
+            control.Values = new ObservableCollection<string>( tag.List );
             return control;
         }
 
-        public static TextBox CreateControl(this TextFieldTag c, LayoutOptions v)
+        public static TextBox CreateControl(this TextFieldTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
-            TextBox control = c.CreateTextBox( v );
+            options = options.WithDefaults();
+            TextBox control = tag.CreateTextBox( options );
             // NaN marks an unset value, so the box stays empty instead of showing NaN.
-            if (!double.IsNaN( c.Value ))
-                control.Text = c.Value.FormatNumber( c.Min, c.Max, 6 );
+            if (!double.IsNaN( tag.Value ))
+                control.Text = tag.Value.FormatNumber( tag.Min, tag.Max, 6 );
             return control;
         }
 
-        public static ValueListControl CreateControl(this DoubleListFieldTag c, LayoutOptions v)
+        public static ValueListControl CreateControl(this DoubleListFieldTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
-            ValueListControl control = c.CreateListControl( v );
+            options = options.WithDefaults();
+            ValueListControl control = tag.CreateListControl( options );
             // Each number in the list is formatted the same way as a single numeric field.
-            control.Values = new ObservableCollection<string>( c.List.Select( e => e.FormatNumber( c.Min, c.Max, 6 ) ) );
+            control.Values = new ObservableCollection<string>( tag.List.Select( e => e.FormatNumber( tag.Min, tag.Max, 6 ) ) );
             return control;
         }
 
-        public static TextBox CreateControl(this NumericFieldTag c, LayoutOptions v)
+        public static TextBox CreateControl(this NumericFieldTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
-            TextBox control = c.CreateTextBox( v );
-            control.Text = c.Value.ToString();
+            options = options.WithDefaults();
+            TextBox control = tag.CreateTextBox( options );
+            control.Text = tag.Value.ToString();
             return control;
         }
 
-        public static ValueListControl CreateControl(this IntegerListFieldTag c, LayoutOptions v)
+        public static ValueListControl CreateControl(this IntegerListFieldTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
-            ValueListControl control = c.CreateListControl( v );
-            control.Values = new ObservableCollection<string>( c.List.Select( e => e.ToString() ) );
+            options = options.WithDefaults();
+            ValueListControl control = tag.CreateListControl( options );
+            control.Values = new ObservableCollection<string>( tag.List.Select( e => e.ToString() ) );
             return control;
         }
 
-        public static FieldModel CreateControl(this MultiValueEditorTag c, LayoutOptions v)
+        public static FieldModel CreateControl(this MultiValueEditorTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
+            options = options.WithDefaults();
             MultiValueEditor editor = new()
             {
-                Choices = c.Choices,
-                Text = c.Text,
-                Name = c.Name
+                Choices = tag.Choices,
+                Text = tag.Text,
+                Name = tag.Name
             };
-            editor.SetDefaultHeight( v );
+            editor.SetDefaultHeight( options );
             return editor;
         }
 
-        public static MultiValueFieldTemplate CreateControl(this MultiValueTemplateTag c, LayoutOptions v)
+        public static MultiValueFieldTemplate CreateControl(this MultiValueTemplateTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
+            options = options.WithDefaults();
             return new MultiValueFieldTemplate()
             {
-                Fields = c.Fields,
-                Name = c.Name,
-                ItemHeight = v.DefaultHeight,
-                Values = new ObservableCollection<string>( c.List.Select( e => e.ToString() ) )
+                Fields = tag.Fields,
+                Name = tag.Name,
+                ItemHeight = options.DefaultHeight,
+                Values = new ObservableCollection<string>( tag.List.Select( e => e.ToString() ) )
             };
         }
 
-        public static FieldModel CreateControl(this SingleValueEditorTag c, LayoutOptions v)
+        public static FieldModel CreateControl(this SingleValueEditorTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
+            options = options.WithDefaults();
             SingleValueEditor editor = new()
             {
-                Text = c.Text,
-                Name = c.Name
+                Text = tag.Text,
+                Name = tag.Name
             };
-            editor.SetDefaultHeight( v );
+            editor.SetDefaultHeight( options );
             return editor;
         }
 
-        public static SingleValueFieldTemplate CreateControl(this SingleValueTemplateTag c, LayoutOptions v)
+        public static SingleValueFieldTemplate CreateControl(this SingleValueTemplateTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
+            options = options.WithDefaults();
             return new SingleValueFieldTemplate()
             {
-                Name = c.Name,
-                ItemHeight = v.DefaultHeight,
-                Values = new ObservableCollection<string>( c.List.Select( e => e.ToString() ) )
+                Name = tag.Name,
+                ItemHeight = options.DefaultHeight,
+                Values = new ObservableCollection<string>( tag.List.Select( e => e.ToString() ) )
             };
         }
 
-        public static ComboBox CreateControl(this ChoiceFieldTag c, LayoutOptions v)
+        public static ComboBox CreateControl(this ChoiceFieldTag tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
+            options = options.WithDefaults();
             ComboBox control = new()
             {
-                Name = c.Name
+                Name = tag.Name
             };
-            control.SetDefaultHeight( v );
+            control.SetDefaultHeight( options );
             // The list items are ChoiceItem objects, so these paths choose which of their members
             // is stored and which is shown.
             control.SelectedValuePath = StringCache.GetText217();
@@ -207,20 +207,20 @@ namespace FormControls
             control.ItemsPanel = template;
             // With no options the box is returned empty, because the fallback below reads Items[0]
             // and would throw on an empty list.
-            if (c.Options == null || c.Options.Count == 0) return control;
-            foreach (ChoiceItem option in c.Options)
+            if (tag.Options == null || tag.Options.Count == 0) return control;
+            foreach (ChoiceItem option in tag.Options)
                 control.Items.Add( option );
 
-            if (c.SelectedItem != null)
+            if (tag.SelectedItem != null)
             {
                 // The selection may come as a whole ChoiceItem or as a bare key; both are reduced
                 // to a key before matching.
-                object value = c.SelectedItem is ChoiceItem ? ( (ChoiceItem)c.SelectedItem ).KeyValue : c.SelectedItem;
+                object value = tag.SelectedItem is ChoiceItem ? ( (ChoiceItem)tag.SelectedItem ).KeyValue : tag.SelectedItem;
                 // A null key matches the option whose KeyValue is null; any other key is compared
                 // with Equals, so boxed numbers must have the same type to match.
                 ChoiceItem opt = value == null
-                    ? c.Options.FirstOrDefault( e => e.KeyValue == null )
-                    : c.Options.FirstOrDefault( e => value.Equals( e.KeyValue ) );
+                    ? tag.Options.FirstOrDefault( e => e.KeyValue == null )
+                    : tag.Options.FirstOrDefault( e => value.Equals( e.KeyValue ) );
                 control.SelectedItem = opt;
             }
 
@@ -231,22 +231,22 @@ namespace FormControls
             return control;
         }
 
-        public static CollectionControl CreateControl<A>(this CollectionFieldTag<A> c, LayoutOptions v)
+        public static CollectionControl CreateControl<A>(this CollectionFieldTag<A> tag, LayoutOptions options)
         {
-            if (c == null!)
+            if (tag == null!)
             {
                 Logger.Log( StringCache.GetNullFieldText() );return null!;
             }
-            v = v.WithDefaults();
+            options = options.WithDefaults();
             List<FieldRule> list = new List<FieldRule>();
             // Each top-level column becomes a tree of rules; the rules and the element type in Tag
             // travel with the control.
-            foreach (KeyValuePair<string, ColumnNode<A>> pair in c.Column)
-                list.Add( pair.Value.ToFieldRule( c.Datas ) );
+            foreach (KeyValuePair<string, ColumnNode<A>> pair in tag.Column)
+                list.Add( pair.Value.ToFieldRule( tag.Datas ) );
             RecordSet vm = new RecordSet( list );
             return new CollectionControl()
             {
-                Name = c.Title,
+                Name = tag.Title,
                 DataContext = vm,
                 Tag = typeof(A)
             };
@@ -256,57 +256,57 @@ namespace FormControls
         /// Builds a rule for this node and, recursively, for all its child columns, so the rule
         /// tree follows the column tree.
         /// </summary>
-        static FieldRule ToFieldRule<A>(this ColumnNode<A> c, List<A>? d)
+        static FieldRule ToFieldRule<A>(this ColumnNode<A> column, List<A>? checkedItems)
         {
             FieldRule rule;
             rule = new FieldRule()
             {
-                Text = c.Title,
-                Value = c.Item
+                Text = column.Title,
+                Value = column.Item
             };
-            foreach (KeyValuePair<string, ColumnNode<A>> keyValuePair in c.Column)
+            foreach (KeyValuePair<string, ColumnNode<A>> keyValuePair in column.Column)
             {
-                FieldRule child = keyValuePair.Value.ToFieldRule( d );
+                FieldRule child = keyValuePair.Value.ToFieldRule( checkedItems );
                 child.Parent = rule;
                 rule.Child.Add( child );
             }
 
             // A node is checked only when it has an item and that item is in the given data list;
             // a null list leaves every node unchecked.
-            if (c.Item != null && d != null! && d.Contains( c.Item ))
+            if (column.Item != null && checkedItems != null! && checkedItems.Contains( column.Item ))
                 rule.IsChecked = true;
             return rule;
         }
 
-        static TextBox CreateTextBox(this ValueFieldTag c, LayoutOptions v)
+        static TextBox CreateTextBox(this ValueFieldTag tag, LayoutOptions options)
         {
             ValueTextBox textBox = new ValueTextBox()
             {
-                Name = c.ControlName
+                Name = tag.ControlName
             };
-            textBox.SetDefaultHeight(v);
+            textBox.SetDefaultHeight(options);
             // The tag is kept on the control so the field it came from can be read back from the
             // control.
-            textBox.Tag = c;
+            textBox.Tag = tag;
             return textBox;
         }
 
-        static ValueListControl CreateListControl(this ValueFieldTag c, LayoutOptions v)
+        static ValueListControl CreateListControl(this ValueFieldTag tag, LayoutOptions options)
         {
             return new ValueListControl()
             {
-                Name = c.ControlName,
-                ItemHeight = v.DefaultHeight,
-                Tag = c
+                Name = tag.ControlName,
+                ItemHeight = options.DefaultHeight,
+                Tag = tag
             };
         }
         /// <summary>
         /// Rows holding collection controls become star-sized so they share leftover height, and
         /// each keeps at least MinRowHeight.
         /// </summary>
-        static void FitToScreen(FormPanel c, LayoutOptions v)
+        static void FitToScreen(FormPanel form, LayoutOptions options)
         {
-            if (c.Content is ScrollViewer scroll && scroll.Content is Grid grid)
+            if (form.Content is ScrollViewer scroll && scroll.Content is Grid grid)
             {
                 foreach (object child in grid.Children)
                 {
@@ -315,24 +315,24 @@ namespace FormControls
                         int row = Grid.GetRow(_child);
                         var m = grid.RowDefinitions[row];
                         m.Height = new GridLength(1, GridUnitType.Star);
-                        m.MinHeight = v.MinRowHeight;
+                        m.MinHeight = options.MinRowHeight;
                     }
                 }
 
                 // Dividing by the DPI scale turns the limit into device-independent units; for
                 // example a limit of 1200 at 150% scaling gives 800.
-                double maxHeight2 = v.MaxHeight / c.GetDpiScale();
+                double maxHeight2 = options.MaxHeight / form.GetDpiScale();
                 // A form taller than the limit is capped and stops sizing to content, so the
                 // scroll viewer takes over; a shorter form keeps its current height as a minimum.
-                if (c.ActualHeight > maxHeight2)
+                if (form.ActualHeight > maxHeight2)
                 {
-                    c.MinHeight = maxHeight2;
-                    c.Height = maxHeight2;
-                    c.SizeToContent = SizeToContent.Manual;
+                    form.MinHeight = maxHeight2;
+                    form.Height = maxHeight2;
+                    form.SizeToContent = SizeToContent.Manual;
                 }
                 else
                 {
-                    c.MinHeight = c.ActualHeight;
+                    form.MinHeight = form.ActualHeight;
                 }
             }
         }
