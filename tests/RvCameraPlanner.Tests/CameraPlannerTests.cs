@@ -12,7 +12,7 @@ using RvCameraPlanner.Enums;
 using RvCameraPlanner.Objects;
 using RvCameraPlanner.Views;
 using RvCameraPlanner.WPF.DataModels;
-using x1c1a378ce70ceca7;
+using Geometry.Operations;
 using Xunit;
 using LineSegment = Geometry.LineSegment;
 

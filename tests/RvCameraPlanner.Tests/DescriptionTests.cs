@@ -11,9 +11,7 @@ using Geometry;
 using Instruments.Quotes;
 using Records;
 using Topology;
-using x3ecf6ea431353cf3;
-using xa8e7d3177ba649f6;
-using xdd93ef9b37ce4bb4;
+using Profiles;
 using Xunit;
 using Body = Descriptions.Body;
 
@@ -46,7 +44,7 @@ public class DescriptionTests
         L(P(0, 0), P(2 * size, 0)), L(P(0, size), P(2 * size, size)), L(P(2 * size, 0), P(2 * size, size)), L(P(0, size), P(0, 0))
     };
 
-    private static Curve2 Shifted(Curve2 curve, double x) => x1c1a378ce70ceca7.CurveOps.Move(curve, new Angle { X = x });
+    private static Curve2 Shifted(Curve2 curve, double x) => Geometry.Operations.CurveOps.Move(curve, new Angle { X = x });
 
     private static Section Column(List<Curve2> profile) =>
         new Section { Start = V(1, 2), End = V(1, 2, 5), cLy = new Wrapper { cKf = new Profile { CUt = profile } } };

@@ -5,8 +5,7 @@ using Geometry;
 using Geometry.Arcs;
 using Geometry.Contours;
 using Proximity;
-using x1c1a378ce70ceca7;
-using xdd93ef9b37ce4bb4;
+using Geometry.Operations;
 using Xunit;
 
 namespace RvCameraPlanner.Tests;
@@ -140,11 +139,11 @@ public class GeometryTests
         Assert.Null(view.ClipToInterval(shift));
     }
 
-    private static x175a18244065e7d5.Shape Part(Point2D origin, double tilt = 0d, xa8e7d3177ba649f6.Profile profile = null)
+    private static Parts.Shape Part(Point2D origin, double tilt = 0d, Profiles.Profile profile = null)
     {
-        profile ??= new xa8e7d3177ba649f6.Profile { CUt = { Builder.CreatePolyline(new List<Point2D> { P(0, 0), P(1, 0), P(1, 1), P(0, 1), P(0, 0) }) } };
+        profile ??= new Profiles.Profile { CUt = { Builder.CreatePolyline(new List<Point2D> { P(0, 0), P(1, 0), P(1, 1), P(0, 1), P(0, 0) }) } };
         var frame = new Context { Origin = origin, XAxis = new Angle { X = Math.Cos(tilt), Z = Math.Sin(tilt) } };
-        return new x175a18244065e7d5.Shape { CWv = frame, CWu = profile, CWV = 1d };
+        return new Parts.Shape { CWv = frame, CWu = profile, CWV = 1d };
     }
 
     [Fact]
@@ -165,8 +164,8 @@ public class GeometryTests
     [Fact]
     public void IsCloseTo_ConnectionLengthLimitsRoundParts()
     {
-        var near = Part(P(0, 0), profile: new xa8e7d3177ba649f6.Circle { cgR = 2d });
-        var far = Part(P(10, 0), profile: new xa8e7d3177ba649f6.Circle { cgR = 2d });
+        var near = Part(P(0, 0), profile: new Profiles.Circle { cgR = 2d });
+        var far = Part(P(10, 0), profile: new Profiles.Circle { cgR = 2d });
 
         Assert.True(near.IsCloseTo(far));
         Assert.False(near.IsCloseTo(far, 1d));

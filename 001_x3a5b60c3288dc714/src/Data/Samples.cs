@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using xdd93ef9b37ce4bb4;
+using Geometry;
 
 namespace Data
 {

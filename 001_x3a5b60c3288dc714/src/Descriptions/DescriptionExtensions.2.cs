@@ -4,17 +4,13 @@ using Resources;
 using System.Collections.Generic;
 using System.Linq;
 using Logging;
-using x1c1a378ce70ceca7;
-using x1fdc9f931fe6afce;
-using x3ecf6ea431353cf3;
-using x4386cf779933a7a6;
-using x6460ca282b3de116;
+using Geometry.Operations;
+using Display;
+using Profiles;
+using Assemblies;
+using Regions;
 using Markers;
-using x9aff18613bf54c89;
-using xa8e7d3177ba649f6;
-using xd976920652bbdd67;
-using xf21e3c166a23d2d0;
-using Assembly2 = x949649992c505442.Assembly2;
+using Solids;
 
 namespace Descriptions
 {
@@ -321,7 +317,7 @@ namespace Descriptions
         }
         public static Shape AssemblyShape (this Assembly2 ad)
         {
-            List<Shape> ae = new List<Shape>{(Shape)xf017bb751bf760b9.aq.xfa9da5754ccfd409((Spec)ad.cli)};
+            List<Shape> ae = new List<Shape>{(Shape)Assemblies.aq.xfa9da5754ccfd409((Spec)ad.cli)};
             // Each pair adds its own line segment after the shape built from cli.
             ae.AddRange(ad.clJ.Select(pair => pair.PairShape()));
             return Builder.xd16ab12229179c68(ae);

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Data;
 using Dimensions;
 using Geometry;
-using x1c1a378ce70ceca7;
+using Geometry.Operations;
 
 namespace Descriptions
 {

@@ -17,8 +17,8 @@ using Resources;
 using Topology;
 using Validation;
 using Logging;
-using x1c1a378ce70ceca7;
-using xa8e7d3177ba649f6;
+using Geometry.Operations;
+using Profiles;
 
 namespace Descriptions
 {

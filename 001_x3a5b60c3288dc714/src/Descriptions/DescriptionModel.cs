@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Geometry;
 using Topology;
-using x1fdc9f931fe6afce;
+using Display;
 
 namespace Descriptions
 {

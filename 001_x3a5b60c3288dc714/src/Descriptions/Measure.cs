@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Geometry;
 using Logging;
-using x1c1a378ce70ceca7;
-using x9aff18613bf54c89;
+using Geometry.Operations;
+using Solids;
 
 namespace Descriptions
 {

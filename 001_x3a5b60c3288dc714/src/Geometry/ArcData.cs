@@ -1,6 +1,5 @@
 using System;
-using x1c1a378ce70ceca7;
-using xdd93ef9b37ce4bb4;
+using Geometry.Operations;
 
 namespace Geometry
 {

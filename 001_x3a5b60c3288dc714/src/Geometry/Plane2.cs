@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using x1fdc9f931fe6afce;
+using Display;
 
 namespace Geometry
 {

@@ -1,4 +1,4 @@
-using x1c1a378ce70ceca7;
+using Geometry.Operations;
 
 namespace Geometry
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using x1c1a378ce70ceca7;
+using Geometry.Operations;
 
 namespace Geometry
 {

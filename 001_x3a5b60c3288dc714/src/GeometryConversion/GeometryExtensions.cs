@@ -5,8 +5,7 @@ using Autodesk.Revit.DB;
 using Geometry;
 using Resources;
 using Logging;
-using x1c1a378ce70ceca7;
-using xdd93ef9b37ce4bb4;
+using Geometry.Operations;
 using LineSegment = Geometry.LineSegment;
 
 namespace GeometryConversion;

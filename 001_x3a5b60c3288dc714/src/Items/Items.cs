@@ -1,5 +1,5 @@
 using App.Sailing;
-using x1fdc9f931fe6afce;
+using Display;
 
 namespace Items
 {

@@ -6,7 +6,7 @@ namespace Proximity
 {
     public static class GeometryExtensions
     {
-        public static double MinimumDistance(this x175a18244065e7d5.Shape frameA, x175a18244065e7d5.Shape frameB, double connectionLength = double.NaN, double planeTolerance = 1e-6, double tolerance = 1e-6)
+        public static double MinimumDistance(this Parts.Shape frameA, Parts.Shape frameB, double connectionLength = double.NaN, double planeTolerance = 1e-6, double tolerance = 1e-6)
         {
             if (frameA == null || frameB == null)
             {
@@ -33,12 +33,12 @@ namespace Proximity
                 CrZ = frameA.CWv.CSC
             };
 
-            xdd93ef9b37ce4bb4.Context transform = new xdd93ef9b37ce4bb4.Context();
+            Geometry.Context transform = new Geometry.Context();
 
-            List<Geometry.Curve2> cornersA = frameA.CWu.CUt.Select(x => x1c1a378ce70ceca7.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameA.CWv)).ToList();
+            List<Geometry.Curve2> cornersA = frameA.CWu.CUt.Select(x => Geometry.Operations.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameA.CWv)).ToList();
             // B's curves are taken through planeA, so both sets of curves are compared in A's
             // frame.
-            List<Geometry.Curve2> cornersB = frameB.CWu.CUt.Select(x => x1c1a378ce70ceca7.CurveOps.xbe52f3689c1fd3b5(x1c1a378ce70ceca7.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameB.CWv), planeA)).ToList();
+            List<Geometry.Curve2> cornersB = frameB.CWu.CUt.Select(x => Geometry.Operations.CurveOps.xbe52f3689c1fd3b5(Geometry.Operations.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameB.CWv), planeA)).ToList();
 
             foreach (var a in cornersA)
             {
@@ -46,7 +46,7 @@ namespace Proximity
                 // curve counts.
                 foreach (var b in cornersB)
                 {
-                    double d = x1c1a378ce70ceca7.Converter.xb7bdf7a2d6e73e58(a, b, 1e-6);
+                    double d = Geometry.Operations.Converter.xb7bdf7a2d6e73e58(a, b, 1e-6);
                     distance = Math.Min(distance, d);
                 }
             }
@@ -59,16 +59,16 @@ namespace Proximity
         /// Null links anywhere in the chain reach the builder as a null or null items instead of
         /// throwing.
         /// </summary>
-        public static Geometry.GeometryGroup ToSegmentSet(this xdfa5fcf9b30cd761.Loop b) 
-            => x1c1a378ce70ceca7.Builder.xd16ab12229179c68(b?.CvP?.SelectMany(x => x?.CvX)?.Select(x => x?.Cvj));
+        public static Geometry.GeometryGroup ToSegmentSet(this Topology.Loop b) 
+            => Geometry.Operations.Builder.xd16ab12229179c68(b?.CvP?.SelectMany(x => x?.CvX)?.Select(x => x?.Cvj));
 
-        public static Geometry.GeometryGroup ToPointSet(this xdfa5fcf9b30cd761.Chain b) 
-            => x1c1a378ce70ceca7.Builder.xd16ab12229179c68(b?.Cvm?.Select(x => x?.CWA));
+        public static Geometry.GeometryGroup ToPointSet(this Topology.Chain b) 
+            => Geometry.Operations.Builder.xd16ab12229179c68(b?.Cvm?.Select(x => x?.CWA));
 
         /// <summary>
         /// This returns null, after logging, when the shape or its CWv is missing.
         /// </summary>
-        public static Geometry.Point2D GetShape(this x175a18244065e7d5.Shape b) 
+        public static Geometry.Point2D GetShape(this Parts.Shape b) 
         {
             if (b == null)
             {
@@ -84,17 +84,17 @@ namespace Proximity
             return b.CWv.CSc;
         }
 
-        public static bool IsCompatible(this x949649992c505442.Layer b, x949649992c505442.Layer c) 
+        public static bool IsCompatible(this Assemblies.Layer b, Assemblies.Layer c) 
             => true;
 
-        public static bool IsCompatible(this x175a18244065e7d5.Shape b, x175a18244065e7d5.Shape c) 
+        public static bool IsCompatible(this Parts.Shape b, Parts.Shape c) 
             => true;
 
         /// <summary>
         /// The shapes must pass the plane comparison, then the offset test. The connection test
         /// runs only when connectionLength is not NaN.
         /// </summary>
-        public static bool IsCloseTo(this x175a18244065e7d5.Shape b, x175a18244065e7d5.Shape c, double connectionLength = double.NaN, double lengthTolerance = 1e-6, double tolerance = 1e-6)
+        public static bool IsCloseTo(this Parts.Shape b, Parts.Shape c, double connectionLength = double.NaN, double lengthTolerance = 1e-6, double tolerance = 1e-6)
         {
             if (b == null || c == null)
             {
@@ -103,7 +103,7 @@ namespace Proximity
             }
 
             //Plane match
-            if (x1c1a378ce70ceca7.Converter.x1195e58c58ae02cb(b.CWv.CSC, c.CWv.CSC, tolerance) == 0)
+            if (Geometry.Operations.Converter.x1195e58c58ae02cb(b.CWv.CSC, c.CWv.CSC, tolerance) == 0)
                 return false;
 
             //Extent match
@@ -116,7 +116,7 @@ namespace Proximity
             };
 
             //Distance from b center to c plane
-            double bToCCenterDist = x1c1a378ce70ceca7.Converter.xb7bdf7a2d6e73e58(bCenter, cPlane);
+            double bToCCenterDist = Geometry.Operations.Converter.xb7bdf7a2d6e73e58(bCenter, cPlane);
 
             double bcExtentDist = b.CWV / 2 + c.CWV / 2;
 
@@ -139,13 +139,13 @@ namespace Proximity
                 
                 // b's centre is projected onto c's plane first, so this distance is measured
                 // within that plane rather than through the offset already checked above.
-                Geometry.Point2D c2b = x1c1a378ce70ceca7.CurveOps.x9859597853197476(bCenter, cPlane);
+                Geometry.Point2D c2b = Geometry.Operations.CurveOps.x9859597853197476(bCenter, cPlane);
 
                 // The allowed gap is the connection length plus half of each footprint extent plus
                 // tolerance. For example, a length of 1 with extents 2 and 4 allows a centre
                 // distance of 4 plus the tolerance.
                 double distance = connectionLength + (bExtent / 2 + cExtent / 2) + lengthTolerance;
-                double centerToCenterDistance = x1c1a378ce70ceca7.Converter.xb7bdf7a2d6e73e58(cCenter, c2b);
+                double centerToCenterDistance = Geometry.Operations.Converter.xb7bdf7a2d6e73e58(cCenter, c2b);
                     
                 if(distance < centerToCenterDistance)
                     return false;
@@ -154,14 +154,14 @@ namespace Proximity
             return true;
         }
 
-        private static double GetFootprintExtent(this x175a18244065e7d5.Shape b)
+        private static double GetFootprintExtent(this Parts.Shape b)
         {
-            if (b.CWu is xa8e7d3177ba649f6.Circle circle)
+            if (b.CWu is Profiles.Circle circle)
                 return circle.cgR;
 
             // For an ellipse, the extent is the hypotenuse of its two axis values. Values of 3 and
             // 4 give 5.
-            if (b.CWu is xa8e7d3177ba649f6.Ellipse2 ellipse)
+            if (b.CWu is Profiles.Ellipse2 ellipse)
                 return Math.Sqrt(Math.Pow(ellipse.cHs, 2) + Math.Pow(ellipse.cHT, 2));
 
             return double.NaN;
@@ -171,26 +171,26 @@ namespace Proximity
         /// A null layer gives an empty list, never null, so callers can enumerate the result
         /// directly.
         /// </summary>
-        public static List<xf21e3c166a23d2d0.IPathMarker> ToItemList(this x949649992c505442.Layer b)
+        public static List<Geometry.IPathMarker> ToItemList(this Assemblies.Layer b)
         {
             if (b == null)
             {
                 Logging.Logger.TraceError(Resources.StringCache.GetText475());
-                return new List<xf21e3c166a23d2d0.IPathMarker>();
+                return new List<Geometry.IPathMarker>();
             }
 
-            return x1c1a378ce70ceca7.Converter.x72be3864f8054297(b.cNr).Cast<xf21e3c166a23d2d0.IPathMarker>().ToList();
+            return Geometry.Operations.Converter.x72be3864f8054297(b.cNr).Cast<Geometry.IPathMarker>().ToList();
         }
 
-        public static List<xf21e3c166a23d2d0.IPathMarker> ToItemList(this x949649992c505442.Assembly2 b)
+        public static List<Geometry.IPathMarker> ToItemList(this Assemblies.Assembly2 b)
         {
             if (b == null)
             {
                 Logging.Logger.TraceError(Resources.StringCache.GetText476());
-                return new List<xf21e3c166a23d2d0.IPathMarker>();
+                return new List<Geometry.IPathMarker>();
             }
 
-            return x1c1a378ce70ceca7.Converter.x72be3864f8054297(b.CWq).Cast<xf21e3c166a23d2d0.IPathMarker>().ToList();
+            return Geometry.Operations.Converter.x72be3864f8054297(b.CWq).Cast<Geometry.IPathMarker>().ToList();
         }
     }
 }

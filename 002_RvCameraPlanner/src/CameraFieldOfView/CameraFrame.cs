@@ -1,5 +1,5 @@
 using Geometry;
-using x1c1a378ce70ceca7;
+using Geometry.Operations;
 
 namespace CameraFieldOfView
 {

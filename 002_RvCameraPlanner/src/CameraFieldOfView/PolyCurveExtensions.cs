@@ -7,9 +7,9 @@ using CoverageShape = Geometry.CompositePath;
 using Line2 = Geometry.LineSegment;
 using CurveBase = Geometry.Curve2;
 using Arc = Geometry.ArcData;
-using CurveFactory = x1c1a378ce70ceca7.Builder;
-using CurveBuilder = x1c1a378ce70ceca7.CurveOps;
-using CurveExtensions = x1c1a378ce70ceca7.Converter;
+using CurveFactory = Geometry.Operations.Builder;
+using CurveBuilder = Geometry.Operations.CurveOps;
+using CurveExtensions = Geometry.Operations.Converter;
 using CurveApproximator = Geometry.Contours.ArcConversions;
 using TraceLog = Logging.Logger;
 

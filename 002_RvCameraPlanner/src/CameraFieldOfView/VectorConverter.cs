@@ -3,7 +3,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Geometry;
 using GeometryConversion;
-using x1c1a378ce70ceca7;
+using Geometry.Operations;
 using Line = Autodesk.Revit.DB.Line;
 using LineSegment = Geometry.LineSegment;
 

@@ -1,7 +1,7 @@
 namespace GardaTra
 {
     using App.TypeCallbacks;
-    using x1c1a378ce70ceca7;
+    using Geometry.Operations;
 
     public static class UtilityHelper
     {

@@ -3,7 +3,7 @@ using System;
 using Geometry;
 using Geometry.Arcs;
 using Logging;
-using x1c1a378ce70ceca7;
+using Geometry.Operations;
 using Resources;
 
 namespace Geometry.Contours

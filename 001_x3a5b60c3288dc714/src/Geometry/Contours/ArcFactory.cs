@@ -1,7 +1,7 @@
 using System;
 using Geometry;
 using Geometry.Arcs;
-using x1c1a378ce70ceca7;
+using Geometry.Operations;
 
 namespace Geometry.Contours
 {

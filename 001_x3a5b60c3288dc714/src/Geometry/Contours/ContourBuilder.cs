@@ -4,7 +4,7 @@ using System.Linq;
 using Geometry;
 using Geometry.Arcs;
 using Logging;
-using x1c1a378ce70ceca7;
+using Geometry.Operations;
 using Resources;
 
 namespace Geometry.Contours

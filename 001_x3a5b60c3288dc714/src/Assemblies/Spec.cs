@@ -1,0 +1,11 @@
+using Profiles;
+
+namespace Assemblies
+{
+    /// <summary>
+    /// The main part of an assembly, given by its profile.
+    /// </summary>
+    public class Spec : Wrapper
+    {
+    }
+}

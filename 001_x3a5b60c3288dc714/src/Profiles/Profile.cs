@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Geometry;
+
+namespace Profiles
+{
+    /// <summary>
+    /// The outline of a part's cross-section, as curves (CUt). Every profile can be described.
+    /// </summary>
+    public class Profile : Describable
+    {
+        public List<Curve2> CUt { get; set; } = new List<Curve2>();
+    }
+}

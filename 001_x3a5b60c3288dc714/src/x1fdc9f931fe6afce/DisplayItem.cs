@@ -1,9 +1,0 @@
-namespace x1fdc9f931fe6afce
-{
-    /// <summary>
-    /// Marks an item that can be shown: as text, and for the geometric ones as a shape.
-    /// </summary>
-    public interface DisplayItem
-    {
-    }
-}
