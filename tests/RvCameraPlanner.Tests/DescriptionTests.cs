@@ -47,7 +47,7 @@ public class DescriptionTests
     private static Curve2 Shifted(Curve2 curve, double x) => Geometry.Operations.CurveOps.Move(curve, new Angle { X = x });
 
     private static Section Column(List<Curve2> profile) =>
-        new Section { Start = V(1, 2), End = V(1, 2, 5), cLy = new Wrapper { cKf = new Profile { CUt = profile } } };
+        new Section { Start = V(1, 2), End = V(1, 2, 5), CrossSection = new Wrapper { Profile = new Profile { Curves = profile } } };
 
     private static void AssertPoint(double x, double y, double z, Point2D point)
     {

@@ -141,9 +141,9 @@ public class GeometryTests
 
     private static Parts.Shape Part(Point2D origin, double tilt = 0d, Profiles.Profile profile = null)
     {
-        profile ??= new Profiles.Profile { CUt = { Builder.CreatePolyline(new List<Point2D> { P(0, 0), P(1, 0), P(1, 1), P(0, 1), P(0, 0) }) } };
+        profile ??= new Profiles.Profile { Curves = { Builder.CreatePolyline(new List<Point2D> { P(0, 0), P(1, 0), P(1, 1), P(0, 1), P(0, 0) }) } };
         var frame = new Context { Origin = origin, XAxis = new Angle { X = Math.Cos(tilt), Z = Math.Sin(tilt) } };
-        return new Parts.Shape { CWv = frame, CWu = profile, CWV = 1d };
+        return new Parts.Shape { Frame = frame, Profile = profile, Thickness = 1d };
     }
 
     [Fact]
@@ -164,8 +164,8 @@ public class GeometryTests
     [Fact]
     public void IsCloseTo_ConnectionLengthLimitsRoundParts()
     {
-        var near = Part(P(0, 0), profile: new Profiles.Circle { cgR = 2d });
-        var far = Part(P(10, 0), profile: new Profiles.Circle { cgR = 2d });
+        var near = Part(P(0, 0), profile: new Profiles.Circle { Radius = 2d });
+        var far = Part(P(10, 0), profile: new Profiles.Circle { Radius = 2d });
 
         Assert.True(near.IsCloseTo(far));
         Assert.False(near.IsCloseTo(far, 1d));

@@ -6,15 +6,14 @@ using Geometry;
 namespace Assemblies
 {
     /// <summary>
-    /// An assembly holding path markers (CWq); displayed, it is its main item cli joined to the
-    /// pairs clJ.
+    /// An assembly holding PathMarkers; displayed, it is its MainItem joined to the Pairs.
     /// </summary>
     public class Assembly2 : DisplayItem
     {
-        public List<IPathMarker> CWq { get; set; } = new List<IPathMarker>();
+        public List<IPathMarker> PathMarkers { get; set; } = new List<IPathMarker>();
 
-        public DisplayItem cli { get; set; }
+        public DisplayItem MainItem { get; set; }
 
-        public List<Pair> clJ { get; set; } = new List<Pair>();
+        public List<Pair> Pairs { get; set; } = new List<Pair>();
     }
 }

@@ -4,10 +4,10 @@ using Geometry;
 namespace Assemblies
 {
     /// <summary>
-    /// A layer holding path markers (cNr).
+    /// A layer holding PathMarkers.
     /// </summary>
     public class Layer
     {
-        public List<IPathMarker> cNr { get; set; } = new List<IPathMarker>();
+        public List<IPathMarker> PathMarkers { get; set; } = new List<IPathMarker>();
     }
 }

@@ -48,7 +48,7 @@ namespace Descriptions
         private static string PointText (this Angle ad)
         {
             if (ad == null) return null;
-            return string.Format(StringCache.anv(), ad.Crz, ad.CSA, ad.CSa);
+            return string.Format(StringCache.anv(), ad.X, ad.Y, ad.Z);
         }
         private static string ShapeKindText (this ShapeKind ad)
         {
@@ -155,7 +155,7 @@ namespace Descriptions
             // steps.
             if (af == 0 && ag == 0)
             {
-                ah = ad.cLx.cSB;
+                ah = ad.Start.Position;
                 ai = x9390d6186e7bcfbd(ad, false) / ae;
             }
             else
@@ -166,7 +166,7 @@ namespace Descriptions
                 // the far end.
                 double aj = Measure.xadc95605a1b30c73(ad);
                 ai = x9390d6186e7bcfbd(ad, false) / aj;
-                ah = ad.cLx.cSB + ai* af;
+                ah = ad.Start.Position + ai* af;
                 // This must come after ah is set, because ah uses the per-unit step, not the final
                 // one.
                 ai *= (aj - ag - af) / ae;
@@ -204,20 +204,20 @@ namespace Descriptions
         {
             // The six values keep this fixed field order. MeasurementFlags uses the same
             // positions, with each flag true where the matching kind is ShapeKind.XA.
-            if (!x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.aOe())) return new double[]{ad.cMe, ad.cMF, ad.cMf, ad.cMG, ad.cMg, ad.cMH};
+            if (!x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.aOe())) return new double[]{ad.Value1, ad.Value2, ad.Value3, ad.Value4, ad.Value5, ad.Value6};
             return null;
         }
         public static List<Body> PairBodies (this Pair ad)
         {
-            if (!x945b6d060bfe947d(ad, StringCache.aLC(), StringCache.GetText100())) return new List<Body>{(Body)ad.clg, (Body)ad.clH};
+            if (!x945b6d060bfe947d(ad, StringCache.aLC(), StringCache.GetText100())) return new List<Body>{(Body)ad.First, (Body)ad.Second};
             return null;
         }
         public static List<Shape> SectionFaces (this Section ad, bool ae = false)
         {
             if (x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.aOF())) return null;
-            // A section whose cLy is missing or is not a Wrapper gives an empty list.
-            if (ad.cLy == null || !((object)ad.cLy is Wrapper)) return new List<Shape>();
-            List<Curve2> af = ((Wrapper)(object)ad.cLy).cKf.CUt.ToList();
+            // A section whose CrossSection is missing or is not a Wrapper gives an empty list.
+            if (ad.CrossSection == null || !((object)ad.CrossSection is Wrapper)) return new List<Shape>();
+            List<Curve2> af = ((Wrapper)(object)ad.CrossSection).Profile.Curves.ToList();
             Angle ag = x9390d6186e7bcfbd(ad, false);
             Matrix4 ah = x601b2a244706d168(ad);
             // When ae is true, the result is a single box-shaped mesh enclosing all the curves,
@@ -248,10 +248,10 @@ namespace Descriptions
             // The four corners go around the box in order: min/min, min/max, max/max, max/min. The
             // quad indices below depend on this order.
             List<Point2D> ai = new List<Point2D>();
-            ai.Add(new Point2D (){CZt = ag.Min.CZt, CZU = ag.Min.CZU });
-            ai.Add(new Point2D (){CZt = ag.Min.CZt, CZU = ag.Max.CZU });
-            ai.Add(new Point2D (){CZt = ag.Max.CZt, CZU = ag.Max.CZU });
-            ai.Add(new Point2D (){CZt = ag.Max.CZt, CZU = ag.Min.CZU });
+            ai.Add(new Point2D (){X = ag.Min.X, Y = ag.Min.Y });
+            ai.Add(new Point2D (){X = ag.Min.X, Y = ag.Max.Y });
+            ai.Add(new Point2D (){X = ag.Max.X, Y = ag.Max.Y });
+            ai.Add(new Point2D (){X = ag.Max.X, Y = ag.Min.Y });
             // The corners are transformed by ae before the top copies are added, so the shift by
             // af is applied after the transform.
             for (int aj=0; aj < ai.Count; aj++) ai[aj] = CurveOps.xd2d68041b53daa75(ai[aj], ae);
@@ -274,35 +274,35 @@ namespace Descriptions
         {
             if (!x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.aOf())) return new bool[]
             {
-                ad.cMh == ShapeKind.XA,
-                ad.cMI == ShapeKind.XA,
-                ad.cMi == ShapeKind.XA,
-                ad.cMJ == ShapeKind.XA,
-                ad.cMj == ShapeKind.XA,
-                ad.cMK == ShapeKind.XA
+                ad.Kind1 == ShapeKind.XA,
+                ad.Kind2 == ShapeKind.XA,
+                ad.Kind3 == ShapeKind.XA,
+                ad.Kind4 == ShapeKind.XA,
+                ad.Kind5 == ShapeKind.XA,
+                ad.Kind6 == ShapeKind.XA
             };
             return null;
         }
         public static Shape WrapperShape (this Wrapper ad)
         {
-            // A missing wrapper, cKf or curve list gives an empty group, never null.
-            if (ad?.cKf?.CUt == null) return new GeometryGroup();
-            return new GeometryGroup() {Children = ad.cKf.CUt.ToList<Shape>()};
+            // A missing wrapper, Profile or curve list gives an empty group, never null.
+            if (ad?.Profile?.Curves == null) return new GeometryGroup();
+            return new GeometryGroup() {Children = ad.Profile.Curves.ToList<Shape>()};
         }
         public static Shape PlaneShape (this Plane2 ad)
         {
             List<Shape> ae = new List<Shape>();
-            // Lines run from clm's point to each vertex point. Null vertices or points are
+            // Lines run from Center's point to each vertex point. Null vertices or points are
             // skipped, and if there is no centre point the group is empty.
-            if (ad?.clN != null)
+            if (ad?.Vertices != null)
             {
-                if (ad?.clm?.cSB != (Point2D)null)
+                if (ad?.Center?.Position != (Point2D)null)
                 {
-                    foreach (Vertex af in ad.clN)
+                    foreach (Vertex af in ad.Vertices)
                     {
-                        if (af?.cSB != (Point2D)null)
+                        if (af?.Position != (Point2D)null)
                         {
-                            LineSegment ag = new LineSegment() {cOS = ad.clm.cSB, cOs = af.cSB};
+                            LineSegment ag = new LineSegment() {Start = ad.Center.Position, End = af.Position};
                             ae.Add(ag);
                         }
                     }
@@ -312,17 +312,17 @@ namespace Descriptions
         }
         public static Shape PairShape (this Pair ad)
         {
-            if (!x945b6d060bfe947d(ad, StringCache.GetText679(), StringCache.GetText100())) return new LineSegment() {cOS = ad.clg.cSB, cOs = ad.clH.cSB};
+            if (!x945b6d060bfe947d(ad, StringCache.GetText679(), StringCache.GetText100())) return new LineSegment() {Start = ad.First.Position, End = ad.Second.Position};
             return null;
         }
         public static Shape AssemblyShape (this Assembly2 ad)
         {
-            List<Shape> ae = new List<Shape>{(Shape)Assemblies.aq.xfa9da5754ccfd409((Spec)ad.cli)};
-            // Each pair adds its own line segment after the shape built from cli.
-            ae.AddRange(ad.clJ.Select(pair => pair.PairShape()));
+            List<Shape> ae = new List<Shape>{(Shape)Assemblies.aq.xfa9da5754ccfd409((Spec)ad.MainItem)};
+            // Each pair adds its own line segment after the shape built from MainItem.
+            ae.AddRange(ad.Pairs.Select(pair => pair.PairShape()));
             return Builder.xd16ab12229179c68(ae);
         }
-        public static Shape BoundsShape (this Bounds ad) => Builder.xd16ab12229179c68(new List<Shape> {new PlanarFaceData (ad.clj.cSE, null), new PlanarFaceData (ad.clK.cSc, null)});
+        public static Shape BoundsShape (this Bounds ad) => Builder.xd16ab12229179c68(new List<Shape> {new PlanarFaceData (ad.First.FirstOutline, null), new PlanarFaceData (ad.Second.SecondOutline, null)});
         public static Shape ItemShape (this DisplayItem ad)
         {
             if (x945b6d060bfe947d(ad, StringCache.GetText100(), nameof(ItemShape))) return null;

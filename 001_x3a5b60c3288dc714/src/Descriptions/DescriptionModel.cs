@@ -6,8 +6,8 @@ using Display;
 namespace Descriptions
 {
     /// <summary>
-    /// A straight member from Start to End; cLx is its start as well. Its cross-section is the item
-    /// cLy, a Wrapper of the profile curves.
+    /// A straight member from Start to End. Its cross-section is the item CrossSection, a Wrapper of
+    /// the profile curves.
     /// </summary>
     public class Section
     {
@@ -15,9 +15,7 @@ namespace Descriptions
 
         public Vertex End { get; set; }
 
-        public Vertex cLx => Start;
-
-        public DisplayItem cLy { get; set; }
+        public DisplayItem CrossSection { get; set; }
     }
 
     /// <summary>
@@ -95,34 +93,8 @@ namespace Descriptions
     }
 
     /// <summary>
-    /// Six measured values, each with its kind. cMe to cMH are the values and cMh to cMK the
-    /// kinds, in the same order.
+    /// Six measured values, each with its kind.
     /// </summary>
     public record Measurements(ShapeKind Kind1, ShapeKind Kind2, ShapeKind Kind3, ShapeKind Kind4, ShapeKind Kind5, ShapeKind Kind6,
-        double Value1, double Value2, double Value3, double Value4, double Value5, double Value6) : Describable
-    {
-        public double cMe => Value1;
-
-        public double cMF => Value2;
-
-        public double cMf => Value3;
-
-        public double cMG => Value4;
-
-        public double cMg => Value5;
-
-        public double cMH => Value6;
-
-        public ShapeKind cMh => Kind1;
-
-        public ShapeKind cMI => Kind2;
-
-        public ShapeKind cMi => Kind3;
-
-        public ShapeKind cMJ => Kind4;
-
-        public ShapeKind cMj => Kind5;
-
-        public ShapeKind cMK => Kind6;
-    }
+        double Value1, double Value2, double Value3, double Value4, double Value5, double Value6) : Describable;
 }

@@ -14,12 +14,6 @@ namespace Geometry
 
         public double Z { get; set; }
 
-        public double Crz => X;
-
-        public double CSA => Y;
-
-        public double CSa => Z;
-
         public static Angle BasisX => new Angle { X = 1d };
 
         public static Angle BasisZ => new Angle { Z = 1d };

@@ -28,7 +28,7 @@ namespace Geometry
         /// <summary>
         /// The whole circle the arc lies on.
         /// </summary>
-        public CircleData Circle => new CircleData { Center = Context.Origin, Normal = Context.CSC, Radius = Radius };
+        public CircleData Circle => new CircleData { Center = Context.Origin, Normal = Context.ZAxis, Radius = Radius };
 
         public Point2D GetCentralPoint() => Context.Origin;
 

@@ -17,12 +17,12 @@ namespace Geometry
         public Point2D Center
         {
             get => Context.Origin;
-            set => Context = Converter.Frame(value, Context.CSC);
+            set => Context = Converter.Frame(value, Context.ZAxis);
         }
 
         public Angle Normal
         {
-            get => Context.CSC;
+            get => Context.ZAxis;
             set => Context = Converter.Frame(Context.Origin, value);
         }
     }

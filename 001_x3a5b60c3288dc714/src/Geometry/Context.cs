@@ -1,11 +1,10 @@
-using Geometry;
 using Geometry.Operations;
 
 namespace Geometry
 {
     /// <summary>
-    /// A frame: an origin and two square axes. A new frame is the world frame. CSc is the origin
-    /// and CSC the unit normal, X axis × Y axis.
+    /// A frame: an origin and two square axes. A new frame is the world frame. ZAxis is the unit
+    /// normal, X axis × Y axis.
     /// </summary>
     public class Context
     {
@@ -15,10 +14,6 @@ namespace Geometry
 
         public Angle YAxis { get; set; } = new Angle { Y = 1d };
 
-        public Point2D CSc => Origin;
-
-        public Angle CSC => Converter.Unit(Converter.Cross(XAxis, YAxis));
-
-        public Angle ZAxis => CSC;
+        public Angle ZAxis => Converter.Unit(Converter.Cross(XAxis, YAxis));
     }
 }

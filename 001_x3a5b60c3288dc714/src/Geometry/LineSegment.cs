@@ -14,18 +14,6 @@ namespace Geometry
         /// </summary>
         public bool IsUnbound { get; set; }
 
-        public Point2D cOS
-        {
-            get => Start;
-            set => Start = value;
-        }
-
-        public Point2D cOs
-        {
-            get => End;
-            set => End = value;
-        }
-
         public Point2D GetStart() => Start;
 
         public Point2D GetEnd() => End;

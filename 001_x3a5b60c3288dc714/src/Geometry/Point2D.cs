@@ -14,18 +14,6 @@ namespace Geometry
 
         public double Z { get; set; }
 
-        public double CZt
-        {
-            get => X;
-            set => X = value;
-        }
-
-        public double CZU
-        {
-            get => Y;
-            set => Y = value;
-        }
-
         public static Point2D operator +(Point2D point, Angle vector) =>
             new Point2D { X = point.X + vector.X, Y = point.Y + vector.Y, Z = point.Z + vector.Z };
 

@@ -4,15 +4,15 @@ using Geometry;
 namespace Parts
 {
     /// <summary>
-    /// A flat part: a profile (CWu) drawn in the world frame and placed at the frame CWv, with
-    /// the thickness CWV across the frame's plane.
+    /// A flat part: a Profile drawn in the world frame and placed at the Frame, with the Thickness
+    /// across the frame's plane.
     /// </summary>
     public class Shape
     {
-        public Context CWv { get; set; }
+        public Context Frame { get; set; }
 
-        public Profile CWu { get; set; }
+        public Profile Profile { get; set; }
 
-        public double CWV { get; set; }
+        public double Thickness { get; set; }
     }
 }

@@ -1,12 +1,10 @@
 namespace Profiles
 {
     /// <summary>
-    /// A round profile; cgR is its footprint extent, its Radius.
+    /// A round profile; its Radius is its footprint extent.
     /// </summary>
     public class Circle : Profile
     {
-        public double cgR { get; set; }
-
-        public double Radius => cgR;
+        public double Radius { get; set; }
     }
 }

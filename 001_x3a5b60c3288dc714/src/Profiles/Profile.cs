@@ -4,10 +4,10 @@ using Geometry;
 namespace Profiles
 {
     /// <summary>
-    /// The outline of a part's cross-section, as curves (CUt). Every profile can be described.
+    /// The outline of a part's cross-section, as Curves. Every profile can be described.
     /// </summary>
     public class Profile : Describable
     {
-        public List<Curve2> CUt { get; set; } = new List<Curve2>();
+        public List<Curve2> Curves { get; set; } = new List<Curve2>();
     }
 }

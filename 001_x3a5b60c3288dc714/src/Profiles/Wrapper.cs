@@ -3,10 +3,10 @@ using Display;
 namespace Profiles
 {
     /// <summary>
-    /// An item that wraps the profile cKf, such as a section's cross-section.
+    /// An item that wraps a Profile, such as a section's cross-section.
     /// </summary>
     public class Wrapper : DisplayItem
     {
-        public Profile cKf { get; set; }
+        public Profile Profile { get; set; }
     }
 }

@@ -25,20 +25,20 @@ namespace Proximity
             // This starts at MaxValue, so a shape with no curves returns MaxValue rather than NaN.
             double distance = double.MaxValue;
 
-            Geometry.Point2D centerA = frameA.CWv.CSc;
+            Geometry.Point2D centerA = frameA.Frame.Origin;
 
             Geometry.Plane2 planeA = new Geometry.Plane2()
             {
-                Cry = centerA,
-                CrZ = frameA.CWv.CSC
+                Origin = centerA,
+                Normal = frameA.Frame.ZAxis
             };
 
             Geometry.Context transform = new Geometry.Context();
 
-            List<Geometry.Curve2> cornersA = frameA.CWu.CUt.Select(x => Geometry.Operations.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameA.CWv)).ToList();
+            List<Geometry.Curve2> cornersA = frameA.Profile.Curves.Select(x => Geometry.Operations.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameA.Frame)).ToList();
             // B's curves are taken through planeA, so both sets of curves are compared in A's
             // frame.
-            List<Geometry.Curve2> cornersB = frameB.CWu.CUt.Select(x => Geometry.Operations.CurveOps.xbe52f3689c1fd3b5(Geometry.Operations.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameB.CWv), planeA)).ToList();
+            List<Geometry.Curve2> cornersB = frameB.Profile.Curves.Select(x => Geometry.Operations.CurveOps.xbe52f3689c1fd3b5(Geometry.Operations.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameB.Frame), planeA)).ToList();
 
             foreach (var a in cornersA)
             {
@@ -60,13 +60,13 @@ namespace Proximity
         /// throwing.
         /// </summary>
         public static Geometry.GeometryGroup ToSegmentSet(this Topology.Loop b) 
-            => Geometry.Operations.Builder.xd16ab12229179c68(b?.CvP?.SelectMany(x => x?.CvX)?.Select(x => x?.Cvj));
+            => Geometry.Operations.Builder.xd16ab12229179c68(b?.Faces?.SelectMany(x => x?.Edges)?.Select(x => x?.Curve));
 
         public static Geometry.GeometryGroup ToPointSet(this Topology.Chain b) 
-            => Geometry.Operations.Builder.xd16ab12229179c68(b?.Cvm?.Select(x => x?.CWA));
+            => Geometry.Operations.Builder.xd16ab12229179c68(b?.Nodes?.Select(x => x?.Point));
 
         /// <summary>
-        /// This returns null, after logging, when the shape or its CWv is missing.
+        /// This returns null, after logging, when the shape or its Frame is missing.
         /// </summary>
         public static Geometry.Point2D GetShape(this Parts.Shape b) 
         {
@@ -75,13 +75,13 @@ namespace Proximity
                 Logging.Logger.TraceError(Resources.StringCache.GetText472());
                 return null;
             }
-            if (b.CWv == null)
+            if (b.Frame == null)
             {
                 Logging.Logger.TraceError(Resources.StringCache.GetText473());
                 return null;
             }
 
-            return b.CWv.CSc;
+            return b.Frame.Origin;
         }
 
         public static bool IsCompatible(this Assemblies.Layer b, Assemblies.Layer c) 
@@ -103,25 +103,25 @@ namespace Proximity
             }
 
             //Plane match
-            if (Geometry.Operations.Converter.x1195e58c58ae02cb(b.CWv.CSC, c.CWv.CSC, tolerance) == 0)
+            if (Geometry.Operations.Converter.x1195e58c58ae02cb(b.Frame.ZAxis, c.Frame.ZAxis, tolerance) == 0)
                 return false;
 
             //Extent match
-            Geometry.Point2D bCenter = b.CWv.CSc;
-            Geometry.Point2D cCenter = c.CWv.CSc;
+            Geometry.Point2D bCenter = b.Frame.Origin;
+            Geometry.Point2D cCenter = c.Frame.Origin;
             Geometry.Plane2 cPlane = new Geometry.Plane2()
             {
-                Cry = cCenter,
-                CrZ = c.CWv.CSC
+                Origin = cCenter,
+                Normal = c.Frame.ZAxis
             };
 
             //Distance from b center to c plane
             double bToCCenterDist = Geometry.Operations.Converter.xb7bdf7a2d6e73e58(bCenter, cPlane);
 
-            double bcExtentDist = b.CWV / 2 + c.CWV / 2;
+            double bcExtentDist = b.Thickness / 2 + c.Thickness / 2;
 
-            // The centre of b may lie off c's plane by at most half of each shape's CWV summed,
-            // plus lengthTolerance. For example, CWV values of 4 and 2 give a limit of 3 plus the
+            // The centre of b may lie off c's plane by at most half of each shape's Thickness summed,
+            // plus lengthTolerance. For example, Thickness values of 4 and 2 give a limit of 3 plus the
             // tolerance.
             if (bToCCenterDist > bcExtentDist + lengthTolerance)
                 return false;
@@ -156,13 +156,13 @@ namespace Proximity
 
         private static double GetFootprintExtent(this Parts.Shape b)
         {
-            if (b.CWu is Profiles.Circle circle)
-                return circle.cgR;
+            if (b.Profile is Profiles.Circle circle)
+                return circle.Radius;
 
             // For an ellipse, the extent is the hypotenuse of its two axis values. Values of 3 and
             // 4 give 5.
-            if (b.CWu is Profiles.Ellipse2 ellipse)
-                return Math.Sqrt(Math.Pow(ellipse.cHs, 2) + Math.Pow(ellipse.cHT, 2));
+            if (b.Profile is Profiles.Ellipse2 ellipse)
+                return Math.Sqrt(Math.Pow(ellipse.Value1, 2) + Math.Pow(ellipse.Value2, 2));
 
             return double.NaN;
         }
@@ -179,7 +179,7 @@ namespace Proximity
                 return new List<Geometry.IPathMarker>();
             }
 
-            return Geometry.Operations.Converter.x72be3864f8054297(b.cNr).Cast<Geometry.IPathMarker>().ToList();
+            return Geometry.Operations.Converter.x72be3864f8054297(b.PathMarkers).Cast<Geometry.IPathMarker>().ToList();
         }
 
         public static List<Geometry.IPathMarker> ToItemList(this Assemblies.Assembly2 b)
@@ -190,7 +190,7 @@ namespace Proximity
                 return new List<Geometry.IPathMarker>();
             }
 
-            return Geometry.Operations.Converter.x72be3864f8054297(b.CWq).Cast<Geometry.IPathMarker>().ToList();
+            return Geometry.Operations.Converter.x72be3864f8054297(b.PathMarkers).Cast<Geometry.IPathMarker>().ToList();
         }
     }
 }

@@ -4,22 +4,22 @@ using Display;
 namespace Regions
 {
     /// <summary>
-    /// A region between two boundaries: the outline cSE of clj and the outline cSc of clK.
+    /// A region between two boundaries: the first outline of First and the second outline of Second.
     /// </summary>
     public class Bounds : DisplayItem
     {
-        public Boundary clj { get; set; }
+        public Boundary First { get; set; }
 
-        public Boundary clK { get; set; }
+        public Boundary Second { get; set; }
     }
 
     /// <summary>
-    /// One side of a bounds, with its two outline curves cSE and cSc.
+    /// One side of a bounds, with its two outline curves.
     /// </summary>
     public class Boundary
     {
-        public Curve2 cSE { get; set; }
+        public Curve2 FirstOutline { get; set; }
 
-        public Curve2 cSc { get; set; }
+        public Curve2 SecondOutline { get; set; }
     }
 }

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 namespace Topology
 {
     /// <summary>
-    /// A chain of nodes (Cvm).
+    /// A chain of Nodes.
     /// </summary>
     public class Chain
     {
-        public List<ChainNode> Cvm { get; set; } = new List<ChainNode>();
+        public List<ChainNode> Nodes { get; set; } = new List<ChainNode>();
     }
 }

@@ -3,10 +3,10 @@ using Geometry;
 namespace Topology
 {
     /// <summary>
-    /// A node of a chain, at the point CWA.
+    /// A node of a chain, at its Point.
     /// </summary>
     public class ChainNode
     {
-        public Point2D CWA { get; set; }
+        public Point2D Point { get; set; }
     }
 }

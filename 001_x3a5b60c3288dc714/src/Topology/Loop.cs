@@ -3,10 +3,10 @@ using System.Collections.Generic;
 namespace Topology
 {
     /// <summary>
-    /// A loop made of faces (CvP), each bounded by edges.
+    /// A loop made of Faces, each bounded by edges.
     /// </summary>
     public class Loop
     {
-        public List<LoopFace> CvP { get; set; } = new List<LoopFace>();
+        public List<LoopFace> Faces { get; set; } = new List<LoopFace>();
     }
 }

@@ -3,10 +3,10 @@ using Geometry;
 namespace Topology
 {
     /// <summary>
-    /// An edge of a face, given by its curve (Cvj).
+    /// An edge of a face, given by its Curve.
     /// </summary>
     public class LoopEdge
     {
-        public Curve2 Cvj { get; set; }
+        public Curve2 Curve { get; set; }
     }
 }

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 namespace Topology
 {
     /// <summary>
-    /// A face of a loop, with its edges (CvX).
+    /// A face of a loop, with its Edges.
     /// </summary>
     public class LoopFace
     {
-        public List<LoopEdge> CvX { get; set; } = new List<LoopEdge>();
+        public List<LoopEdge> Edges { get; set; } = new List<LoopEdge>();
     }
 }

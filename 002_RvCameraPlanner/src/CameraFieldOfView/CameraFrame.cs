@@ -9,9 +9,9 @@ namespace CameraFieldOfView
     /// </summary>
     public class CameraFrame : Plane2
     {
-        public void SetOrigin(Point2D origin) => Cry = origin;
+        public void SetOrigin(Point2D origin) => Origin = origin;
 
-        public void SetOrientation(FrameOrientation orientation) => CrZ = orientation.Normal;
+        public void SetOrientation(FrameOrientation orientation) => Normal = orientation.Normal;
     }
 
     /// <summary>

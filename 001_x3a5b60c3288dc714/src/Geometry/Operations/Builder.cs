@@ -16,7 +16,7 @@ namespace Geometry.Operations
         /// </summary>
         public static Angle CreateVector(Point2D start, Point2D end) => end - start;
 
-        public static Plane2 CreatePlane(Point2D origin, Angle normal) => new Plane2 { Cry = origin, CrZ = normal };
+        public static Plane2 CreatePlane(Point2D origin, Angle normal) => new Plane2 { Origin = origin, Normal = normal };
 
         public static LineSegment CreateLine(Point2D start, Point2D end) => new LineSegment { Start = start, End = end };
 

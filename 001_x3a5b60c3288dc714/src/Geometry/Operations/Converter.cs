@@ -106,7 +106,7 @@ namespace Geometry.Operations
         /// <summary>
         /// The distance from a point to a plane.
         /// </summary>
-        public static double xb7bdf7a2d6e73e58(Point2D point, Plane2 plane) => Math.Abs(Dot(point - plane.Cry, Unit(plane.CrZ)));
+        public static double xb7bdf7a2d6e73e58(Point2D point, Plane2 plane) => Math.Abs(Dot(point - plane.Origin, Unit(plane.Normal)));
 
         public static BoundingBox Bounds(Polyline polyline) => new BoundingBox
         {
@@ -272,7 +272,7 @@ namespace Geometry.Operations
         public static double Distance(Point2D point, ArcData arc)
         {
             var offset = point - arc.Context.Origin;
-            var normal = arc.Context.CSC;
+            var normal = arc.Context.ZAxis;
             double height = Dot(offset, normal);
             if (!IsWithinSweep(arc, point, 0d))
                 return Math.Min(Distance(point, arc.GetStartPoint()), Distance(point, arc.GetEndPoint()));
@@ -305,7 +305,7 @@ namespace Geometry.Operations
             {
                 if (t < -slack || t > 1d + slack) continue;
                 var point = line.Start + (line.End - line.Start) * t;
-                if (Math.Abs(Dot(point - origin, arc.Context.CSC)) <= tolerance && IsWithinSweep(arc, point, tolerance)) hits.Add(point);
+                if (Math.Abs(Dot(point - origin, arc.Context.ZAxis)) <= tolerance && IsWithinSweep(arc, point, tolerance)) hits.Add(point);
             }
             return hits;
         }
@@ -406,7 +406,7 @@ namespace Geometry.Operations
         public static CurveValue Evaluate(Curve2 curve, double parameter, double span, Plane2 plane, double tolerance)
         {
             var points = CurveOps.Tessellate(new CompositePath { Segments = { curve } }, tolerance, 100).Points;
-            var normal = Unit(plane.CrZ);
+            var normal = Unit(plane.Normal);
             double total = GetSegments(new Polyline { Points = points }).Sum(GetLength);
             double along = Math.Clamp(parameter / span, 0d, 1d) * total;
             for (int i = 1; i < points.Count; i++)
@@ -420,9 +420,9 @@ namespace Geometry.Operations
                 }
                 double t = stepLength > 0d ? Math.Min(along / stepLength, 1d) : 0d;
                 double rate = stepLength > 0d ? Dot(step, normal) / stepLength * total / span : 0d;
-                return new CurveValue { End = Dot(points[i - 1] + step * t - plane.Cry, normal), Samples = new[] { rate } };
+                return new CurveValue { End = Dot(points[i - 1] + step * t - plane.Origin, normal), Samples = new[] { rate } };
             }
-            return new CurveValue { End = points.Count > 0 ? Dot(points[0] - plane.Cry, normal) : 0d, Samples = new[] { 0d } };
+            return new CurveValue { End = points.Count > 0 ? Dot(points[0] - plane.Origin, normal) : 0d, Samples = new[] { 0d } };
         }
 
         public static bool IsClosed(Polyline polyline, double tolerance) =>

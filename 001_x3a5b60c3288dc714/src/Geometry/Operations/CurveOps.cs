@@ -50,8 +50,8 @@ namespace Geometry.Operations
         /// </summary>
         public static Point2D x9859597853197476(Point2D point, Plane2 plane)
         {
-            var normal = Converter.Unit(plane.CrZ);
-            return point + normal * -Converter.Dot(point - plane.Cry, normal);
+            var normal = Converter.Unit(plane.Normal);
+            return point + normal * -Converter.Dot(point - plane.Origin, normal);
         }
         #endregion
 
@@ -73,8 +73,8 @@ namespace Geometry.Operations
         /// </summary>
         public static T x1569960e00dd0bdb<T>(T geometry, Context from, Context to) where T : Curve2
         {
-            var fromNormal = from.CSC;
-            var toNormal = to.CSC;
+            var fromNormal = from.ZAxis;
+            var toNormal = to.ZAxis;
             return (T)Map(geometry, p =>
             {
                 var offset = p - from.Origin;
@@ -197,7 +197,7 @@ namespace Geometry.Operations
             }
             if (first is ArcData a && second is ArcData b && !(a is CircleData) && !(b is CircleData) &&
                 Converter.AreEqual(a.Context.Origin, b.Context.Origin, tolerance) && Math.Abs(a.Radius - b.Radius) <= tolerance &&
-                Converter.AreEqual(a.Context.CSC * Math.Sign(a.Sweep), b.Context.CSC * Math.Sign(b.Sweep), tolerance) &&
+                Converter.AreEqual(a.Context.ZAxis * Math.Sign(a.Sweep), b.Context.ZAxis * Math.Sign(b.Sweep), tolerance) &&
                 Math.Abs(a.Sweep) + Math.Abs(b.Sweep) < 2d * Math.PI)
                 return Builder.CreateArc(a.GetStartPoint(), joint, b.GetEndPoint(), tolerance);
             return null;
@@ -275,7 +275,7 @@ namespace Geometry.Operations
                     return new LineSegment { Start = map(line.Start), End = map(line.End) };
                 case CircleData circle:
                     var through = Builder.CreateArc(map(circle.PointAt(0d)), map(circle.PointAt(2d * Math.PI / 3d)), map(circle.PointAt(4d * Math.PI / 3d)), Tolerances.VerySmallTolerance);
-                    return through == null ? null : Builder.CreateCircle(through.Context.Origin, through.Context.CSC, through.Radius);
+                    return through == null ? null : Builder.CreateCircle(through.Context.Origin, through.Context.ZAxis, through.Radius);
                 case ArcData arc:
                     return Builder.CreateArc(map(arc.GetStartPoint()), map(arc.PointAt(arc.StartAngle + arc.Sweep / 2d)), map(arc.GetEndPoint()), Tolerances.VerySmallTolerance);
                 case Polyline polyline:
