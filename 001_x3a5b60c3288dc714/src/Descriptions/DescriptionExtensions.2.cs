@@ -141,7 +141,7 @@ namespace Descriptions
         }
         public static List<Point2D> DivideSection (this Section ad, int ae, double af = 0, double ag = 0)
         {
-            if (x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.aOD())) return null;
+            if (IsMissing(ad, StringCache.GetText100(), StringCache.aOD())) return null;
             // A count below 1 is logged and raised to 1, so a result is never empty: it always
             // holds at least the start and end points.
             if (ae < 1)
@@ -156,7 +156,7 @@ namespace Descriptions
             if (af == 0 && ag == 0)
             {
                 ah = ad.Start.Position;
-                ai = x9390d6186e7bcfbd(ad, false) / ae;
+                ai = SectionAxis(ad, false) / ae;
             }
             else
             {
@@ -164,8 +164,8 @@ namespace Descriptions
                 // ag count in those units. For example, with a length of 10, af = 1, ag = 2 and ae
                 // = 7, the points sit at 1, 2, …, 8 along the section, leaving 2 units clear at
                 // the far end.
-                double aj = Measure.xadc95605a1b30c73(ad);
-                ai = x9390d6186e7bcfbd(ad, false) / aj;
+                double aj = Measure.SectionLength(ad);
+                ai = SectionAxis(ad, false) / aj;
                 ah = ad.Start.Position + ai* af;
                 // This must come after ah is set, because ah uses the per-unit step, not the final
                 // one.
@@ -179,22 +179,22 @@ namespace Descriptions
         }
         public static List<Curve2> ModelCurves (this Model.Model ad)
         {
-            if (x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.GetCachedString1146())) return null;
+            if (IsMissing(ad, StringCache.GetText100(), StringCache.GetCachedString1146())) return null;
             // A model without Path gives an empty list, not null. Null is returned only when the
             // guard at the top returns early.
-            if (ad.Path != null) return Converter.xeff9640c8f3db6c6(ad.Path);
+            if (ad.Path != null) return Converter.GetCurveList(ad.Path);
             return new List<Curve2>();
         }
         public static IEnumerable<Curve2> CurvesOf (this Container ad)
         {
             // Polygons and Models have their own curve builders. Any other container is logged
             // with its full type name and gets an empty list.
-            if (x1e8cb191e29c15f9(ad, StringCache.GetText100(), nameof(CurvesOf))) return null;
+            if (IsMissing(ad, StringCache.GetText100(), nameof(CurvesOf))) return null;
             if ((object)ad is Polygon polygon) return polygon.PolygonCurves();
             if ((object)ad is Model.Model model) return model.ModelCurves();
             return ad.FallbackCurves();
         }
-        private static IEnumerable<Curve2> PolygonCurves (this Polygon ad) => Measure.xb15c303dac678a1c((Solid)ad, true);
+        private static IEnumerable<Curve2> PolygonCurves (this Polygon ad) => Measure.OutlineEdges((Solid)ad, true);
         private static IEnumerable<Curve2> FallbackCurves (this Container ad)
         {
             Logger.TraceWarning(StringCache.aOE() + ad.GetType().FullName);
@@ -204,22 +204,22 @@ namespace Descriptions
         {
             // The six values keep this fixed field order. MeasurementFlags uses the same
             // positions, with each flag true where the matching kind is ShapeKind.XA.
-            if (!x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.aOe())) return new double[]{ad.Value1, ad.Value2, ad.Value3, ad.Value4, ad.Value5, ad.Value6};
+            if (!IsMissing(ad, StringCache.GetText100(), StringCache.aOe())) return new double[]{ad.Value1, ad.Value2, ad.Value3, ad.Value4, ad.Value5, ad.Value6};
             return null;
         }
         public static List<Body> PairBodies (this Pair ad)
         {
-            if (!x945b6d060bfe947d(ad, StringCache.aLC(), StringCache.GetText100())) return new List<Body>{(Body)ad.First, (Body)ad.Second};
+            if (!IsMissing(ad, StringCache.aLC(), StringCache.GetText100())) return new List<Body>{(Body)ad.First, (Body)ad.Second};
             return null;
         }
         public static List<Shape> SectionFaces (this Section ad, bool ae = false)
         {
-            if (x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.aOF())) return null;
+            if (IsMissing(ad, StringCache.GetText100(), StringCache.aOF())) return null;
             // A section whose CrossSection is missing or is not a Wrapper gives an empty list.
             if (ad.CrossSection == null || !((object)ad.CrossSection is Wrapper)) return new List<Shape>();
             List<Curve2> af = ((Wrapper)(object)ad.CrossSection).Profile.Curves.ToList();
-            Angle ag = x9390d6186e7bcfbd(ad, false);
-            Matrix4 ah = x601b2a244706d168(ad);
+            Angle ag = SectionAxis(ad, false);
+            Matrix4 ah = ProfilePlacement(ad);
             // When ae is true, the result is a single box-shaped mesh enclosing all the curves,
             // not one face per path.
             if (ae) return BuildMeshFaces(af, ah, ag);
@@ -230,11 +230,11 @@ namespace Descriptions
             List<Shape> ag = new List<Shape>();
             // Curves are grouped into composite paths with a tolerance of 0.000001. Each path
             // becomes one PathNode that shares the same normal af.
-            List<CompositePath> ah = PointSequence.xa3545ff1f15bad0e(ad, 0.000001);
+            List<CompositePath> ah = PointSequence.JoinIntoPaths(ad, 0.000001);
             for (int ai=0; ai < ah.Count; ai++)
             {
                 Curve2 aj = ah[ai];
-                aj = CurveOps.x4534914456e9a109(aj, ae);
+                aj = CurveOps.Transform(aj, ae);
                 ag.Add(new PathNode() {Segment = aj, Normal = af });
             }
             return ag;
@@ -243,8 +243,8 @@ namespace Descriptions
         {
             // The box is the union of every curve's bounds. First() throws if the list is empty;
             // SectionFaces only calls this after taking curves from a Wrapper.
-            BoundingBox ag = Converter.xd1e80a401000cd6f(ad.First());
-            for (int ah=1; ah < ad.Count; ah++) ag += Converter.xd1e80a401000cd6f(ad[ah]);
+            BoundingBox ag = Converter.Bounds(ad.First());
+            for (int ah=1; ah < ad.Count; ah++) ag += Converter.Bounds(ad[ah]);
             // The four corners go around the box in order: min/min, min/max, max/max, max/min. The
             // quad indices below depend on this order.
             List<Point2D> ai = new List<Point2D>();
@@ -254,7 +254,7 @@ namespace Descriptions
             ai.Add(new Point2D (){X = ag.Max.X, Y = ag.Min.Y });
             // The corners are transformed by ae before the top copies are added, so the shift by
             // af is applied after the transform.
-            for (int aj=0; aj < ai.Count; aj++) ai[aj] = CurveOps.xd2d68041b53daa75(ai[aj], ae);
+            for (int aj=0; aj < ai.Count; aj++) ai[aj] = CurveOps.Transform(ai[aj], ae);
             // Indices 4 to 7 repeat corners 0 to 3 moved by af, so corner k on top matches corner
             // k + 4.
             for (int ak = 0; ak < 4; ak++) ai.Add( ai[ak] + af);
@@ -272,7 +272,7 @@ namespace Descriptions
         }
         public static bool[] MeasurementFlags (this Measurements ad)
         {
-            if (!x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.aOf())) return new bool[]
+            if (!IsMissing(ad, StringCache.GetText100(), StringCache.aOf())) return new bool[]
             {
                 ad.Kind1 == ShapeKind.XA,
                 ad.Kind2 == ShapeKind.XA,
@@ -312,20 +312,20 @@ namespace Descriptions
         }
         public static Shape PairShape (this Pair ad)
         {
-            if (!x945b6d060bfe947d(ad, StringCache.GetText679(), StringCache.GetText100())) return new LineSegment() {Start = ad.First.Position, End = ad.Second.Position};
+            if (!IsMissing(ad, StringCache.GetText679(), StringCache.GetText100())) return new LineSegment() {Start = ad.First.Position, End = ad.Second.Position};
             return null;
         }
         public static Shape AssemblyShape (this Assembly2 ad)
         {
-            List<Shape> ae = new List<Shape>{(Shape)Assemblies.aq.xfa9da5754ccfd409((Spec)ad.MainItem)};
+            List<Shape> ae = new List<Shape>{SpecShapes.ProfileShape((Spec)ad.MainItem)};
             // Each pair adds its own line segment after the shape built from MainItem.
             ae.AddRange(ad.Pairs.Select(pair => pair.PairShape()));
-            return Builder.xd16ab12229179c68(ae);
+            return Builder.CreateGroup(ae);
         }
-        public static Shape BoundsShape (this Bounds ad) => Builder.xd16ab12229179c68(new List<Shape> {new PlanarFaceData (ad.First.FirstOutline, null), new PlanarFaceData (ad.Second.SecondOutline, null)});
+        public static Shape BoundsShape (this Bounds ad) => Builder.CreateGroup(new List<Shape> {new PlanarFaceData (ad.First.FirstOutline, null), new PlanarFaceData (ad.Second.SecondOutline, null)});
         public static Shape ItemShape (this DisplayItem ad)
         {
-            if (x945b6d060bfe947d(ad, StringCache.GetText100(), nameof(ItemShape))) return null;
+            if (IsMissing(ad, StringCache.GetText100(), nameof(ItemShape))) return null;
             if ((object)ad is Wrapper wrapper) return wrapper.WrapperShape();
             if ((object)ad is Pair pair) return pair.PairShape();
             if ((object)ad is Assembly2 assembly) return assembly.AssemblyShape();
@@ -337,7 +337,7 @@ namespace Descriptions
         private static Shape ObjectShape (this object ad) => null;
         public static Shape SmallestFacet (this Section ad, bool ae = true)
         {
-            if (x945b6d060bfe947d(ad, StringCache.GetText100(), StringCache.GetText681())) return null;
+            if (IsMissing(ad, StringCache.GetText100(), StringCache.GetText681())) return null;
             IEnumerable<Shape> af = ad.SectionFaces();
             // The facets are ordered by FacetSize and the first is taken, or null if the section
             // yields no PathNode.

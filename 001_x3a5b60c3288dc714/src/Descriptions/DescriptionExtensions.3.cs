@@ -26,24 +26,20 @@ namespace Descriptions
             return unit ? CurveOps.Normalize(axis) : axis;
         }
 
-        private static Angle x9390d6186e7bcfbd(Section ad, bool ae) => SectionAxis(ad, ae);
-
         /// <summary>
         /// Places a section's profile: profile X and Y go across the section at its start, profile
         /// Z along its axis.
         /// </summary>
-        private static Matrix4 x601b2a244706d168(Section ad)
+        private static Matrix4 ProfilePlacement(Section section)
         {
-            var z = SectionAxis(ad, true);
-            var frame = Converter.Frame(ad.Start.Position, z);
+            var z = SectionAxis(section, true);
+            var frame = Converter.Frame(section.Start.Position, z);
             Angle x = frame.XAxis, y = frame.YAxis;
-            var o = ad.Start.Position;
+            var o = section.Start.Position;
             return new Matrix4 { Values = new[,] { { x.X, y.X, z.X, o.X }, { x.Y, y.Y, z.Y, o.Y }, { x.Z, y.Z, z.Z, o.Z }, { 0d, 0d, 0d, 1d } } };
         }
 
-        private static bool x945b6d060bfe947d(object ad, string ae, string af) => Measure.IsMissing(ad, ae, af);
-
-        private static bool x1e8cb191e29c15f9(object ad, string ae, string af) => Measure.IsMissing(ad, ae, af);
+        private static bool IsMissing(object value, string name, string caller) => Measure.IsMissing(value, name, caller);
 
         /// <summary>
         /// The area the facet's outline encloses.

@@ -25,13 +25,13 @@ namespace Descriptions
         /// <summary>
         /// The length of the section, from its start to its end.
         /// </summary>
-        public static double xadc95605a1b30c73(Section section) => Converter.Distance(section.Start.Position, section.End.Position);
+        public static double SectionLength(Section section) => Converter.Distance(section.Start.Position, section.End.Position);
 
         /// <summary>
         /// The edges of the solid's outline in order; closed adds the edge from the last point back
         /// to the first.
         /// </summary>
-        public static IEnumerable<Curve2> xb15c303dac678a1c(Solid solid, bool closed)
+        public static IEnumerable<Curve2> OutlineEdges(Solid solid, bool closed)
         {
             var points = closed && solid.Points.Count > 0 ? solid.Points.Append(solid.Points[0]).ToList() : solid.Points;
             return Converter.GetSegments(new Polyline { Points = points });

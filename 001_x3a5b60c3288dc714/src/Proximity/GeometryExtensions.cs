@@ -35,10 +35,10 @@ namespace Proximity
 
             Geometry.Context transform = new Geometry.Context();
 
-            List<Geometry.Curve2> cornersA = frameA.Profile.Curves.Select(x => Geometry.Operations.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameA.Frame)).ToList();
+            List<Geometry.Curve2> cornersA = frameA.Profile.Curves.Select(x => Geometry.Operations.CurveOps.ChangeFrame<Geometry.Curve2>(x, transform, frameA.Frame)).ToList();
             // B's curves are taken through planeA, so both sets of curves are compared in A's
             // frame.
-            List<Geometry.Curve2> cornersB = frameB.Profile.Curves.Select(x => Geometry.Operations.CurveOps.xbe52f3689c1fd3b5(Geometry.Operations.CurveOps.x1569960e00dd0bdb<Geometry.Curve2>(x, transform, frameB.Frame), planeA)).ToList();
+            List<Geometry.Curve2> cornersB = frameB.Profile.Curves.Select(x => Geometry.Operations.CurveOps.Project(Geometry.Operations.CurveOps.ChangeFrame<Geometry.Curve2>(x, transform, frameB.Frame), planeA)).ToList();
 
             foreach (var a in cornersA)
             {
@@ -46,7 +46,7 @@ namespace Proximity
                 // curve counts.
                 foreach (var b in cornersB)
                 {
-                    double d = Geometry.Operations.Converter.xb7bdf7a2d6e73e58(a, b, 1e-6);
+                    double d = Geometry.Operations.Converter.Distance(a, b, 1e-6);
                     distance = Math.Min(distance, d);
                 }
             }
@@ -60,10 +60,10 @@ namespace Proximity
         /// throwing.
         /// </summary>
         public static Geometry.GeometryGroup ToSegmentSet(this Topology.Loop b) 
-            => Geometry.Operations.Builder.xd16ab12229179c68(b?.Faces?.SelectMany(x => x?.Edges)?.Select(x => x?.Curve));
+            => Geometry.Operations.Builder.CreateGroup(b?.Faces?.SelectMany(x => x?.Edges)?.Select(x => x?.Curve));
 
         public static Geometry.GeometryGroup ToPointSet(this Topology.Chain b) 
-            => Geometry.Operations.Builder.xd16ab12229179c68(b?.Nodes?.Select(x => x?.Point));
+            => Geometry.Operations.Builder.CreateGroup(b?.Nodes?.Select(x => x?.Point));
 
         /// <summary>
         /// This returns null, after logging, when the shape or its Frame is missing.
@@ -103,7 +103,7 @@ namespace Proximity
             }
 
             //Plane match
-            if (Geometry.Operations.Converter.x1195e58c58ae02cb(b.Frame.ZAxis, c.Frame.ZAxis, tolerance) == 0)
+            if (Geometry.Operations.Converter.ParallelSign(b.Frame.ZAxis, c.Frame.ZAxis, tolerance) == 0)
                 return false;
 
             //Extent match
@@ -116,7 +116,7 @@ namespace Proximity
             };
 
             //Distance from b center to c plane
-            double bToCCenterDist = Geometry.Operations.Converter.xb7bdf7a2d6e73e58(bCenter, cPlane);
+            double bToCCenterDist = Geometry.Operations.Converter.Distance(bCenter, cPlane);
 
             double bcExtentDist = b.Thickness / 2 + c.Thickness / 2;
 
@@ -139,13 +139,13 @@ namespace Proximity
                 
                 // b's centre is projected onto c's plane first, so this distance is measured
                 // within that plane rather than through the offset already checked above.
-                Geometry.Point2D c2b = Geometry.Operations.CurveOps.x9859597853197476(bCenter, cPlane);
+                Geometry.Point2D c2b = Geometry.Operations.CurveOps.Project(bCenter, cPlane);
 
                 // The allowed gap is the connection length plus half of each footprint extent plus
                 // tolerance. For example, a length of 1 with extents 2 and 4 allows a centre
                 // distance of 4 plus the tolerance.
                 double distance = connectionLength + (bExtent / 2 + cExtent / 2) + lengthTolerance;
-                double centerToCenterDistance = Geometry.Operations.Converter.xb7bdf7a2d6e73e58(cCenter, c2b);
+                double centerToCenterDistance = Geometry.Operations.Converter.Distance(cCenter, c2b);
                     
                 if(distance < centerToCenterDistance)
                     return false;
@@ -179,7 +179,7 @@ namespace Proximity
                 return new List<Geometry.IPathMarker>();
             }
 
-            return Geometry.Operations.Converter.x72be3864f8054297(b.PathMarkers).Cast<Geometry.IPathMarker>().ToList();
+            return Geometry.Operations.Converter.WithoutNulls(b.PathMarkers).Cast<Geometry.IPathMarker>().ToList();
         }
 
         public static List<Geometry.IPathMarker> ToItemList(this Assemblies.Assembly2 b)
@@ -190,7 +190,7 @@ namespace Proximity
                 return new List<Geometry.IPathMarker>();
             }
 
-            return Geometry.Operations.Converter.x72be3864f8054297(b.PathMarkers).Cast<Geometry.IPathMarker>().ToList();
+            return Geometry.Operations.Converter.WithoutNulls(b.PathMarkers).Cast<Geometry.IPathMarker>().ToList();
         }
     }
 }

@@ -80,7 +80,7 @@ namespace Geometry.Operations
         /// <summary>
         /// The shapes held as one group; no shapes give an empty group.
         /// </summary>
-        public static GeometryGroup xd16ab12229179c68(IEnumerable<Shape> shapes) =>
+        public static GeometryGroup CreateGroup(IEnumerable<Shape> shapes) =>
             new GeometryGroup { Children = shapes?.ToList() ?? new List<Shape>() };
     }
 }

@@ -80,7 +80,7 @@ namespace Geometry.Operations
         /// 1 when the vectors point the same way, -1 when opposite, 0 when they are not parallel
         /// within tolerance (the sine of the angle between them) or either is zero.
         /// </summary>
-        public static int x1195e58c58ae02cb(Angle first, Angle second, double tolerance)
+        public static int ParallelSign(Angle first, Angle second, double tolerance)
         {
             var a = Unit(first);
             var b = Unit(second);
@@ -101,12 +101,10 @@ namespace Geometry.Operations
             return x * x + y * y + z * z;
         }
 
-        public static double xb7bdf7a2d6e73e58(Point2D first, Point2D second) => Distance(first, second);
-
         /// <summary>
         /// The distance from a point to a plane.
         /// </summary>
-        public static double xb7bdf7a2d6e73e58(Point2D point, Plane2 plane) => Math.Abs(Dot(point - plane.Origin, Unit(plane.Normal)));
+        public static double Distance(Point2D point, Plane2 plane) => Math.Abs(Dot(point - plane.Origin, Unit(plane.Normal)));
 
         public static BoundingBox Bounds(Polyline polyline) => new BoundingBox
         {
@@ -122,7 +120,7 @@ namespace Geometry.Operations
         /// <summary>
         /// The box round a curve, arcs taken through their tessellation.
         /// </summary>
-        public static BoundingBox xd1e80a401000cd6f(Curve2 curve) => Bounds(CurveOps.Tessellate(new CompositePath { Segments = { curve } }, Tolerances.SmallTolerance, 100));
+        public static BoundingBox Bounds(Curve2 curve) => Bounds(CurveOps.Tessellate(new CompositePath { Segments = { curve } }, Tolerances.SmallTolerance, 100));
         #endregion
 
         #region Curves
@@ -209,7 +207,7 @@ namespace Geometry.Operations
         /// <summary>
         /// The least distance between two curves, measured between their tessellations.
         /// </summary>
-        public static double xb7bdf7a2d6e73e58(Curve2 first, Curve2 second, double tolerance)
+        public static double Distance(Curve2 first, Curve2 second, double tolerance)
         {
             var firstSegments = GetSegments(CurveOps.Tessellate(new CompositePath { Segments = { first } }, tolerance, 100)).ToList();
             var secondSegments = GetSegments(CurveOps.Tessellate(new CompositePath { Segments = { second } }, tolerance, 100)).ToList();
@@ -396,7 +394,7 @@ namespace Geometry.Operations
                 || path.Knots.Zip(path.Knots.Skip(1), (a, b) => b < a).Any(down => down);
         }
 
-        public static List<Curve2> xeff9640c8f3db6c6(CompositePath path) => GetCurves(path).ToList();
+        public static List<Curve2> GetCurveList(CompositePath path) => GetCurves(path).ToList();
 
         /// <summary>
         /// The curve read at a parameter running from 0 at its start to span at its end, in
@@ -438,7 +436,7 @@ namespace Geometry.Operations
         }
 
         public static bool LiesOnPlane(Polyline polyline, Plane2 plane, double tolerance) =>
-            polyline.Points.All(p => xb7bdf7a2d6e73e58(p, plane) <= tolerance);
+            polyline.Points.All(p => Distance(p, plane) <= tolerance);
 
         /// <summary>
         /// Whether a closed outline holds every point: each must lie in the outline's plane and
@@ -507,7 +505,7 @@ namespace Geometry.Operations
         /// <summary>
         /// The items of a collection without its null entries; a null collection gives none.
         /// </summary>
-        public static IEnumerable<T> x72be3864f8054297<T>(IEnumerable<T> items) => items?.Where(x => x != null) ?? Enumerable.Empty<T>();
+        public static IEnumerable<T> WithoutNulls<T>(IEnumerable<T> items) => items?.Where(x => x != null) ?? Enumerable.Empty<T>();
         #endregion
     }
 }

@@ -30,9 +30,7 @@ namespace Geometry.Operations
 
         public static Curve2 Move(Curve2 curve, Angle vector) => Map(curve, p => p + vector);
 
-        public static Point2D xd2d68041b53daa75(Point2D point, Matrix4 transform) => Transform(point, transform);
-
-        public static Curve2 x4534914456e9a109(Curve2 curve, Matrix4 transform) => Map(curve, p => Transform(p, transform));
+        public static Curve2 Transform(Curve2 curve, Matrix4 transform) => Map(curve, p => Transform(p, transform));
 
         public static Point2D Transform(Point2D point, Matrix4 transform)
         {
@@ -48,7 +46,7 @@ namespace Geometry.Operations
         /// <summary>
         /// The foot of the point on the plane.
         /// </summary>
-        public static Point2D x9859597853197476(Point2D point, Plane2 plane)
+        public static Point2D Project(Point2D point, Plane2 plane)
         {
             var normal = Converter.Unit(plane.Normal);
             return point + normal * -Converter.Dot(point - plane.Origin, normal);
@@ -60,10 +58,8 @@ namespace Geometry.Operations
         /// The curve projected onto the plane. Arcs are carried through three of their points, so
         /// an arc stays an arc when its plane is parallel to the target.
         /// </summary>
-        public static T xbe52f3689c1fd3b5<T>(T curve, Plane2 plane) where T : Curve2 =>
-            (T)Map(curve, p => x9859597853197476(p, plane));
-
-        public static T Project<T>(T curve, Plane2 plane) where T : Curve2 => xbe52f3689c1fd3b5(curve, plane);
+        public static T Project<T>(T curve, Plane2 plane) where T : Curve2 =>
+            (T)Map(curve, p => Project(p, plane));
 
         public static Polyline ProjectToPlane(Polyline polyline, Plane2 plane) => Project(polyline, plane);
 
@@ -71,7 +67,7 @@ namespace Geometry.Operations
         /// The geometry carried from one frame to another: it keeps its place relative to the
         /// frame, so geometry drawn in the world frame lands on the target frame.
         /// </summary>
-        public static T x1569960e00dd0bdb<T>(T geometry, Context from, Context to) where T : Curve2
+        public static T ChangeFrame<T>(T geometry, Context from, Context to) where T : Curve2
         {
             var fromNormal = from.ZAxis;
             var toNormal = to.ZAxis;

@@ -66,7 +66,7 @@ namespace Geometry.Operations
         /// The curves joined into paths: each path is a chain of curves end to start, turned round
         /// where that makes them connect (see CurveOps.Join), and every curve is in one path.
         /// </summary>
-        public static List<CompositePath> xa3545ff1f15bad0e(List<Curve2> curves, double tolerance)
+        public static List<CompositePath> JoinIntoPaths(List<Curve2> curves, double tolerance)
         {
             var paths = new List<CompositePath>();
             var pending = curves.ToList();

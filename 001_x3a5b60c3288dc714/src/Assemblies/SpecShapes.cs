@@ -7,11 +7,11 @@ namespace Assemblies
     /// <summary>
     /// Shapes of specified parts.
     /// </summary>
-    public static class aq
+    public static class SpecShapes
     {
         /// <summary>
         /// The spec's profile curves as one group.
         /// </summary>
-        public static Shape xfa9da5754ccfd409(Spec spec) => spec.WrapperShape();
+        public static Shape ProfileShape(Spec spec) => spec.WrapperShape();
     }
 }
