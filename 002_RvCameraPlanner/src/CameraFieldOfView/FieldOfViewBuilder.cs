@@ -56,7 +56,7 @@ namespace CameraFieldOfView
             // Null means no category restriction, so every element passing the box filter becomes
             // a candidate obstacle.
             if (categories.Count == 0) return null;
-            List<ElementFilter> filters = categories.Select(g => new ElementCategoryFilter(g)).Cast<ElementFilter>().ToList();
+            List<ElementFilter> filters = categories.Select(category => new ElementCategoryFilter(category)).Cast<ElementFilter>().ToList();
             if (filters.Count == 1) return filters[0];
             return new LogicalOrFilter(filters);
         }
@@ -96,9 +96,9 @@ namespace CameraFieldOfView
         /// matching no card still gets a setup with an empty item list, so it produces no regions
         /// and no result row.
         /// </summary>
-        private static CameraSetup BuildCameraSetup(this FamilyInstance familyInstance) { double height = double.NaN; List<FrustumCorners> frustums = new List<FrustumCorners>(); AppSettings settings = AppSettings.Current; List<ParameterFilterElement> parameterFilters = new FilteredElementCollector(currentDocument).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>().ToList(); List<CameraConfigCard> matchingCards = new List<CameraConfigCard>(); if (settings.CameraConfigCards != null && settings.CameraConfigCards.Count > 0) { foreach (var candidate in settings.CameraConfigCards) { if (!candidate.Enabled) continue; if (!CameraExtensions.PassesCameraCategoryFilter(candidate, currentDocument, familyInstance)) continue; if (candidate.SelectedFilter != null && !candidate.SelectedFilter.IsEmpty) { var parameterFilter = parameterFilters.FirstOrDefault(g => g.Name == candidate.SelectedFilter.Name); if (parameterFilter == null) continue; var elementFilter = parameterFilter.GetElementFilter(); if (!elementFilter.PassesFilter(currentDocument, familyInstance.Id)) continue; } matchingCards.Add(candidate); } } if (matchingCards.Count == 0) return new CameraSetup { OwnerId = familyInstance.Id, Label = familyInstance.Name, Items = new List<FrustumCorners>() }; foreach (var card in matchingCards) { if (card.RegionConfigMode == RegionConfigurationMode.Parameters) { var parameterConfigs = card.ParameterConfigs; if (parameterConfigs == null || parameterConfigs.Count == 0) continue; foreach (var parameterConfig in parameterConfigs) { if (parameterConfig == null) continue; var fillType = GetFilledRegionType(parameterConfig.FilledRegionTypeName); var lineStyleId = GetLineStyleId(parameterConfig.LineStyleName); var viewDistance = GetParameterValue(familyInstance, parameterConfig.ViewDistanceParameterName); if (double.IsNaN(viewDistance) || viewDistance <= 0) continue; var visionAngle = GetAngleParameterValue(familyInstance, parameterConfig.VisionAngleParameterName); if (double.IsNaN(visionAngle) || visionAngle <= 0) continue; double chordLength = GetChordLength(viewDistance, visionAngle); var frustum = ViewConeExtensions.CreateViewCone(familyInstance, viewDistance, chordLength, height, fillType, card, lineStyleId); frustums.Add(frustum); } } else { var regionConfigs = card.RegionConfigs; if (regionConfigs == null || regionConfigs.Count == 0) continue; foreach (var regionConfig in regionConfigs) { if (regionConfig == null) continue; var fillType = GetFilledRegionType(regionConfig.FilledRegionTypeName); var lineStyleId = GetLineStyleId(regionConfig.LineStyleName); var distance = CameraExtensions.MetersToFeet(regionConfig.DistanceFromCamera); if (double.IsNaN(distance) || distance <= 0) continue; if (regionConfig.VisionAngleDegrees <= 0) continue; double visionAngle = regionConfig.VisionAngleDegrees * Math.PI / 180d; double chordLength = GetChordLength(distance, visionAngle); var frustum = ViewConeExtensions.CreateViewCone(familyInstance, distance, chordLength, height, fillType, card, lineStyleId); frustums.Add(frustum); } } } return new CameraSetup() { OwnerId = familyInstance.Id, Label = familyInstance.Name, Items = frustums }; }
+        private static CameraSetup BuildCameraSetup(this FamilyInstance familyInstance) { double height = double.NaN; List<FrustumCorners> frustums = new List<FrustumCorners>(); AppSettings settings = AppSettings.Current; List<ParameterFilterElement> parameterFilters = new FilteredElementCollector(currentDocument).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>().ToList(); List<CameraConfigCard> matchingCards = new List<CameraConfigCard>(); if (settings.CameraConfigCards != null && settings.CameraConfigCards.Count > 0) { foreach (var candidate in settings.CameraConfigCards) { if (!candidate.Enabled) continue; if (!CameraExtensions.PassesCameraCategoryFilter(candidate, currentDocument, familyInstance)) continue; if (candidate.SelectedFilter != null && !candidate.SelectedFilter.IsEmpty) { var parameterFilter = parameterFilters.FirstOrDefault(filter => filter.Name == candidate.SelectedFilter.Name); if (parameterFilter == null) continue; var elementFilter = parameterFilter.GetElementFilter(); if (!elementFilter.PassesFilter(currentDocument, familyInstance.Id)) continue; } matchingCards.Add(candidate); } } if (matchingCards.Count == 0) return new CameraSetup { OwnerId = familyInstance.Id, Label = familyInstance.Name, Items = new List<FrustumCorners>() }; foreach (var card in matchingCards) { if (card.RegionConfigMode == RegionConfigurationMode.Parameters) { var parameterConfigs = card.ParameterConfigs; if (parameterConfigs == null || parameterConfigs.Count == 0) continue; foreach (var parameterConfig in parameterConfigs) { if (parameterConfig == null) continue; var fillType = GetFilledRegionType(parameterConfig.FilledRegionTypeName); var lineStyleId = GetLineStyleId(parameterConfig.LineStyleName); var viewDistance = GetParameterValue(familyInstance, parameterConfig.ViewDistanceParameterName); if (double.IsNaN(viewDistance) || viewDistance <= 0) continue; var visionAngle = GetAngleParameterValue(familyInstance, parameterConfig.VisionAngleParameterName); if (double.IsNaN(visionAngle) || visionAngle <= 0) continue; double chordLength = GetChordLength(viewDistance, visionAngle); var frustum = ViewConeExtensions.CreateViewCone(familyInstance, viewDistance, chordLength, height, fillType, card, lineStyleId); frustums.Add(frustum); } } else { var regionConfigs = card.RegionConfigs; if (regionConfigs == null || regionConfigs.Count == 0) continue; foreach (var regionConfig in regionConfigs) { if (regionConfig == null) continue; var fillType = GetFilledRegionType(regionConfig.FilledRegionTypeName); var lineStyleId = GetLineStyleId(regionConfig.LineStyleName); var distance = CameraExtensions.MetersToFeet(regionConfig.DistanceFromCamera); if (double.IsNaN(distance) || distance <= 0) continue; if (regionConfig.VisionAngleDegrees <= 0) continue; double visionAngle = regionConfig.VisionAngleDegrees * Math.PI / 180d; double chordLength = GetChordLength(distance, visionAngle); var frustum = ViewConeExtensions.CreateViewCone(familyInstance, distance, chordLength, height, fillType, card, lineStyleId); frustums.Add(frustum); } } } return new CameraSetup() { OwnerId = familyInstance.Id, Label = familyInstance.Name, Items = frustums }; }
         private static FilledRegionType GetFilledRegionType(string typeName)
-        { FilledRegionType fillType = defaultFilledRegionType; if (!string.IsNullOrWhiteSpace(typeName) && typeName != Resources.StringPool.GetString59()) { var fillTypes = new FilteredElementCollector(currentDocument).OfClass(typeof(FilledRegionType)).Cast<FilledRegionType>().ToList(); var match = fillTypes.FirstOrDefault(g => g.Name == typeName); if (match != null) fillType = match; } return fillType; }
+        { FilledRegionType fillType = defaultFilledRegionType; if (!string.IsNullOrWhiteSpace(typeName) && typeName != Resources.StringPool.GetString59()) { var fillTypes = new FilteredElementCollector(currentDocument).OfClass(typeof(FilledRegionType)).Cast<FilledRegionType>().ToList(); var match = fillTypes.FirstOrDefault(regionType => regionType.Name == typeName); if (match != null) fillType = match; } return fillType; }
         private static ElementId GetLineStyleId(string lineStyleName)
         { var validIds = FilledRegion.GetValidLineStyleIdsForFilledRegion(currentDocument); if (string.IsNullOrWhiteSpace(lineStyleName)) { foreach (var id in validIds) { var element = currentDocument.GetElement(id); if (element is GraphicsStyle style && style.Name == Resources.StringPool.GetString107()) return id; } return validIds.FirstOrDefault(); } foreach (var id in validIds) { var element = currentDocument.GetElement(id); if (element is GraphicsStyle style && style.Name == lineStyleName) return id; } foreach (var id in validIds) { var element = currentDocument.GetElement(id); if (element is GraphicsStyle style && style.Name == Resources.StringPool.GetString107()) return id; } return validIds.FirstOrDefault(); }
         /// <summary>
@@ -171,7 +171,7 @@ namespace CameraFieldOfView
             // Obstacles are collected once, inside the union of every camera's frustum boxes,
             // rather than once per camera. Cameras without frustums are left out so that they do
             // not widen the box.
-            var boundingBoxes = setups.Where(g => g.Items != null && g.Items.Count > 0).Select(g => FieldOfViewBuilder.GetBoundingBox(g)).Where(g => g != null).ToList();
+            var boundingBoxes = setups.Where(setup => setup.Items != null && setup.Items.Count > 0).Select(setup => FieldOfViewBuilder.GetBoundingBox(setup)).Where(box => box != null).ToList();
             BoundingBoxXYZ overallBox = boundingBoxes.Count > 0 ? ElementGeometryHelper.Union(boundingBoxes) : null;
             // Without any frustum there is no box, so the obstacle map stays empty and
             // BuildSpatialIndex returns null. GetObstructions then treats every region as
@@ -232,10 +232,10 @@ namespace CameraFieldOfView
                 }
                 foreach (var ownerResult in resultsByOwner)
                 {
-                    var setup = setups.First(g => g.OwnerId == ownerResult.Key);
+                    var setup = setups.First(candidate => candidate.OwnerId == ownerResult.Key);
                     // This counts regions whose boundary was computed, not filled regions actually
                     // created. A loop that fails conversion still adds to the count.
-                    var regionCount = regions.Count(g => g.Parent.OwnerId == setup.OwnerId && g.Boundary != null);
+                    var regionCount = regions.Count(region => region.Parent.OwnerId == setup.OwnerId && region.Boundary != null);
                     var resultItem = ownerResult.Value;
                     // A camera already marked Failed keeps its failure text and gets no count.
                     if (resultItem.ResultType == OperationResult.Successful) { resultItem.Result = $"{regionCount}{Resources.StringPool.GetString120()}"; if (regionCount == 0) resultItem.Result += Resources.StringPool.GetString121(); }
@@ -244,8 +244,8 @@ namespace CameraFieldOfView
             }
             progress.Close();
             RvCameraPlanner.App.Session.Results = results;
-            var successCount = results.Count(g => g.ResultType == OperationResult.Successful);
-            var failCount = results.Count(g => g.ResultType == OperationResult.Failed);
+            var successCount = results.Count(item => item.ResultType == OperationResult.Successful);
+            var failCount = results.Count(item => item.ResultType == OperationResult.Failed);
             var summary = $"{Resources.StringPool.GetString122()}{successCount}{Resources.StringPool.GetString123()}{failCount}{Resources.StringPool.GetString124()}{results.Count}{Resources.StringPool.GetString125()}";
             RvCameraPlanner.App.Session.ShowWindow(new ResultsWindow(RvCameraPlanner.App.Session, new List<SortDescription>(), summary), true);
         }
@@ -299,9 +299,9 @@ namespace CameraFieldOfView
             if (settings.CameraConfigCards == null || settings.CameraConfigCards.Count == 0) { if (uiDocument != null) TaskDialog.Show(Resources.StringPool.GetString4(), Resources.StringPool.GetString127()); return; }
             // Perspective views only need a distance. Parameter cards qualify with a distance
             // parameter name, and custom cards with a positive distance plus a fill type.
-            bool hasDistanceConfig = false; foreach (var card in settings.CameraConfigCards) { if (card.RegionConfigMode == RegionConfigurationMode.Parameters) { var parameterConfigs = card.ParameterConfigs; if (parameterConfigs != null && parameterConfigs.Any(g => g != null && !string.IsNullOrWhiteSpace(g.ViewDistanceParameterName) && g.ViewDistanceParameterName != Resources.StringPool.GetString59())) { hasDistanceConfig = true; break; } } else { var regionConfigs = card.RegionConfigs; if (regionConfigs != null && regionConfigs.Any(g => g != null && g.DistanceFromCamera > 0 && !string.IsNullOrWhiteSpace(g.FilledRegionTypeName) && g.FilledRegionTypeName != Resources.StringPool.GetString59())) { hasDistanceConfig = true; break; } } }
+            bool hasDistanceConfig = false; foreach (var card in settings.CameraConfigCards) { if (card.RegionConfigMode == RegionConfigurationMode.Parameters) { var parameterConfigs = card.ParameterConfigs; if (parameterConfigs != null && parameterConfigs.Any(config => config != null && !string.IsNullOrWhiteSpace(config.ViewDistanceParameterName) && config.ViewDistanceParameterName != Resources.StringPool.GetString59())) { hasDistanceConfig = true; break; } } else { var regionConfigs = card.RegionConfigs; if (regionConfigs != null && regionConfigs.Any(config => config != null && config.DistanceFromCamera > 0 && !string.IsNullOrWhiteSpace(config.FilledRegionTypeName) && config.FilledRegionTypeName != Resources.StringPool.GetString59())) { hasDistanceConfig = true; break; } } }
             if (!hasDistanceConfig) { if (uiDocument != null) TaskDialog.Show(Resources.StringPool.GetString4(), Resources.StringPool.GetString128()); return; }
-            var viewFamilyType = new FilteredElementCollector(document).OfClass(typeof(ViewFamilyType)).Cast<ViewFamilyType>().FirstOrDefault(g => g.ViewFamily == ViewFamily.ThreeDimensional);
+            var viewFamilyType = new FilteredElementCollector(document).OfClass(typeof(ViewFamilyType)).Cast<ViewFamilyType>().FirstOrDefault(type => type.ViewFamily == ViewFamily.ThreeDimensional);
             if (viewFamilyType == null) return;
             // The largest custom distance over all CustomValues cards is shared by every
             // custom-mode camera. A card's own maximum is used only when no custom card gives a
@@ -325,7 +325,7 @@ namespace CameraFieldOfView
                     // The first enabled card whose category filter and optional parameter filter
                     // pass decides the camera's distance, as for regions. Card order therefore
                     // matters.
-                    foreach (var card in settings.CameraConfigCards) { if (!card.Enabled || !CameraExtensions.PassesCameraCategoryFilter(card, document, camera)) continue; if (card.SelectedFilter != null && !card.SelectedFilter.IsEmpty) { var parameterFilter = parameterFilters.FirstOrDefault(g => g.Name == card.SelectedFilter.Name); if (parameterFilter == null || !parameterFilter.GetElementFilter().PassesFilter(document, camera.Id)) continue; } matchedCard = card; break; }
+                    foreach (var card in settings.CameraConfigCards) { if (!card.Enabled || !CameraExtensions.PassesCameraCategoryFilter(card, document, camera)) continue; if (card.SelectedFilter != null && !card.SelectedFilter.IsEmpty) { var parameterFilter = parameterFilters.FirstOrDefault(filter => filter.Name == card.SelectedFilter.Name); if (parameterFilter == null || !parameterFilter.GetElementFilter().PassesFilter(document, camera.Id)) continue; } matchedCard = card; break; }
                     if (matchedCard == null) { result.ResultType = OperationResult.Failed; result.Result = Resources.StringPool.GetString135(); results.Add(result); continue; }
                     double viewDistance = 0;
                     if (matchedCard.RegionConfigMode == RegionConfigurationMode.Parameters)
@@ -380,8 +380,8 @@ namespace CameraFieldOfView
             }
             progress.Close();
             RvCameraPlanner.App.Session.Results = results;
-            var successCount = results.Count(g => g.ResultType == OperationResult.Successful);
-            var failCount = results.Count(g => g.ResultType == OperationResult.Failed);
+            var successCount = results.Count(item => item.ResultType == OperationResult.Successful);
+            var failCount = results.Count(item => item.ResultType == OperationResult.Failed);
             var summary = $"{Resources.StringPool.GetString141()}{successCount}{Resources.StringPool.GetString123()}{failCount}{Resources.StringPool.GetString124()}{results.Count}{Resources.StringPool.GetString125()}";
             RvCameraPlanner.App.Session.ShowWindow(new ResultsWindow(RvCameraPlanner.App.Session, new List<SortDescription>(), summary), true);
         }
@@ -395,7 +395,7 @@ namespace CameraFieldOfView
         /// before the type. HasValue is not checked, so an unset parameter reads as 0. Any miss
         /// returns 0, which callers treat as no distance.
         /// </summary>
-        private static double GetDistanceParameterValue(Element element, string parameterName) { if (element == null || string.IsNullOrWhiteSpace(parameterName)) return 0; var parameter = element.Parameters.Cast<Parameter>().FirstOrDefault(g => g.Definition != null && g.Definition.Name == parameterName); if (parameter != null) { if (parameter.StorageType == StorageType.Double) return parameter.AsDouble(); if (parameter.StorageType == StorageType.Integer) return parameter.AsInteger(); if (parameter.StorageType == StorageType.String) { double.TryParse(parameter.AsString(), out double parsed); return parsed; } } var typeId = element.GetTypeId(); if (typeId != ElementId.InvalidElementId) { var elementType = element.Document.GetElement(typeId); if (elementType != null) { var typeParameter = elementType.Parameters.Cast<Parameter>().FirstOrDefault(g => g.Definition != null && g.Definition.Name == parameterName); if (typeParameter != null) { if (typeParameter.StorageType == StorageType.Double) return typeParameter.AsDouble(); if (typeParameter.StorageType == StorageType.Integer) return typeParameter.AsInteger(); if (typeParameter.StorageType == StorageType.String) { double.TryParse(typeParameter.AsString(), out double parsed); return parsed; } } } } return 0; }
+        private static double GetDistanceParameterValue(Element element, string parameterName) { if (element == null || string.IsNullOrWhiteSpace(parameterName)) return 0; var parameter = element.Parameters.Cast<Parameter>().FirstOrDefault(candidate => candidate.Definition != null && candidate.Definition.Name == parameterName); if (parameter != null) { if (parameter.StorageType == StorageType.Double) return parameter.AsDouble(); if (parameter.StorageType == StorageType.Integer) return parameter.AsInteger(); if (parameter.StorageType == StorageType.String) { double.TryParse(parameter.AsString(), out double parsed); return parsed; } } var typeId = element.GetTypeId(); if (typeId != ElementId.InvalidElementId) { var elementType = element.Document.GetElement(typeId); if (elementType != null) { var typeParameter = elementType.Parameters.Cast<Parameter>().FirstOrDefault(candidate => candidate.Definition != null && candidate.Definition.Name == parameterName); if (typeParameter != null) { if (typeParameter.StorageType == StorageType.Double) return typeParameter.AsDouble(); if (typeParameter.StorageType == StorageType.Integer) return typeParameter.AsInteger(); if (typeParameter.StorageType == StorageType.String) { double.TryParse(typeParameter.AsString(), out double parsed); return parsed; } } } } return 0; }
         public static void MigrateSettings(this Document document)
         {
             AppSettings settings = AppSettings.GetForDocument(document);
@@ -410,7 +410,7 @@ namespace CameraFieldOfView
         }
         public static DetailCurveArray ToDetailCurveArray(this Document document, List<Line2> lines, View view = null, bool needTransaction = true)
         {
-            return ToDetailCurveArray(document, lines.Select(g => VectorConverter.ToRevit(g)).ToList(), view, needTransaction);
+            return ToDetailCurveArray(document, lines.Select(line => VectorConverter.ToRevit(line)).ToList(), view, needTransaction);
         }
         [ParameterInfo("doc", "The current Revit document.")]
         [ParameterInfo("lines", "A set of lines whose geometry we want to see in the active view.")]
@@ -437,7 +437,7 @@ namespace CameraFieldOfView
             if (view == null) view = ActiveViewProvider.GetActiveView(document);
             // Sub-segments at or below the length threshold are dropped before conversion, to
             // avoid creating degenerate detail lines.
-            var lines = CurveExtensions.SubParts(polyline).Where(g => CurveExtensions.SegmentLength(g) > 0.000780368637062501).Select(g => VectorConverter.ToRevit(g)).ToList();
+            var lines = CurveExtensions.SubParts(polyline).Where(segment => CurveExtensions.SegmentLength(segment) > 0.000780368637062501).Select(segment => VectorConverter.ToRevit(segment)).ToList();
             return document.ToDetailCurveArray(lines, view, needTransaction);
         }
         public static List<DetailCurveArray> PolylinesToDetailCurveArrays(this Document document, List<CameraEntry> polylines, View view = null, bool needTransaction = true)
@@ -447,8 +447,8 @@ namespace CameraFieldOfView
             if (!polylines.Any()) return detailCurveArrays;
             // Each polyline is drawn with needTransaction false, so only this one transaction is
             // opened.
-            if (needTransaction) { using (var transaction = new Transaction(document, Resources.StringPool.GetString142())) { transaction.Start(); polylines.ForEach(g => detailCurveArrays.Add(document.PolylineToDetailCurveArray(g, view, false))); transaction.Commit(); } }
-            else { polylines.ForEach(g => detailCurveArrays.Add(document.PolylineToDetailCurveArray(g, view, false))); }
+            if (needTransaction) { using (var transaction = new Transaction(document, Resources.StringPool.GetString142())) { transaction.Start(); polylines.ForEach(polyline => detailCurveArrays.Add(document.PolylineToDetailCurveArray(polyline, view, false))); transaction.Commit(); } }
+            else { polylines.ForEach(polyline => detailCurveArrays.Add(document.PolylineToDetailCurveArray(polyline, view, false))); }
             return detailCurveArrays;
         }
         public static void LogException(this Exception exception)
@@ -544,7 +544,7 @@ namespace CameraFieldOfView
             // At least three finite points are needed. The first is repeated at the end so that
             // the polyline is closed.
             if (loopPoints == null || loopPoints.Count < 3) return null;
-            var points = loopPoints.Where(g => g != null && !double.IsNaN(g.X) && !double.IsNaN(g.Y) && !double.IsNaN(g.Z)).Select(g => VectorConverter.ToPoint(g)).Where(g => g != (Point)null).ToList();
+            var points = loopPoints.Where(point => point != null && !double.IsNaN(point.X) && !double.IsNaN(point.Y) && !double.IsNaN(point.Z)).Select(point => VectorConverter.ToPoint(point)).Where(point => point != (Point)null).ToList();
             if (points.Count < 3) return null;
             points.Add(points[0]);
             return CurveFactory.CreatePolyline(points);
@@ -567,7 +567,7 @@ namespace CameraFieldOfView
             var shape = new CoverageShape(); shape.SetCurves(curves);
             // If simplification throws, the unsimplified curves are used.
             try { shape = CurveBuilder.Simplify(shape, simplifyTolerance); } catch { TraceLog.Write(Resources.StringPool.GetString150()); /* Ignore errors in simplification, proceed with original curve */ }
-            curves = CurveExtensions.SubParts(shape).Where(g => CurveExtensions.Length(g) > tolerance).ToList();
+            curves = CurveExtensions.SubParts(shape).Where(part => CurveExtensions.Length(part) > tolerance).ToList();
             if (curves.Count == 0) return null;
             // A single curve, such as one arc, is converted on its own and accepted once it yields
             // at least two Revit curves.
@@ -580,14 +580,14 @@ namespace CameraFieldOfView
             var projectionPlane = plane ?? CurveAnalysis.FitPlane(shape, Tolerances.SmallTolerance);
             if (projectionPlane == null) { TraceLog.Write(Resources.StringPool.GetString151()); return null; }
             shape = CurveBuilder.Project(shape, projectionPlane);
-            curves = CurveExtensions.SubParts(shape).Where(g => CurveExtensions.Length(g) > tolerance).ToList();
+            curves = CurveExtensions.SubParts(shape).Where(part => CurveExtensions.Length(part) > tolerance).ToList();
             if (curves.Count < 2) return null;
             var projectedShape = new CoverageShape(); projectedShape.SetCurves(curves);
             shape = projectedShape;
             // A self-intersecting shape is cut at its crossings, and only the piece with the
             // largest bounding-box area is kept.
             if (CurveExtensions.IsSelfIntersecting(shape, tolerance)) {
-                var polyline = CurveBuilder.CollapseToPolyline(shape, Tolerances.SmallTolerance, 100); if (polyline != null) { if (!CurveExtensions.IsClosed(polyline, tolerance)) polyline = CurveBuilder.Close(polyline, tolerance); var pieces = CurveAnalysis.SplitAtSelfIntersections(polyline, tolerance); if (pieces != null && pieces.Count > 0) { var largest = pieces.OrderByDescending(g => CurveExtensions.Area(CurveExtensions.Bounds(g))).First(); curves = CurveExtensions.SubParts(largest).Cast<CurveBase>().Where(g => CurveExtensions.Length(g) > tolerance).ToList(); if (curves.Count < 2) return null; } }
+                var polyline = CurveBuilder.CollapseToPolyline(shape, Tolerances.SmallTolerance, 100); if (polyline != null) { if (!CurveExtensions.IsClosed(polyline, tolerance)) polyline = CurveBuilder.Close(polyline, tolerance); var pieces = CurveAnalysis.SplitAtSelfIntersections(polyline, tolerance); if (pieces != null && pieces.Count > 0) { var largest = pieces.OrderByDescending(piece => CurveExtensions.Area(CurveExtensions.Bounds(piece))).First(); curves = CurveExtensions.SubParts(largest).Cast<CurveBase>().Where(part => CurveExtensions.Length(part) > tolerance).ToList(); if (curves.Count < 2) return null; } }
             }
             var startPoint = CurveExtensions.StartPoint(curves.First()); var endPoint = CurveExtensions.EndPoint(curves.Last());
             var gap = CurveExtensions.Distance(startPoint, endPoint);
@@ -686,7 +686,7 @@ namespace CameraFieldOfView
             {
                 var pieces = CurveAnalysis.SplitAtSelfIntersections(polyline, tolerance);
                 if (pieces == null || pieces.Count == 0) return null;
-                polyline = pieces.OrderByDescending(g => CurveExtensions.Area(CurveExtensions.Bounds(g))).First();
+                polyline = pieces.OrderByDescending(piece => CurveExtensions.Area(CurveExtensions.Bounds(piece))).First();
                 polyline = CurveBuilder.CleanPolyline(polyline, Tolerances.SmallTolerance, tolerance);
                 if (polyline == null || polyline.GetControlPoints().Count < 3) return null;
             }
@@ -769,7 +769,7 @@ namespace CameraFieldOfView
                 }
             }
             if (!placements.Any()) return null;
-            return SpatialIndexBuilder.Build(placements, g => g.Placement, 16, 16, 60);
+            return SpatialIndexBuilder.Build(placements, placement => placement.Placement, 16, 16, 60);
         }
         private static CurveLoop CreateLocationCurveFootprint(this Element element, RevitLinkInstance linkInstance)
         {
@@ -792,7 +792,7 @@ namespace CameraFieldOfView
         {
             var andFilter = new LogicalAndFilter(filters);
             // Only elements in no design option, or in a primary option, are collected.
-            return new FilteredElementCollector(document).WhereElementIsNotElementType().WherePasses(andFilter).Where(g => g.DesignOption == null || g.DesignOption?.IsPrimary == true).ToList();
+            return new FilteredElementCollector(document).WhereElementIsNotElementType().WherePasses(andFilter).Where(element => element.DesignOption == null || element.DesignOption?.IsPrimary == true).ToList();
         }
         private static List<Solid> GetSolids(this Element element, RevitLinkInstance linkInstance)
         {
@@ -803,7 +803,7 @@ namespace CameraFieldOfView
             { if (AreSolidsValid(cachedSolids)) return cachedSolids; solidCache.Remove(cacheKey); footprintCache.Remove(cacheKey); }
             var solids = ElementGeometryHelper.GetSolids(element, new Autodesk.Revit.DB.Options(), null);
             var transform = linkInstance?.GetTotalTransform() ?? Transform.Identity;
-            if (!transform.IsIdentity) solids = solids.Select(g => SolidUtils.CreateTransformed(g, transform)).ToList();
+            if (!transform.IsIdentity) solids = solids.Select(solid => SolidUtils.CreateTransformed(solid, transform)).ToList();
             // An empty result is not cached, so it is recomputed on every call.
             if (solids != null && solids.Count > 0) solidCache[cacheKey] = solids;
             return solids;
@@ -815,7 +815,7 @@ namespace CameraFieldOfView
         /// is unused.
         /// </summary>
         private static string GetUniqueViewName(Document document, string baseName)
-        { if (document == null || string.IsNullOrWhiteSpace(baseName)) return baseName; var existingNames = new FilteredElementCollector(document).OfClass(typeof(View)).Cast<View>().Select(g => g.Name).ToHashSet(); if (!existingNames.Contains(baseName)) return baseName; int counter = 1; while (true) { string candidate = $"{baseName}{Resources.StringPool.GetString117()}{counter}{Resources.StringPool.GetString118()}"; if (!existingNames.Contains(candidate)) return candidate; counter++; } }
+        { if (document == null || string.IsNullOrWhiteSpace(baseName)) return baseName; var existingNames = new FilteredElementCollector(document).OfClass(typeof(View)).Cast<View>().Select(view => view.Name).ToHashSet(); if (!existingNames.Contains(baseName)) return baseName; int counter = 1; while (true) { string candidate = $"{baseName}{Resources.StringPool.GetString117()}{counter}{Resources.StringPool.GetString118()}"; if (!existingNames.Contains(candidate)) return candidate; counter++; } }
         private static List<CameraEntry> GetObstructions(this FrustumCorners frustum, SpatialIndex<ElementPlacement> spatialIndex)
         {
             if (spatialIndex == null) return new List<CameraEntry>();
@@ -881,7 +881,7 @@ namespace CameraFieldOfView
             List<ElementFilter> hostFilters = new List<ElementFilter> { boundsFilter };
             var categoryFilter = GetObstacleCategoryFilter();
             if (categoryFilter != null) hostFilters.Insert(0, categoryFilter);
-            var linkInstances = new FilteredElementCollector(currentDocument, ActiveViewProvider.GetActiveView(currentDocument).Id).OfCategory(BuiltInCategory.OST_RvtLinks).WhereElementIsNotElementType().Select(g => g as RevitLinkInstance).ToList();
+            var linkInstances = new FilteredElementCollector(currentDocument, ActiveViewProvider.GetActiveView(currentDocument).Id).OfCategory(BuiltInCategory.OST_RvtLinks).WhereElementIsNotElementType().Select(element => element as RevitLinkInstance).ToList();
             HashSet<string> selectedDocuments = null;
             var settings = AppSettings.Current;
             bool allDocuments = settings.ObstructionDetectionMode == ObstructionDetectionMode.AllDocuments;
@@ -894,7 +894,7 @@ namespace CameraFieldOfView
             if (includeHost)
             {
                 var hostElements = currentDocument.CollectElements(hostFilters);
-                if (hostVisibleIds != null) hostElements = hostElements.Where(g => hostVisibleIds.Contains(g.Id)).ToList();
+                if (hostVisibleIds != null) hostElements = hostElements.Where(element => hostVisibleIds.Contains(element.Id)).ToList();
                 if (hostElements.Any()) obstacles.Add(ElementId.InvalidElementId, hostElements);
             }
             foreach (var linkInstance in linkInstances)
@@ -912,7 +912,7 @@ namespace CameraFieldOfView
                 var linkFilters = new List<ElementFilter> { boundsFilter, phaseFilter };
                 if (categoryFilter != null) linkFilters.Insert(0, categoryFilter);
                 var linkElements = linkDocument.CollectElements(linkFilters);
-                if (linkVisibleIds != null) linkElements = linkElements.Where(g => linkVisibleIds.Contains(g.Id)).ToList();
+                if (linkVisibleIds != null) linkElements = linkElements.Where(element => linkVisibleIds.Contains(element.Id)).ToList();
                 if (linkElements.Any()) obstacles.Add(linkInstance.Id, linkElements);
             }
             return obstacles;
@@ -925,7 +925,7 @@ namespace CameraFieldOfView
                 var phaseMap = linkType.GetPhaseMap();
                 // The map runs from the link's phases to the host's, so the link phase mapped to the
                 // host phase is taken.
-                var linkPhaseId = phaseMap.FirstOrDefault(g => g.Value == phaseId).Key;
+                var linkPhaseId = phaseMap.FirstOrDefault(pair => pair.Value == phaseId).Key;
                 if (linkPhaseId != null) phaseId = linkPhaseId;
             }
             // Only New and Existing elements block. Demolished and temporary ones are ignored.
@@ -945,7 +945,7 @@ namespace CameraFieldOfView
             var loops = new List<CurveLoop>(); var solids = element.GetSolids(linkInstance); var cutPlane = Plane.CreateByNormalAndOrigin(XYZ.BasisZ, new XYZ(0, 0, height));
             var cutSolids = new List<Solid>();
             // A failing cut is logged and returns no loops, and nothing is cached for that height.
-            try { cutSolids = solids.Select(g => BooleanOperationsUtils.CutWithHalfSpace(g, cutPlane)).Where(g => g != null).ToList(); } catch (Exception ex) { LogException(ex); return loops; }
+            try { cutSolids = solids.Select(solid => BooleanOperationsUtils.CutWithHalfSpace(solid, cutPlane)).Where(cut => cut != null).ToList(); } catch (Exception ex) { LogException(ex); return loops; }
             var bottomFaces = new List<Face>();
             foreach (var solid in cutSolids) { foreach (Face face in solid.Faces) { if (face is PlanarFace planarFace && Math.Abs(planarFace.FaceNormal.Z + 1) < 0.000001 && Math.Abs(planarFace.Origin.Z - height) < 0.000001) bottomFaces.Add(face); } }
             if (bottomFaces.Count > 0) { foreach (var face in bottomFaces) loops.AddRange(face.GetEdgesAsCurveLoops()); }
