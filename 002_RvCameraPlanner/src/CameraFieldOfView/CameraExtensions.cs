@@ -171,7 +171,7 @@ public static class CameraExtensions
         return location.Z;
     }
 
-    public static double ConvertInternalToDisplayLength(double meters)
+    public static double ConvertMetersToDisplayLength(double meters)
     {
         // Input is metres, not internal feet: metres are turned into feet (internal units), then
         // into the project display unit. Example: 2 m gives 6.56168 ft, shown as about 2000 in a
@@ -181,7 +181,7 @@ public static class CameraExtensions
         return UnitUtils.ConvertFromInternalUnits(feet, unitId);
     }
 
-    public static double ConvertDisplayToInternalLength(double displayValue)
+    public static double ConvertDisplayLengthToMeters(double displayValue)
     {
         ForgeTypeId unitId = GetProjectLengthUnit();
         double feet = UnitUtils.ConvertToInternalUnits(displayValue, unitId);

@@ -28,7 +28,7 @@ namespace CameraFieldOfView
         [ReturnInfo("viewConeItem", "Camera View Cone Item.")]
         public static FrustumCorners CreateViewCone(this FamilyInstance familyInstance, double distance, double arcLength, double rotationAngle, FilledRegionType filledRegionType, CameraConfigCard card, ElementId lineStyleId = null)
         {
-            var origin = familyInstance.GetVCItemOrigin();
+            var origin = familyInstance.GetViewConeOrigin();
 
             XYZ tempHandOrient = familyInstance.HandOrientation;
             XYZ handOrient = tempHandOrient;
@@ -119,7 +119,7 @@ namespace CameraFieldOfView
         /// transform origin in XY and the top of the bounding box in the active view for Z. This Z
         /// assumes get_BoundingBox returns non-null for that view.
         /// </summary>
-        static XYZ GetVCItemOrigin(this FamilyInstance instance)
+        static XYZ GetViewConeOrigin(this FamilyInstance instance)
         {
             var location = instance.Location;
             XYZ originPnt = null;
