@@ -21,38 +21,38 @@ namespace Descriptions
         /// The dynamic cast picks the Describe overload from the runtime type rather than the
         /// declared type. A null argument gets its own text and never reaches dispatch.
         /// </summary>
-        public static string ToDisplayText (this DisplayItem ad)
+        public static string ToDisplayText (this DisplayItem item)
         {
-            if (ad == null) return StringCache.aNX();
-            return Describe((dynamic)ad);
+            if (item == null) return StringCache.aNX();
+            return Describe((dynamic)item);
         }
-        public static string ToDisplayText (this DisplayElement ad)
+        public static string ToDisplayText (this DisplayElement element)
         {
-            if (ad == null) return StringCache.aNO();
-            return Describe((dynamic)ad);
+            if (element == null) return StringCache.aNO();
+            return Describe((dynamic)element);
         }
-        public static string ToDisplayText (this DisplayNode ad)
+        public static string ToDisplayText (this DisplayNode node)
         {
-            if (ad == null) return StringCache.anB();
-            return Describe((dynamic)ad);
+            if (node == null) return StringCache.anB();
+            return Describe((dynamic)node);
         }
-        private static string EmptyText (BindingContext ad) => StringCache.GetText100();
-        private static string RecordName (ItemRecord ad)
+        private static string EmptyText (BindingContext context) => StringCache.GetText100();
+        private static string RecordName (ItemRecord record)
         {
-            if (ad == null) return StringCache.anq();
-            if (string.IsNullOrEmpty(ad.ShownName)) return StringCache.anR();
-            return ad.ShownName;
+            if (record == null) return StringCache.anq();
+            if (string.IsNullOrEmpty(record.ShownName)) return StringCache.anR();
+            return record.ShownName;
         }
-        private static string ReportRecordText (this ReportRecord ad) => string.Format(StringCache.anr(), ad.Price) + string.Format(StringCache.anS(), ad.Cost) + string.Format(StringCache.ans(), ad.Discount) + string.Format(StringCache.anT(), ad.Tax) + string.Format(StringCache.ant(), ad.Total);
-        private static string SummaryRecordText (this SummaryRecord ad) => StringCache.anU() + ad.FirstPoint.PointText() + StringCache.GetText326() + string.Format(StringCache.anS(), ad.Cost) + StringCache.anu() + ad.SecondPoint.PointText() + StringCache.anV() + ad.ThirdPoint.PointText() + StringCache.GetText610() + string.Format(StringCache.ant(), ad.Total);
-        private static string PointText (this Angle ad)
+        private static string ReportRecordText (this ReportRecord record) => string.Format(StringCache.anr(), record.Price) + string.Format(StringCache.anS(), record.Cost) + string.Format(StringCache.ans(), record.Discount) + string.Format(StringCache.anT(), record.Tax) + string.Format(StringCache.ant(), record.Total);
+        private static string SummaryRecordText (this SummaryRecord record) => StringCache.anU() + record.FirstPoint.PointText() + StringCache.GetText326() + string.Format(StringCache.anS(), record.Cost) + StringCache.anu() + record.SecondPoint.PointText() + StringCache.anV() + record.ThirdPoint.PointText() + StringCache.GetText610() + string.Format(StringCache.ant(), record.Total);
+        private static string PointText (this Angle vector)
         {
-            if (ad == null) return null;
-            return string.Format(StringCache.anv(), ad.X, ad.Y, ad.Z);
+            if (vector == null) return null;
+            return string.Format(StringCache.anv(), vector.X, vector.Y, vector.Z);
         }
-        private static string ShapeKindText (this ShapeKind ad)
+        private static string ShapeKindText (this ShapeKind kind)
         {
-            switch (ad)
+            switch (kind)
             {
                 case ShapeKind.wz:
                 return StringCache.anW();
@@ -86,265 +86,265 @@ namespace Descriptions
                 return StringCache.GetText171();
             }
         }
-        private static string ValueRecordText (this ValueRecord ad)
+        private static string ValueRecordText (this ValueRecord record)
         {
-            if (ad == null) return StringCache.anN();
+            if (record == null) return StringCache.anN();
             // The checks run in this order, and any other ValueRecord falls back to its runtime
             // type name.
-            if ((object)ad is ChartAnimation animation) return animation.CodeLabelText();
-            if ((object)ad is ShipProfile ship) return ship.NameLabelText();
-            if ((object)ad is BoatProfile boat) return boat.RangeLabelText();
-            if ((object)ad is ChartStyle style) return style.ValueLabelText();
-            return ad.TypeNameText();
+            if (record is ChartAnimation animation) return animation.CodeLabelText();
+            if (record is ShipProfile ship) return ship.NameLabelText();
+            if (record is BoatProfile boat) return boat.RangeLabelText();
+            if (record is ChartStyle style) return style.ValueLabelText();
+            return record.TypeNameText();
         }
-        private static string CodeLabelText (this ChartAnimation ad)
+        private static string CodeLabelText (this ChartAnimation animation)
         {
-            if (ad == null) return StringCache.anN();
+            if (animation == null) return StringCache.anN();
             return StringCache.XX();
         }
-        private static string NameLabelText (this ShipProfile ad)
+        private static string NameLabelText (this ShipProfile ship)
         {
-            if (ad == null) return StringCache.anN();
+            if (ship == null) return StringCache.anN();
             return StringCache.aOb();
         }
-        private static string RangeLabelText (this BoatProfile ad)
+        private static string RangeLabelText (this BoatProfile boat)
         {
-            if (ad == null) return StringCache.anN();
+            if (boat == null) return StringCache.anN();
             return StringCache.aOC();
         }
-        private static string ValueLabelText (this ChartStyle ad)
+        private static string ValueLabelText (this ChartStyle style)
         {
-            if (ad == null) return StringCache.anN();
+            if (style == null) return StringCache.anN();
             return StringCache.aOc();
         }
-        private static string TypeNameText (this ValueRecord ad)
+        private static string TypeNameText (this ValueRecord record)
         {
-            if (ad == null) return StringCache.anN();
-            return ad.GetType().Name;
+            if (record == null) return StringCache.anN();
+            return record.GetType().Name;
         }
-        public static string DescribedName (this Describable ad)
+        public static string DescribedName (this Describable item)
         {
-            if (ad == null) return StringCache.anB();
-            string ae = StringCache.GetText100();
+            if (item == null) return StringCache.anB();
+            string name = StringCache.GetText100();
             // A name is only taken from IValueSet. An empty or whitespace name falls through to
             // the dynamic description.
-            if ((object)ad is IValueSet) ae = ((object)ad as IValueSet).ShownName;
-            if (string.IsNullOrWhiteSpace(ae)) return DescribeDynamic(ad);
-            return ae;
+            if (item is IValueSet) name = (item as IValueSet).ShownName;
+            if (string.IsNullOrWhiteSpace(name)) return DescribeDynamic(item);
+            return name;
         }
-        public static string DisplayName (this DisplayElement ad)
+        public static string DisplayName (this DisplayElement element)
         {
-            // When ad is null, ad?.ShownName is null, so this branch runs and ToDisplayText returns the
-            // text for null.
-            if (string.IsNullOrWhiteSpace(ad?.ShownName)) return ad.ToDisplayText();
-            return ad.ShownName;
+            // When element is null, element?.ShownName is null, so this branch runs and ToDisplayText
+            // returns the text for null.
+            if (string.IsNullOrWhiteSpace(element?.ShownName)) return element.ToDisplayText();
+            return element.ShownName;
         }
-        public static List<Point2D> DivideSection (this Section ad, int ae, double af = 0, double ag = 0)
+        public static List<Point2D> DivideSection (this Section section, int count, double startOffset = 0, double endOffset = 0)
         {
-            if (IsMissing(ad, StringCache.GetText100(), StringCache.aOD())) return null;
+            if (IsMissing(section, StringCache.GetText100(), StringCache.aOD())) return null;
             // A count below 1 is logged and raised to 1, so a result is never empty: it always
             // holds at least the start and end points.
-            if (ae < 1)
+            if (count < 1)
             {
                 Logger.TraceWarning(StringCache.aOd());
-                ae = 1;
+                count = 1;
             }
-            Point2D ah;
-            Angle ai;
-            // With no offsets, the points run from the section's start to its end in ae equal
+            Point2D start;
+            Angle step;
+            // With no offsets, the points run from the section's start to its end in count equal
             // steps.
-            if (af == 0 && ag == 0)
+            if (startOffset == 0 && endOffset == 0)
             {
-                ah = ad.Start.Position;
-                ai = SectionAxis(ad, false) / ae;
+                start = section.Start.Position;
+                step = SectionAxis(section, false) / count;
             }
             else
             {
-                // With offsets, the step is first scaled to one unit of measured length, so af and
-                // ag count in those units. For example, with a length of 10, af = 1, ag = 2 and ae
-                // = 7, the points sit at 1, 2, …, 8 along the section, leaving 2 units clear at
-                // the far end.
-                double aj = Measure.SectionLength(ad);
-                ai = SectionAxis(ad, false) / aj;
-                ah = ad.Start.Position + ai* af;
-                // This must come after ah is set, because ah uses the per-unit step, not the final
-                // one.
-                ai *= (aj - ag - af) / ae;
+                // With offsets, the step is first scaled to one unit of measured length, so
+                // startOffset and endOffset count in those units. For example, with a length of 10,
+                // startOffset = 1, endOffset = 2 and count = 7, the points sit at 1, 2, …, 8 along
+                // the section, leaving 2 units clear at the far end.
+                double length = Measure.SectionLength(section);
+                step = SectionAxis(section, false) / length;
+                start = section.Start.Position + step* startOffset;
+                // This must come after start is set, because start uses the per-unit step, not the
+                // final one.
+                step *= (length - endOffset - startOffset) / count;
             }
-            List<Point2D> ak = new List<Point2D>();
-            // The loop runs from 0 to ae inclusive, so it always returns ae + 1 points, both ends
-            // included.
-            for (int al=0; al <= ae; al++) ak.Add(ah + ai* (double)al);
-            return ak;
+            List<Point2D> points = new List<Point2D>();
+            // The loop runs from 0 to count inclusive, so it always returns count + 1 points, both
+            // ends included.
+            for (int i=0; i <= count; i++) points.Add(start + step* i);
+            return points;
         }
-        public static List<Curve2> ModelCurves (this Model.Model ad)
+        public static List<Curve2> ModelCurves (this Model.Model model)
         {
-            if (IsMissing(ad, StringCache.GetText100(), StringCache.GetCachedString1146())) return null;
+            if (IsMissing(model, StringCache.GetText100(), StringCache.GetCachedString1146())) return null;
             // A model without Path gives an empty list, not null. Null is returned only when the
             // guard at the top returns early.
-            if (ad.Path != null) return Converter.GetCurveList(ad.Path);
+            if (model.Path != null) return Converter.GetCurveList(model.Path);
             return new List<Curve2>();
         }
-        public static IEnumerable<Curve2> CurvesOf (this Container ad)
+        public static IEnumerable<Curve2> CurvesOf (this Container container)
         {
             // Polygons and Models have their own curve builders. Any other container is logged
             // with its full type name and gets an empty list.
-            if (IsMissing(ad, StringCache.GetText100(), nameof(CurvesOf))) return null;
-            if ((object)ad is Polygon polygon) return polygon.PolygonCurves();
-            if ((object)ad is Model.Model model) return model.ModelCurves();
-            return ad.FallbackCurves();
+            if (IsMissing(container, StringCache.GetText100(), nameof(CurvesOf))) return null;
+            if (container is Polygon polygon) return polygon.PolygonCurves();
+            if (container is Model.Model model) return model.ModelCurves();
+            return container.FallbackCurves();
         }
-        private static IEnumerable<Curve2> PolygonCurves (this Polygon ad) => Measure.OutlineEdges((Solid)ad, true);
-        private static IEnumerable<Curve2> FallbackCurves (this Container ad)
+        private static IEnumerable<Curve2> PolygonCurves (this Polygon polygon) => Measure.OutlineEdges(polygon, true);
+        private static IEnumerable<Curve2> FallbackCurves (this Container container)
         {
-            Logger.TraceWarning(StringCache.aOE() + ad.GetType().FullName);
+            Logger.TraceWarning(StringCache.aOE() + container.GetType().FullName);
             return new List<Curve2>();
         }
-        public static double[] MeasurementValues (this Measurements ad)
+        public static double[] MeasurementValues (this Measurements measurements)
         {
             // The six values keep this fixed field order. MeasurementFlags uses the same
             // positions, with each flag true where the matching kind is ShapeKind.XA.
-            if (!IsMissing(ad, StringCache.GetText100(), StringCache.aOe())) return new double[]{ad.Value1, ad.Value2, ad.Value3, ad.Value4, ad.Value5, ad.Value6};
+            if (!IsMissing(measurements, StringCache.GetText100(), StringCache.aOe())) return new double[]{measurements.Value1, measurements.Value2, measurements.Value3, measurements.Value4, measurements.Value5, measurements.Value6};
             return null;
         }
-        public static List<Body> PairBodies (this Pair ad)
+        public static List<Body> PairBodies (this Pair pair)
         {
-            if (!IsMissing(ad, StringCache.aLC(), StringCache.GetText100())) return new List<Body>{(Body)ad.First, (Body)ad.Second};
+            if (!IsMissing(pair, StringCache.aLC(), StringCache.GetText100())) return new List<Body>{(Body)pair.First, (Body)pair.Second};
             return null;
         }
-        public static List<Shape> SectionFaces (this Section ad, bool ae = false)
+        public static List<Shape> SectionFaces (this Section section, bool asBox = false)
         {
-            if (IsMissing(ad, StringCache.GetText100(), StringCache.aOF())) return null;
+            if (IsMissing(section, StringCache.GetText100(), StringCache.aOF())) return null;
             // A section whose CrossSection is missing or is not a Wrapper gives an empty list.
-            if (ad.CrossSection == null || !((object)ad.CrossSection is Wrapper)) return new List<Shape>();
-            List<Curve2> af = ((Wrapper)(object)ad.CrossSection).Profile.Curves.ToList();
-            Angle ag = SectionAxis(ad, false);
-            Matrix4 ah = ProfilePlacement(ad);
-            // When ae is true, the result is a single box-shaped mesh enclosing all the curves,
+            if (section.CrossSection == null || !(section.CrossSection is Wrapper)) return new List<Shape>();
+            List<Curve2> curves = ((Wrapper)section.CrossSection).Profile.Curves.ToList();
+            Angle axis = SectionAxis(section, false);
+            Matrix4 placement = ProfilePlacement(section);
+            // When asBox is true, the result is a single box-shaped mesh enclosing all the curves,
             // not one face per path.
-            if (ae) return BuildMeshFaces(af, ah, ag);
-            return BuildFaces(af, ah, ag);
+            if (asBox) return BuildMeshFaces(curves, placement, axis);
+            return BuildFaces(curves, placement, axis);
         }
-        private static List<Shape> BuildFaces (List<Curve2> ad, Matrix4 ae, Angle af)
+        private static List<Shape> BuildFaces (List<Curve2> curves, Matrix4 placement, Angle normal)
         {
-            List<Shape> ag = new List<Shape>();
+            List<Shape> faces = new List<Shape>();
             // Curves are grouped into composite paths with a tolerance of 0.000001. Each path
-            // becomes one PathNode that shares the same normal af.
-            List<CompositePath> ah = PointSequence.JoinIntoPaths(ad, 0.000001);
-            for (int ai=0; ai < ah.Count; ai++)
+            // becomes one PathNode that shares the same normal.
+            List<CompositePath> paths = PointSequence.JoinIntoPaths(curves, Tolerances.SmallTolerance);
+            for (int i=0; i < paths.Count; i++)
             {
-                Curve2 aj = ah[ai];
-                aj = CurveOps.Transform(aj, ae);
-                ag.Add(new PathNode() {Segment = aj, Normal = af });
+                Curve2 path = paths[i];
+                path = CurveOps.Transform(path, placement);
+                faces.Add(new PathNode() {Segment = path, Normal = normal });
             }
-            return ag;
+            return faces;
         }
-        private static List<Shape> BuildMeshFaces (List<Curve2> ad, Matrix4 ae, Angle af)
+        private static List<Shape> BuildMeshFaces (List<Curve2> curves, Matrix4 placement, Angle axis)
         {
             // The box is the union of every curve's bounds. First() throws if the list is empty;
             // SectionFaces only calls this after taking curves from a Wrapper.
-            BoundingBox ag = Converter.Bounds(ad.First());
-            for (int ah=1; ah < ad.Count; ah++) ag += Converter.Bounds(ad[ah]);
+            BoundingBox box = Converter.Bounds(curves.First());
+            for (int i=1; i < curves.Count; i++) box += Converter.Bounds(curves[i]);
             // The four corners go around the box in order: min/min, min/max, max/max, max/min. The
             // quad indices below depend on this order.
-            List<Point2D> ai = new List<Point2D>();
-            ai.Add(new Point2D (){X = ag.Min.X, Y = ag.Min.Y });
-            ai.Add(new Point2D (){X = ag.Min.X, Y = ag.Max.Y });
-            ai.Add(new Point2D (){X = ag.Max.X, Y = ag.Max.Y });
-            ai.Add(new Point2D (){X = ag.Max.X, Y = ag.Min.Y });
-            // The corners are transformed by ae before the top copies are added, so the shift by
-            // af is applied after the transform.
-            for (int aj=0; aj < ai.Count; aj++) ai[aj] = CurveOps.Transform(ai[aj], ae);
-            // Indices 4 to 7 repeat corners 0 to 3 moved by af, so corner k on top matches corner
+            List<Point2D> corners = new List<Point2D>();
+            corners.Add(new Point2D (){X = box.Min.X, Y = box.Min.Y });
+            corners.Add(new Point2D (){X = box.Min.X, Y = box.Max.Y });
+            corners.Add(new Point2D (){X = box.Max.X, Y = box.Max.Y });
+            corners.Add(new Point2D (){X = box.Max.X, Y = box.Min.Y });
+            // The corners are transformed by placement before the top copies are added, so the shift
+            // by axis is applied after the transform.
+            for (int i=0; i < corners.Count; i++) corners[i] = CurveOps.Transform(corners[i], placement);
+            // Indices 4 to 7 repeat corners 0 to 3 moved by axis, so corner k on top matches corner
             // k + 4.
-            for (int ak = 0; ak < 4; ak++) ai.Add( ai[ak] + af);
-            Mesh al = new Mesh (){Vertices = ai };
+            for (int k = 0; k < 4; k++) corners.Add( corners[k] + axis);
+            Mesh mesh = new Mesh (){Vertices = corners };
             // The quads are the base, four sides (each pairs an edge k, k+1 with its shifted
             // copy), then the top. The side quads go 0-1-5-4 and so on, so each one stays a loop
             // rather than crossing itself.
-            al.Quads.Add(new IndexQuad (){FirstIndex = 0, SecondIndex = 1, ThirdIndex = 2, FourthIndex = 3 });
-            al.Quads.Add(new IndexQuad (){FirstIndex = 0, SecondIndex = 1, ThirdIndex = 5, FourthIndex = 4 });
-            al.Quads.Add(new IndexQuad (){FirstIndex = 1, SecondIndex = 2, ThirdIndex = 6, FourthIndex = 5 });
-            al.Quads.Add(new IndexQuad (){FirstIndex = 2, SecondIndex = 3, ThirdIndex = 7, FourthIndex = 6 });
-            al.Quads.Add(new IndexQuad (){FirstIndex = 3, SecondIndex = 0, ThirdIndex = 4, FourthIndex = 7 });
-            al.Quads.Add(new IndexQuad (){FirstIndex = 4, SecondIndex = 5, ThirdIndex = 6, FourthIndex = 7 });
-            return new List<Shape>{al};
+            mesh.Quads.Add(new IndexQuad (){FirstIndex = 0, SecondIndex = 1, ThirdIndex = 2, FourthIndex = 3 });
+            mesh.Quads.Add(new IndexQuad (){FirstIndex = 0, SecondIndex = 1, ThirdIndex = 5, FourthIndex = 4 });
+            mesh.Quads.Add(new IndexQuad (){FirstIndex = 1, SecondIndex = 2, ThirdIndex = 6, FourthIndex = 5 });
+            mesh.Quads.Add(new IndexQuad (){FirstIndex = 2, SecondIndex = 3, ThirdIndex = 7, FourthIndex = 6 });
+            mesh.Quads.Add(new IndexQuad (){FirstIndex = 3, SecondIndex = 0, ThirdIndex = 4, FourthIndex = 7 });
+            mesh.Quads.Add(new IndexQuad (){FirstIndex = 4, SecondIndex = 5, ThirdIndex = 6, FourthIndex = 7 });
+            return new List<Shape>{mesh};
         }
-        public static bool[] MeasurementFlags (this Measurements ad)
+        public static bool[] MeasurementFlags (this Measurements measurements)
         {
-            if (!IsMissing(ad, StringCache.GetText100(), StringCache.aOf())) return new bool[]
+            if (!IsMissing(measurements, StringCache.GetText100(), StringCache.aOf())) return new bool[]
             {
-                ad.Kind1 == ShapeKind.XA,
-                ad.Kind2 == ShapeKind.XA,
-                ad.Kind3 == ShapeKind.XA,
-                ad.Kind4 == ShapeKind.XA,
-                ad.Kind5 == ShapeKind.XA,
-                ad.Kind6 == ShapeKind.XA
+                measurements.Kind1 == ShapeKind.XA,
+                measurements.Kind2 == ShapeKind.XA,
+                measurements.Kind3 == ShapeKind.XA,
+                measurements.Kind4 == ShapeKind.XA,
+                measurements.Kind5 == ShapeKind.XA,
+                measurements.Kind6 == ShapeKind.XA
             };
             return null;
         }
-        public static Shape WrapperShape (this Wrapper ad)
+        public static Shape WrapperShape (this Wrapper wrapper)
         {
             // A missing wrapper, Profile or curve list gives an empty group, never null.
-            if (ad?.Profile?.Curves == null) return new GeometryGroup();
-            return new GeometryGroup() {Children = ad.Profile.Curves.ToList<Shape>()};
+            if (wrapper?.Profile?.Curves == null) return new GeometryGroup();
+            return new GeometryGroup() {Children = wrapper.Profile.Curves.ToList<Shape>()};
         }
-        public static Shape PlaneShape (this Plane2 ad)
+        public static Shape PlaneShape (this Plane2 plane)
         {
-            List<Shape> ae = new List<Shape>();
+            List<Shape> lines = new List<Shape>();
             // Lines run from Center's point to each vertex point. Null vertices or points are
             // skipped, and if there is no centre point the group is empty.
-            if (ad?.Vertices != null)
+            if (plane?.Vertices != null)
             {
-                if (ad?.Center?.Position != (Point2D)null)
+                if (plane?.Center?.Position != null)
                 {
-                    foreach (Vertex af in ad.Vertices)
+                    foreach (Vertex vertex in plane.Vertices)
                     {
-                        if (af?.Position != (Point2D)null)
+                        if (vertex?.Position != null)
                         {
-                            LineSegment ag = new LineSegment() {Start = ad.Center.Position, End = af.Position};
-                            ae.Add(ag);
+                            LineSegment line = new LineSegment() {Start = plane.Center.Position, End = vertex.Position};
+                            lines.Add(line);
                         }
                     }
                 }
             }
-            return new GeometryGroup() {Children = ae};
+            return new GeometryGroup() {Children = lines};
         }
-        public static Shape PairShape (this Pair ad)
+        public static Shape PairShape (this Pair pair)
         {
-            if (!IsMissing(ad, StringCache.GetText679(), StringCache.GetText100())) return new LineSegment() {Start = ad.First.Position, End = ad.Second.Position};
+            if (!IsMissing(pair, StringCache.GetText679(), StringCache.GetText100())) return new LineSegment() {Start = pair.First.Position, End = pair.Second.Position};
             return null;
         }
-        public static Shape AssemblyShape (this Assembly2 ad)
+        public static Shape AssemblyShape (this Assembly2 assembly)
         {
-            List<Shape> ae = new List<Shape>{SpecShapes.ProfileShape((Spec)ad.MainItem)};
+            List<Shape> shapes = new List<Shape>{SpecShapes.ProfileShape((Spec)assembly.MainItem)};
             // Each pair adds its own line segment after the shape built from MainItem.
-            ae.AddRange(ad.Pairs.Select(pair => pair.PairShape()));
-            return Builder.CreateGroup(ae);
+            shapes.AddRange(assembly.Pairs.Select(pair => pair.PairShape()));
+            return Builder.CreateGroup(shapes);
         }
-        public static Shape BoundsShape (this Bounds ad) => Builder.CreateGroup(new List<Shape> {new PlanarFaceData (ad.First.FirstOutline, null), new PlanarFaceData (ad.Second.SecondOutline, null)});
-        public static Shape ItemShape (this DisplayItem ad)
+        public static Shape BoundsShape (this Bounds bounds) => Builder.CreateGroup(new List<Shape> {new PlanarFaceData (bounds.First.FirstOutline, null), new PlanarFaceData (bounds.Second.SecondOutline, null)});
+        public static Shape ItemShape (this DisplayItem item)
         {
-            if (IsMissing(ad, StringCache.GetText100(), nameof(ItemShape))) return null;
-            if ((object)ad is Wrapper wrapper) return wrapper.WrapperShape();
-            if ((object)ad is Pair pair) return pair.PairShape();
-            if ((object)ad is Assembly2 assembly) return assembly.AssemblyShape();
-            if ((object)ad is Plane2 plane) return plane.PlaneShape();
-            if ((object)ad is Bounds bounds) return bounds.BoundsShape();
+            if (IsMissing(item, StringCache.GetText100(), nameof(ItemShape))) return null;
+            if (item is Wrapper wrapper) return wrapper.WrapperShape();
+            if (item is Pair pair) return pair.PairShape();
+            if (item is Assembly2 assembly) return assembly.AssemblyShape();
+            if (item is Plane2 plane) return plane.PlaneShape();
+            if (item is Bounds bounds) return bounds.BoundsShape();
             // Types not matched above give null.
-            return ((object)ad).ObjectShape();
+            return item.ObjectShape();
         }
-        private static Shape ObjectShape (this object ad) => null;
-        public static Shape SmallestFacet (this Section ad, bool ae = true)
+        private static Shape ObjectShape (this object value) => null;
+        public static Shape SmallestFacet (this Section section, bool smallestOnly = true)
         {
-            if (IsMissing(ad, StringCache.GetText100(), StringCache.GetText681())) return null;
-            IEnumerable<Shape> af = ad.SectionFaces();
+            if (IsMissing(section, StringCache.GetText100(), StringCache.GetText681())) return null;
+            IEnumerable<Shape> faces = section.SectionFaces();
             // The facets are ordered by FacetSize and the first is taken, or null if the section
             // yields no PathNode.
-            PathNode ag = af.OfType<PathNode>().OrderBy(FacetSize).FirstOrDefault();
-            // When ae is false, every face is returned in a group, not just the smallest one.
-            if (ae) return ag;
-            return new GeometryGroup() {Children = af.ToList()};
+            PathNode smallest = faces.OfType<PathNode>().OrderBy(FacetSize).FirstOrDefault();
+            // When smallestOnly is false, every face is returned in a group, not just the smallest one.
+            if (smallestOnly) return smallest;
+            return new GeometryGroup() {Children = faces.ToList()};
         }
     }
 }

@@ -44,7 +44,7 @@ namespace Descriptions
         /// <summary>
         /// The area the facet's outline encloses.
         /// </summary>
-        private static double FacetSize(PathNode ad) => Converter.GetArea(CurveOps.Tessellate(new CompositePath { Segments = { ad.Segment } }, 1e-06, 100), 1e-06);
+        private static double FacetSize(PathNode facet) => Converter.GetArea(CurveOps.Tessellate(new CompositePath { Segments = { facet.Segment } }, Tolerances.SmallTolerance, 100), Tolerances.SmallTolerance);
 
         /// <summary>
         /// Whether any of the measured values is other than zero.

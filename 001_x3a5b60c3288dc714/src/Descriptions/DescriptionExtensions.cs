@@ -220,7 +220,7 @@ namespace Descriptions
             if (Measure.IsMissing(element, StringCache.GetText100(), StringCache.GetComputeValueText())) return 0.0;
             // Evaluates with a fixed 1.0 argument, the default plane and a tolerance of 1e-06, and
             // returns only the End of the result.
-            return Converter.Evaluate(element.Path, parameter, 1.0, Plane2.Default, 1e-06).End;
+            return Converter.Evaluate(element.Path, parameter, 1.0, Plane2.Default, Tolerances.SmallTolerance).End;
         }
 
         /// <summary>
@@ -230,7 +230,7 @@ namespace Descriptions
         public static double ComputeValueWithDerivatives(this DisplayElement element, double parameter, ref double[] derivatives)
         {
             if (Measure.IsMissing(element, StringCache.GetText100(), StringCache.GetComputeValueText())) return 0.0;
-            var range = Converter.Evaluate(element.Path, parameter, 1.0, Plane2.Default, 1e-06);
+            var range = Converter.Evaluate(element.Path, parameter, 1.0, Plane2.Default, Tolerances.SmallTolerance);
             derivatives = range.Samples;
             return range.End;
         }

@@ -6,7 +6,7 @@ namespace Proximity
 {
     public static class GeometryExtensions
     {
-        public static double MinimumDistance(this Parts.Shape frameA, Parts.Shape frameB, double connectionLength = double.NaN, double planeTolerance = 1e-6, double tolerance = 1e-6)
+        public static double MinimumDistance(this Parts.Shape frameA, Parts.Shape frameB, double connectionLength = double.NaN, double planeTolerance = Geometry.Tolerances.SmallTolerance, double tolerance = Geometry.Tolerances.SmallTolerance)
         {
             if (frameA == null || frameB == null)
             {
@@ -46,7 +46,7 @@ namespace Proximity
                 // curve counts.
                 foreach (var b in cornersB)
                 {
-                    double d = Geometry.Operations.Converter.Distance(a, b, 1e-6);
+                    double d = Geometry.Operations.Converter.Distance(a, b, Geometry.Tolerances.SmallTolerance);
                     distance = Math.Min(distance, d);
                 }
             }
@@ -94,7 +94,7 @@ namespace Proximity
         /// The shapes must pass the plane comparison, then the offset test. The connection test
         /// runs only when connectionLength is not NaN.
         /// </summary>
-        public static bool IsCloseTo(this Parts.Shape b, Parts.Shape c, double connectionLength = double.NaN, double lengthTolerance = 1e-6, double tolerance = 1e-6)
+        public static bool IsCloseTo(this Parts.Shape b, Parts.Shape c, double connectionLength = double.NaN, double lengthTolerance = Geometry.Tolerances.SmallTolerance, double tolerance = Geometry.Tolerances.SmallTolerance)
         {
             if (b == null || c == null)
             {
