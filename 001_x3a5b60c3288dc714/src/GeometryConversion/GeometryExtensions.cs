@@ -201,7 +201,7 @@ public static class GeometryExtensions
             // the shape.
             for (int i = 0; i < points.Count; i++)
             {
-                if (Math.Abs(1 - c.Weights[i]) <= 1e-06)
+                if (Math.Abs(1 - c.Weights[i]) <= Tolerances.SmallTolerance)
                     hermitePoints.Add(points[i]);
             }
             return HermiteSpline.Create(hermitePoints, false);
@@ -259,7 +259,7 @@ public static class GeometryExtensions
                 var points = new List<Point2D>();
                 foreach (var curve in loop)
                     points.AddRange(curve.Tessellate().Select(p => GeometryConverter.ToPointData(p)));
-                double area = Converter.GetArea(new Polyline() { Points = points }, 1e-06);
+                double area = Converter.GetArea(new Polyline() { Points = points }, Tolerances.SmallTolerance);
                 if (area > maxArea)
                 {
                     maxArea = area;

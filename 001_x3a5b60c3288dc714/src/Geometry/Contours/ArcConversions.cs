@@ -31,23 +31,22 @@ namespace Geometry.Contours
                 Logger.Fail(StringCache.ArgNotNullArrow());
                 return null;
             }
-            Angle initedge0 = CurveOps.Normalize(Builder.CreateVector(
+            Angle direction = CurveOps.Normalize(Builder.CreateVector(
                 Builder.CreatePoint(a.Start.X, a.Start.Y, 0d),
                 Builder.CreatePoint(a.End.X, a.End.Y, 0d)));
             // The vector is rotated a quarter turn about Z to get the perpendicular along which
             // the base corners are placed.
-            Angle initedge1 = CurveOps.Rotate(initedge0, Math.PI / 2, Angle.BasisZ);
+            Angle across = CurveOps.Rotate(direction, Math.PI / 2, Angle.BasisZ);
             double offset = Converter.Distance(a.End, a.Start);
             List<Point2D> points = new List<Point2D>();
             Point2D tip = Cloner.Copy<Point2D>(a.Start);
-            Point2D left = CurveOps.Move(Cloner.Copy<Point2D>(a.End), initedge1 * (offset * Math.Sin(a.Sweep / 2d)));
-            Point2D right = CurveOps.Move(Cloner.Copy<Point2D>(a.End), initedge1 * (offset * Math.Sin(a.Sweep / 2d)) * -1d);
+            Point2D left = CurveOps.Move(Cloner.Copy<Point2D>(a.End), across * (offset * Math.Sin(a.Sweep / 2d)));
+            Point2D right = CurveOps.Move(Cloner.Copy<Point2D>(a.End), across * (offset * Math.Sin(a.Sweep / 2d)) * -1d);
             points.Add(tip);
             points.Add(left);
             points.Add(right);
             points.Add(tip);
-            Polyline lines = Builder.CreatePolyline(points);
-            return lines;
+            return Builder.CreatePolyline(points);
         }
 
         /// <summary>
@@ -63,9 +62,9 @@ namespace Geometry.Contours
             double radius = Converter.Distance(end, start);
             if (double.IsNaN(angle)) angle = Math.PI;
             CompositePath path = new CompositePath();
-            if (Math.Abs(Math.Abs(angle) - 2 * Math.PI) < 1E-06)
+            if (Math.Abs(Math.Abs(angle) - 2 * Math.PI) < Tolerances.SmallTolerance)
             {
-                ArcData circle = (ArcData)Builder.CreateCircle(start, Angle.BasisZ, radius);
+                ArcData circle = Builder.CreateCircle(start, Angle.BasisZ, radius);
                 path.Segments = new List<Curve2>() { circle };
             }
             else
@@ -77,7 +76,7 @@ namespace Geometry.Contours
                 // so CreateArc receives a third point that fixes which way the arc bends.
                 double baseAngle = Converter.AngleOnPlane(Angle.BasisX, direction, Angle.BasisZ);
                 Point2D middle = PointOnCircle(start, radius, angle / 2d + baseAngle);
-                ArcData arc = Builder.CreateArc(end, middle, other, 1E-06);
+                ArcData arc = Builder.CreateArc(end, middle, other, Tolerances.SmallTolerance);
                 LineSegment closing = Builder.CreateLine(other, start);
                 LineSegment opening = Builder.CreateLine(start, end);
                 path.Segments = new List<Curve2>() { opening, arc, closing };

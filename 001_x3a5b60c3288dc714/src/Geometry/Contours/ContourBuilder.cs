@@ -24,7 +24,7 @@ namespace Geometry.Contours
         /// <param name="tolerance">許容差</param>
         /// <param name="curveTolerance">分割と結合の許容差</param>
         /// <returns>輪郭</returns>
-        public static CompositePath BuildContour(this Arc2 arc, List<Polyline> regions, double tolerance = 1e-06, double curveTolerance = 1e-06)
+        public static CompositePath BuildContour(this Arc2 arc, List<Polyline> regions, double tolerance = Tolerances.SmallTolerance, double curveTolerance = Tolerances.SmallTolerance)
         {
             // Null input yields null rather than an exception, so callers must check the result.
             if (arc == null || regions == null) return null;
@@ -75,14 +75,14 @@ namespace Geometry.Contours
             // the wrap-around and can be merged as one run.
             RotateToFirstLine(path.Segments);
             // Uses a fixed 1e-06 tolerance, not the caller's tolerance.
-            path.Segments = MergeArcRuns(path.Segments, 1e-06);
+            path.Segments = MergeArcRuns(path.Segments, Tolerances.SmallTolerance);
             return path;
         }
 
         /// <summary>
         /// The visible outline of the fan: BuildContour under the name the camera planner calls.
         /// </summary>
-        public static CompositePath ComputeVisibleShape(Arc2 arc, List<Polyline> regions, double tolerance = 1e-06, double curveTolerance = 1e-06) => BuildContour(arc, regions, tolerance, curveTolerance);
+        public static CompositePath ComputeVisibleShape(Arc2 arc, List<Polyline> regions, double tolerance = Tolerances.SmallTolerance, double curveTolerance = Tolerances.SmallTolerance) => BuildContour(arc, regions, tolerance, curveTolerance);
 
         /// <summary>
         /// ポリラインを閉じて平面上に載せる
@@ -96,7 +96,7 @@ namespace Geometry.Contours
 
             // The normal is only used to choose which warning to log. The region is projected onto
             // the plane in every case it reaches.
-            var normal = Converter.GetNormal((IPointSequence)polyline, 1e-06);
+            var normal = Converter.GetNormal(polyline, Tolerances.SmallTolerance);
             var planeNormal = plane.Normal;
             if (!Converter.IsPlanar(polyline, tolerance))
                 Logger.Warn(StringCache.NonPlanarRegionText());
@@ -135,8 +135,8 @@ namespace Geometry.Contours
                     // A piece lying along a region edge, in either direction, counts as boundary
                     // rather than inside. This keeps rays that graze a wall.
                     if (Converter.IsPointOnSegment(edge, line.Start, tolerance) && Converter.IsPointOnSegment(edge, line.End, tolerance) &&
-                        (Converter.AreEqual(Converter.GetDirection(edge, 1e-06), Converter.GetDirection(line, 1e-06), tolerance) ||
-                         Converter.AreEqual(Converter.GetDirection(edge, 1e-06), -Converter.GetDirection(line, 1e-06), tolerance)))
+                        (Converter.AreEqual(Converter.GetDirection(edge, Tolerances.SmallTolerance), Converter.GetDirection(line, Tolerances.SmallTolerance), tolerance) ||
+                         Converter.AreEqual(Converter.GetDirection(edge, Tolerances.SmallTolerance), -Converter.GetDirection(line, Tolerances.SmallTolerance), tolerance)))
                         return false;
                 }
                 // Only the midpoint is tested. This is enough because the caller has already split
@@ -352,7 +352,7 @@ namespace Geometry.Contours
                     }
                     // Only regions that overlap the fan are passed on, so later splitting and
                     // containment ignore regions outside the fan.
-                    var overlaps = PointSequence.IntersectRegions(region, outline, tolerance, 1e-06);
+                    var overlaps = PointSequence.IntersectRegions(region, outline, tolerance, Tolerances.SmallTolerance);
                     if (overlaps.Count != 0)
                     {
                         hitRegions.Add(region);
@@ -436,7 +436,7 @@ namespace Geometry.Contours
         /// <summary>
         /// 連続する円弧を1つの円弧（または円）にまとめる
         /// </summary>
-        private static List<Curve2> MergeArcRuns(List<Curve2> curves, double tolerance = 1e-06)
+        private static List<Curve2> MergeArcRuns(List<Curve2> curves, double tolerance = Tolerances.SmallTolerance)
         {
             var result = new List<Curve2>();
             int index = 0;
@@ -467,7 +467,7 @@ namespace Geometry.Contours
                         if (Converter.Distance(Converter.GetStartPoint(chain.First()), Converter.GetEndPoint(chain.Last())) < tolerance)
                         {
                             var arc = chain[0];
-                            result.Add(Builder.CreateCircle(Converter.GetCenter(arc, 1e-06), Angle.UnitZ, arc.Radius));
+                            result.Add(Builder.CreateCircle(Converter.GetCenter(arc, Tolerances.SmallTolerance), Angle.UnitZ, arc.Radius));
                         }
                         else
                         {
@@ -495,7 +495,7 @@ namespace Geometry.Contours
                             }
                             else
                             {
-                                result.Add(Builder.CreateArc(start, middle, end, 1e-06));
+                                result.Add(Builder.CreateArc(start, middle, end, Tolerances.SmallTolerance));
                             }
                         }
                     }

@@ -14,16 +14,16 @@ namespace Geometry.Contours
     /// </summary>
     public static class PathOperations
     {
-        public static CompositePath FitArcs(this CompositePath baseLine, Arc2 normal, double tol = 1E-06, double gapLenght = 1E-06)
+        public static CompositePath FitArcs(this CompositePath baseLine, Arc2 view, double tol = Tolerances.SmallTolerance, double gapLength = Tolerances.SmallTolerance)
         {
-            if (baseLine == null || normal == null) return null;
+            if (baseLine == null || view == null) return null;
             // A full turn makes ToPath return a single circle, so Segments[0] is expected to be
             // that circle; only its centre and radius matter for matching.
-            CompositePath unitNormal = ArcConversions.ToPath(normal, 2 * Math.PI);
+            CompositePath viewCircle = ArcConversions.ToPath(view, 2 * Math.PI);
 
             // If the first segment is not an arc, nothing can be matched, so every segment is
             // flattened to a start-to-end line and only reordered and closed.
-            if (!(unitNormal.Segments[0] is ArcData arc))
+            if (!(viewCircle.Segments[0] is ArcData arc))
             {
                 Logger.Warn(StringCache.ArgsNotArc());
 
@@ -32,40 +32,40 @@ namespace Geometry.Contours
 
                 foreach (Curve2 g in Converter.GetCurves(baseLine))
                     lines.Add(Builder.CreateLine(Converter.GetStartPoint(g), Converter.GetEndPoint(g)));
-                Offset(lines, result, tol, gapLenght);
-                CloseGaps(result, 1E-06);
+                AppendOrdered(lines, result, tol, gapLength);
+                CloseGaps(result, Tolerances.SmallTolerance);
                 return result;
             }
 
             CompositePath final = new CompositePath();
             List<LineSegment> currentLines = new List<LineSegment>();
-            foreach (Curve2 obj in Converter.GetCurves(baseLine))
+            foreach (Curve2 curve in Converter.GetCurves(baseLine))
             {
-                ArcData geometryObject = obj as ArcData;
+                ArcData candidate = curve as ArcData;
                 // A matching arc ends the current run of lines, so that run is ordered and flushed
                 // before the arc is appended, keeping the original order of the path.
-                if (geometryObject != null && GetArc(geometryObject, arc, tol))
+                if (candidate != null && IsSameCircle(candidate, arc, tol))
                 {
-                    Offset(currentLines, final, tol, gapLenght);
+                    AppendOrdered(currentLines, final, tol, gapLength);
                     currentLines.Clear();
-                    final.Segments.Add(geometryObject);
+                    final.Segments.Add(candidate);
                 }
-                else if (!(obj is LineSegment line))
+                else if (!(curve is LineSegment line))
                 {
                     // Curves that are neither matching arcs nor lines are replaced by their chord.
-                    currentLines.Add(Builder.CreateLine(Converter.GetStartPoint(obj), Converter.GetEndPoint(obj)));
+                    currentLines.Add(Builder.CreateLine(Converter.GetStartPoint(curve), Converter.GetEndPoint(curve)));
                 }
                 else
                     currentLines.Add(line);
             }
 
             // Flushes the lines that come after the last matching arc.
-            Offset(currentLines, final, tol, gapLenght);
+            AppendOrdered(currentLines, final, tol, gapLength);
             // Degenerate arcs are turned into lines before closing gaps, so CloseGaps measures
             // against chords, not near-zero circles.
-            final.Segments = FilterArcs(final.Segments, gapLenght);
-            CloseGaps(final, 1E-06);
-            ConnectArcs(final, gapLenght);
+            final.Segments = FilterArcs(final.Segments, gapLength);
+            CloseGaps(final, Tolerances.SmallTolerance);
+            ConnectArcs(final, gapLength);
             return final;
         }
 
@@ -73,7 +73,7 @@ namespace Geometry.Contours
         /// Only a path of exactly two arcs is touched: a near-zero-radius arc beside a longer one
         /// is dropped and replaced by the longer arc's chord, closing it into a segment shape.
         /// </summary>
-        static void ConnectArcs(CompositePath path, double tol = 1E-06)
+        static void ConnectArcs(CompositePath path, double tol = Tolerances.SmallTolerance)
         {
             if (path.Segments.Count != 2) return;
             if (path.Segments[0] is ArcData arc1 && path.Segments[1] is ArcData arc2)
@@ -84,18 +84,18 @@ namespace Geometry.Contours
                 {
                     Point2D arcEnd = Converter.GetArcEnd(arc1);
                     Point2D arcStart = Converter.GetArcStart(arc1);
-                    LineSegment line3 = Builder.CreateLine(arcEnd, arcStart);
+                    LineSegment chord = Builder.CreateLine(arcEnd, arcStart);
                     path.Segments.Clear();
                     path.Segments.Add(arc1);
-                    path.Segments.Add(line3);
+                    path.Segments.Add(chord);
                 }
                 else if (Converter.GetLength(arc1) <= Converter.GetLength(arc2) && Converter.GetRadius(arc1) < tol)
                 {
                     Point2D arcEnd = Converter.GetArcEnd(arc2);
                     Point2D arcStart = Converter.GetArcStart(arc2);
-                    LineSegment line4 = Builder.CreateLine(arcEnd, arcStart);
+                    LineSegment chord = Builder.CreateLine(arcEnd, arcStart);
                     path.Segments.Clear();
-                    path.Segments.Add(line4);
+                    path.Segments.Add(chord);
                     path.Segments.Add(arc2);
                 }
             }
@@ -106,9 +106,9 @@ namespace Geometry.Contours
         /// tol, then closes the last end back to the first start. An empty or already closed path
         /// is left as is.
         /// </summary>
-        static void CloseGaps(CompositePath path, double tol = 1E-06)
+        static void CloseGaps(CompositePath path, double tol = Tolerances.SmallTolerance)
         {
-            if (path.Segments.Count == 0 || Converter.IsClosed(path, 1E-06)) return;
+            if (path.Segments.Count == 0 || Converter.IsClosed(path, Tolerances.SmallTolerance)) return;
             List<Curve2> curves = new List<Curve2>();
             for (int i = 0; i < path.Segments.Count; i++)
             {
@@ -133,39 +133,39 @@ namespace Geometry.Contours
         /// Two arcs match when their centres and radii agree within tol; sweep and end points are
         /// ignored.
         /// </summary>
-        static bool GetArc(ArcData someObj, ArcData arc, double tol)
+        static bool IsSameCircle(ArcData candidate, ArcData arc, double tol)
         {
-            return Converter.Distance(someObj.Circle.Center, arc.Circle.Center) <= tol && Math.Abs(someObj.Radius - arc.Radius) <= tol;
+            return Converter.Distance(candidate.Circle.Center, arc.Circle.Center) <= tol && Math.Abs(candidate.Radius - arc.Radius) <= tol;
         }
 
         /// <summary>
         /// Returns without change on an empty list; otherwise the lines are ordered end to end and
         /// appended to final.
         /// </summary>
-        static void Offset(List<LineSegment> initalLines, CompositePath final, double tol, double gap)
+        static void AppendOrdered(List<LineSegment> lines, CompositePath final, double tol, double gap)
         {
-            if (initalLines.Count == 0)
+            if (lines.Count == 0)
             {
                 return;
             }
-            Polyline poly3 = CurveOps.OrderByConnection(Builder.CreatePolyline(initalLines), tol, gap);
-            foreach (LineSegment geo in Converter.GetCurves(poly3))
-                final.Segments.Add(geo);
+            Polyline polyline = CurveOps.OrderByConnection(Builder.CreatePolyline(lines), tol, gap);
+            foreach (LineSegment segment in Converter.GetCurves(polyline))
+                final.Segments.Add(segment);
         }
 
-        static List<Curve2> FilterArcs(List<Curve2> geometryObject, double tol)
+        static List<Curve2> FilterArcs(List<Curve2> curves, double tol)
         {
             List<Curve2> list = new List<Curve2>();
-            foreach (Curve2 geometryObject2 in geometryObject)
+            foreach (Curve2 curve in curves)
             {
                 ArcData arc;
-                if ((arc = geometryObject2 as ArcData) != null && Converter.GetRadius(arc) < tol)
+                if ((arc = curve as ArcData) != null && Converter.GetRadius(arc) < tol)
                 {
                     list.Add(Builder.CreateLine(Converter.GetArcStart(arc), Converter.GetArcEnd(arc)));
                 }
                 else
                 {
-                    list.Add(geometryObject2);
+                    list.Add(curve);
                 }
             }
             return list;
@@ -175,7 +175,7 @@ namespace Geometry.Contours
         /// Returns a deep copy with Start and End moved by the transform; the input arc is left
         /// unchanged and Sweep is copied unchanged. An invalid transform is logged and yields null.
         /// </summary>
-        public static Arc2 ClipToInterval(this Arc2 a, Matrix4 transform, double tol = 1E-06)
+        public static Arc2 ClipToInterval(this Arc2 a, Matrix4 transform, double tol = Tolerances.SmallTolerance)
         {
             if (!Converter.IsValidTransform(transform, tol))
             {
