@@ -3,10 +3,10 @@ using Markers;
 namespace Classification
 {
     /// <summary>
-    /// Cls is a plain string, and the contract sets no rule on null or empty values.
+    /// Classification is a plain string, and the contract sets no rule on null or empty values.
     /// </summary>
     public interface IClassified : BindingContext
     {
-        string Cls { get; set; }
+        string Classification { get; set; }
     }
 }

@@ -6,9 +6,9 @@ namespace Proximity
 {
     public static class GeometryExtensions
     {
-        public static double MinimumDistance(this Parts.Shape frameA, Parts.Shape frameB, double connectionLength = double.NaN, double planeTolerance = Geometry.Tolerances.SmallTolerance, double tolerance = Geometry.Tolerances.SmallTolerance)
+        public static double MinimumDistance(this Parts.Shape partA, Parts.Shape partB, double connectionLength = double.NaN, double planeTolerance = Geometry.Tolerances.SmallTolerance, double tolerance = Geometry.Tolerances.SmallTolerance)
         {
-            if (frameA == null || frameB == null)
+            if (partA == null || partB == null)
             {
                 Logging.Logger.TraceError(Resources.StringCache.GetText470());
                 return double.NaN;
@@ -16,7 +16,7 @@ namespace Proximity
 
             // Shapes that fail the plane or extent test give NaN instead of a distance. Callers
             // must test with double.IsNaN, because comparing NaN is always false.
-            if (!frameA.IsCloseTo(frameB, connectionLength, tolerance, planeTolerance))
+            if (!partA.IsCloseTo(partB, connectionLength, tolerance, planeTolerance))
             {
                 Logging.Logger.TraceWarning(Resources.StringCache.GetText471());
                 return double.NaN;
@@ -25,26 +25,26 @@ namespace Proximity
             // This starts at MaxValue, so a shape with no curves returns MaxValue rather than NaN.
             double distance = double.MaxValue;
 
-            Geometry.Point2D centerA = frameA.Frame.Origin;
+            Geometry.Point2D centerA = partA.Frame.Origin;
 
             Geometry.Plane2 planeA = new Geometry.Plane2()
             {
                 Origin = centerA,
-                Normal = frameA.Frame.ZAxis
+                Normal = partA.Frame.ZAxis
             };
 
             Geometry.Context transform = new Geometry.Context();
 
-            List<Geometry.Curve2> cornersA = frameA.Profile.Curves.Select(x => Geometry.Operations.CurveOps.ChangeFrame<Geometry.Curve2>(x, transform, frameA.Frame)).ToList();
+            List<Geometry.Curve2> curvesA = partA.Profile.Curves.Select(x => Geometry.Operations.CurveOps.ChangeFrame<Geometry.Curve2>(x, transform, partA.Frame)).ToList();
             // B's curves are taken through planeA, so both sets of curves are compared in A's
             // frame.
-            List<Geometry.Curve2> cornersB = frameB.Profile.Curves.Select(x => Geometry.Operations.CurveOps.Project(Geometry.Operations.CurveOps.ChangeFrame<Geometry.Curve2>(x, transform, frameB.Frame), planeA)).ToList();
+            List<Geometry.Curve2> curvesB = partB.Profile.Curves.Select(x => Geometry.Operations.CurveOps.Project(Geometry.Operations.CurveOps.ChangeFrame<Geometry.Curve2>(x, transform, partB.Frame), planeA)).ToList();
 
-            foreach (var a in cornersA)
+            foreach (var a in curvesA)
             {
                 // Every pair of curves is compared, so the cost grows with the product of the two
                 // curve counts.
-                foreach (var b in cornersB)
+                foreach (var b in curvesB)
                 {
                     double d = Geometry.Operations.Converter.Distance(a, b, Geometry.Tolerances.SmallTolerance);
                     distance = Math.Min(distance, d);
@@ -68,7 +68,7 @@ namespace Proximity
         /// <summary>
         /// This returns null, after logging, when the shape or its Frame is missing.
         /// </summary>
-        public static Geometry.Point2D GetShape(this Parts.Shape b) 
+        public static Geometry.Point2D GetOrigin(this Parts.Shape b) 
         {
             if (b == null)
             {
