@@ -219,20 +219,20 @@ namespace Descriptions
         {
             if (Measure.IsMissing(element, StringCache.GetText100(), StringCache.GetComputeValueText())) return 0.0;
             // Evaluates with a fixed 1.0 argument, the default plane and a tolerance of 1e-06, and
-            // returns only the End of the result.
-            return Converter.Evaluate(element.Path, parameter, 1.0, Plane2.Default, Tolerances.SmallTolerance).End;
+            // returns only the Value of the result.
+            return Converter.Evaluate(element.Path, parameter, 1.0, Plane2.Default, Tolerances.SmallTolerance).Value;
         }
 
         /// <summary>
         /// When the element is missing, derivatives is left exactly as the caller passed it.
-        /// Otherwise it is replaced by the Samples array of the evaluation.
+        /// Otherwise it is replaced by the Derivatives array of the evaluation.
         /// </summary>
         public static double ComputeValueWithDerivatives(this DisplayElement element, double parameter, ref double[] derivatives)
         {
             if (Measure.IsMissing(element, StringCache.GetText100(), StringCache.GetComputeValueText())) return 0.0;
-            var range = Converter.Evaluate(element.Path, parameter, 1.0, Plane2.Default, Tolerances.SmallTolerance);
-            derivatives = range.Samples;
-            return range.End;
+            var value = Converter.Evaluate(element.Path, parameter, 1.0, Plane2.Default, Tolerances.SmallTolerance);
+            derivatives = value.Derivatives;
+            return value.Value;
         }
 
         public static string Describe(this ProfileA profile)

@@ -398,8 +398,8 @@ namespace Geometry.Operations
 
         /// <summary>
         /// The curve read at a parameter running from 0 at its start to span at its end, in
-        /// proportion to the distance along it and held to its ends: End is the height of that
-        /// point above the plane, Samples its rate of change per unit of parameter.
+        /// proportion to the distance along it and held to its ends: Value is the height of that
+        /// point above the plane, Derivatives its rate of change per unit of parameter.
         /// </summary>
         public static CurveValue Evaluate(Curve2 curve, double parameter, double span, Plane2 plane, double tolerance)
         {
@@ -418,9 +418,9 @@ namespace Geometry.Operations
                 }
                 double t = stepLength > 0d ? Math.Min(along / stepLength, 1d) : 0d;
                 double rate = stepLength > 0d ? Dot(step, normal) / stepLength * total / span : 0d;
-                return new CurveValue { End = Dot(points[i - 1] + step * t - plane.Origin, normal), Samples = new[] { rate } };
+                return new CurveValue { Value = Dot(points[i - 1] + step * t - plane.Origin, normal), Derivatives = new[] { rate } };
             }
-            return new CurveValue { End = points.Count > 0 ? Dot(points[0] - plane.Origin, normal) : 0d, Samples = new[] { 0d } };
+            return new CurveValue { Value = points.Count > 0 ? Dot(points[0] - plane.Origin, normal) : 0d, Derivatives = new[] { 0d } };
         }
 
         public static bool IsClosed(Polyline polyline, double tolerance) =>

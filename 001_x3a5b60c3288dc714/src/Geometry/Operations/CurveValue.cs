@@ -1,13 +1,13 @@
 namespace Geometry.Operations
 {
     /// <summary>
-    /// What Converter.Evaluate reads off a curve: the value End where the reading ends and the
-    /// derivatives Samples there.
+    /// What Converter.Evaluate reads off a curve: the Value where the reading ends and the
+    /// Derivatives there.
     /// </summary>
     public class CurveValue
     {
-        public double End { get; set; }
+        public double Value { get; set; }
 
-        public double[] Samples { get; set; }
+        public double[] Derivatives { get; set; }
     }
 }
