@@ -7,8 +7,8 @@ using Autodesk.Revit.UI;
 using RvCameraPlanner;
 using RvCameraPlanner.Objects;
 using RvCameraPlanner.WPF.DataModels;
-using FramePoint = Geometry.Point2D;
-using ViewExportContext = RvCameraPlanner.Views.ViewRenderExporter;
+using Geometry;
+using RvCameraPlanner.Views;
 
 namespace CameraFieldOfView;
 
@@ -519,7 +519,7 @@ public static class CameraExtensions
         }
 
         XYZ origin = view.Origin;
-        FramePoint originPoint = VectorConverter.ToFramePoint(origin);
+        Point2D originPoint = VectorConverter.ToPoint(origin);
 
         CameraFrame frame = new CameraFrame();
         frame.SetOrigin(originPoint);
@@ -533,7 +533,7 @@ public static class CameraExtensions
         if (plane == null) return null;
 
         XYZ origin = plane.Origin;
-        var originPoint = VectorConverter.ToFramePoint(origin);
+        var originPoint = VectorConverter.ToPoint(origin);
 
         XYZ normal = plane.Normal;
         var normalVector = VectorConverter.ToFrameVector(normal);
@@ -543,7 +543,7 @@ public static class CameraExtensions
     public static Dictionary<Document, HashSet<ElementId>> GetVisibleElementIdsByDocument(this Document document, View view)
     {
         // Configuration de l'exporteur
-        ViewExportContext context = new ViewExportContext(document, null, view);
+        ViewRenderExporter context = new ViewRenderExporter(document, null, view);
         // Errors don't stop the export, geometry is not sent to the context, and annotation
         // objects are included so 2D elements count as visible.
         CustomExporter exporter = new CustomExporter(document, context)

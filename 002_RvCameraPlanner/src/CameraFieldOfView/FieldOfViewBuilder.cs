@@ -18,21 +18,13 @@ using Line = Autodesk.Revit.DB.Line;
 using View = Autodesk.Revit.DB.View;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using CameraSource = Geometry.Arcs.Arc2;
-using CameraEntry = Geometry.Polyline;
-using CoverageShape = Geometry.CompositePath;
-using Line2 = Geometry.LineSegment;
-using CurveBase = Geometry.Curve2;
-using Point = Geometry.Point2D;
-using Plane2D = Geometry.Plane2;
-using Tolerances = Geometry.Tolerances;
-using CurveFactory = Geometry.Operations.Builder;
-using CurveBuilder = Geometry.Operations.CurveOps;
-using CurveExtensions = Geometry.Operations.Converter;
-using CurveAnalysis = Geometry.Operations.CurveAnalysis;
-using VisibilityCalculator = Geometry.Contours.ContourBuilder;
-using TraceLog = Logging.Logger;
-using ResultsWindow = LicenseWindows.ResultWindow;
+using Geometry;
+using Geometry.Arcs;
+using Geometry.Contours;
+using Geometry.Operations;
+using LicenseWindows;
+using Logging;
+using LineSegment = Geometry.LineSegment;
 
 namespace CameraFieldOfView
 {
@@ -47,8 +39,8 @@ namespace CameraFieldOfView
         /// </summary>
         private static Dictionary<string, List<Solid>> solidCache = new Dictionary<string, List<Solid>>(); private static Dictionary<string, List<FootprintData>> footprintCache = new Dictionary<string, List<FootprintData>>(); private static readonly object progressLock = new object();
         public static Dictionary<string, RevitLinkInstance> LinkInstancesByName { get; set; }
-        public static List<CameraEntry> Polylines { get; set; }
-        public static List<Line2> Segments { get; set; }
+        public static List<Polyline> Polylines { get; set; }
+        public static List<LineSegment> Segments { get; set; }
         private static ElementFilter GetObstacleCategoryFilter()
         {
             AppSettings settings = AppSettings.Current;
@@ -79,7 +71,7 @@ namespace CameraFieldOfView
                 if (progressTracker != null) { lock (progressLock) { progressTracker.Increment(Resources.StringPool.GetString104() + region.Parent.OwnerId + Resources.StringPool.GetString105() + region.Parent.Label); } }
                 // A failure here clears Boundary, so the region is left out of the filled-region
                 // pass and out of the per-camera count.
-                var shape = VisibilityCalculator.ComputeVisibleShape(region.Source, region.Entries, Tolerances.SmallTolerance, Tolerances.SmallTolerance);
+                var shape = ContourBuilder.BuildContour(region.Source, region.Entries, Tolerances.SmallTolerance, Tolerances.SmallTolerance);
                 // Only shapes with more than three curves are simplified. A plain triangle or a
                 // shorter loop is kept exactly.
                 if (shape?.GetCurves().Count > 3) shape = PolyCurveExtensions.SimplifyPolyCurve(shape, region.Source, 0.01, 0.01);
@@ -150,10 +142,10 @@ namespace CameraFieldOfView
             // fields below are reset for every run.
             currentDocument = cameraDevices[0].Document;
             solidCache.Clear(); footprintCache.Clear();
-            Segments = new List<Line2>();
-            Polylines = new List<CameraEntry>();
+            Segments = new List<LineSegment>();
+            Polylines = new List<Polyline>();
             View activeView = ActiveViewProvider.GetActiveView(currentDocument);
-            Plane2D viewFrame = CameraExtensions.GetViewFrame(activeView);
+            Plane2 viewFrame = CameraExtensions.GetViewFrame(activeView);
             Dictionary<Document, HashSet<ElementId>> visibleIds = CameraExtensions.GetVisibleElementIdsByDocument(currentDocument, activeView);
             LinkInstancesByName = CameraExtensions.GetRevitLinksByPath(currentDocument, visibleIds);
             if (!(activeView is ViewPlan)) { MessageBox.Show(Resources.StringPool.GetString111()); return; }
@@ -247,7 +239,7 @@ namespace CameraFieldOfView
             var successCount = results.Count(item => item.ResultType == OperationResult.Successful);
             var failCount = results.Count(item => item.ResultType == OperationResult.Failed);
             var summary = $"{Resources.StringPool.GetString122()}{successCount}{Resources.StringPool.GetString123()}{failCount}{Resources.StringPool.GetString124()}{results.Count}{Resources.StringPool.GetString125()}";
-            RvCameraPlanner.App.Session.ShowWindow(new ResultsWindow(RvCameraPlanner.App.Session, new List<SortDescription>(), summary), true);
+            RvCameraPlanner.App.Session.ShowWindow(new ResultWindow(RvCameraPlanner.App.Session, new List<SortDescription>(), summary), true);
         }
         private static bool HasValidConfiguration(AppSettings settings)
         {
@@ -383,7 +375,7 @@ namespace CameraFieldOfView
             var successCount = results.Count(item => item.ResultType == OperationResult.Successful);
             var failCount = results.Count(item => item.ResultType == OperationResult.Failed);
             var summary = $"{Resources.StringPool.GetString141()}{successCount}{Resources.StringPool.GetString123()}{failCount}{Resources.StringPool.GetString124()}{results.Count}{Resources.StringPool.GetString125()}";
-            RvCameraPlanner.App.Session.ShowWindow(new ResultsWindow(RvCameraPlanner.App.Session, new List<SortDescription>(), summary), true);
+            RvCameraPlanner.App.Session.ShowWindow(new ResultWindow(RvCameraPlanner.App.Session, new List<SortDescription>(), summary), true);
         }
         /// <summary>
         /// Distances are in meters, and only positive ones count. The maximum comes back in feet,
@@ -408,7 +400,7 @@ namespace CameraFieldOfView
                 if (loadedSettings != null) AppSettings.SetForDocument(document, loadedSettings);
             }
         }
-        public static DetailCurveArray ToDetailCurveArray(this Document document, List<Line2> lines, View view = null, bool needTransaction = true)
+        public static DetailCurveArray ToDetailCurveArray(this Document document, List<LineSegment> lines, View view = null, bool needTransaction = true)
         {
             return ToDetailCurveArray(document, lines.Select(line => VectorConverter.ToRevit(line)).ToList(), view, needTransaction);
         }
@@ -432,15 +424,15 @@ namespace CameraFieldOfView
         [ParameterInfo("pLine", "A polyline whose geometry we want to see in the active view.")]
         [ParameterInfo("needTransaction", "Whether to open a new transaction when creating elements.")]
         [ReturnInfo("detailCurveArray", "Detail curves in the active view to help preview a polyline' geometry.")]
-        public static DetailCurveArray PolylineToDetailCurveArray(this Document document, CameraEntry polyline, View view = null, bool needTransaction = true)
+        public static DetailCurveArray PolylineToDetailCurveArray(this Document document, Polyline polyline, View view = null, bool needTransaction = true)
         {
             if (view == null) view = ActiveViewProvider.GetActiveView(document);
             // Sub-segments at or below the length threshold are dropped before conversion, to
             // avoid creating degenerate detail lines.
-            var lines = CurveExtensions.SubParts(polyline).Where(segment => CurveExtensions.SegmentLength(segment) > 0.000780368637062501).Select(segment => VectorConverter.ToRevit(segment)).ToList();
+            var lines = Converter.SubParts(polyline).Where(segment => Converter.SegmentLength(segment) > 0.000780368637062501).Select(segment => VectorConverter.ToRevit(segment)).ToList();
             return document.ToDetailCurveArray(lines, view, needTransaction);
         }
-        public static List<DetailCurveArray> PolylinesToDetailCurveArrays(this Document document, List<CameraEntry> polylines, View view = null, bool needTransaction = true)
+        public static List<DetailCurveArray> PolylinesToDetailCurveArrays(this Document document, List<Polyline> polylines, View view = null, bool needTransaction = true)
         {
             if (view == null) view = ActiveViewProvider.GetActiveView(document);
             var detailCurveArrays = new List<DetailCurveArray>();
@@ -525,35 +517,35 @@ namespace CameraFieldOfView
             }
             return null;
         }
-        private static CameraSource ToCameraSource(this FrustumCorners frustum)
+        private static Arc2 ToCameraSource(this FrustumCorners frustum)
         {
             var origin = frustum.MinPoint; var maxPoint = frustum.MaxPoint;
             var startDirection = (frustum.StartPoint - origin).Normalize(); var maxDirection = (maxPoint - origin).Normalize();
             // The angle from the start edge to the target direction is half the view angle. 30°
             // between them gives a 60° cone.
             var viewAngle = startDirection.AngleTo(maxDirection) * 2;
-            var source = new CameraSource();
+            var source = new Arc2();
             source.SetOrigin(VectorConverter.ToPoint(origin));
             source.SetTarget(VectorConverter.ToPoint(maxPoint));
             source.SetViewAngle(viewAngle);
             return source;
         }
-        private static CameraEntry ToPolyline(this CurveLoop curveLoop)
+        private static Polyline ToPolyline(this CurveLoop curveLoop)
         {
             var loopPoints = ElementGeometryHelper.GetPoints(curveLoop);
             // At least three finite points are needed. The first is repeated at the end so that
             // the polyline is closed.
             if (loopPoints == null || loopPoints.Count < 3) return null;
-            var points = loopPoints.Where(point => point != null && !double.IsNaN(point.X) && !double.IsNaN(point.Y) && !double.IsNaN(point.Z)).Select(point => VectorConverter.ToPoint(point)).Where(point => point != (Point)null).ToList();
+            var points = loopPoints.Where(point => point != null && !double.IsNaN(point.X) && !double.IsNaN(point.Y) && !double.IsNaN(point.Z)).Select(point => VectorConverter.ToPoint(point)).Where(point => point != (Point2D)null).ToList();
             if (points.Count < 3) return null;
             points.Add(points[0]);
-            return CurveFactory.CreatePolyline(points);
+            return Builder.CreatePolyline(points);
         }
         [ParameterInfo("curve", "BH.oM.Geometry.PolyCurve to be cleaned and converted.")]
         [ParameterInfo("plane", "Optional plane to project the curve onto before conversion. If null, a best-fit plane is computed. Returns null if no plane can be determined.")]
         [ParameterInfo("forceClose", "If true, any gap between consecutive segments larger than Revit's short-curve tolerance is bridged with an explicit line. Default is false.")]
         [ReturnInfo("curveLoop", "Revit CurveLoop resulting from cleaning the input BH.oM.Geometry.PolyCurve, or null if a valid loop could not be produced.")]
-        public static CurveLoop ToCleanCurveLoop(this CoverageShape curve, Plane2D plane, bool forceClose)
+        public static CurveLoop ToCleanCurveLoop(this CompositePath curve, Plane2 plane, bool forceClose)
         {
             double tolerance = 0.000780368637062501;
             // The Revit-side tolerance is the shared threshold divided by 0.3048. For example,
@@ -561,39 +553,39 @@ namespace CameraFieldOfView
             double revitTolerance = tolerance / 0.3048;
             double simplifyTolerance = 0.0001595272235916;
 
-            var curves = CurveExtensions.SubParts(curve).ToList();
+            var curves = Converter.SubParts(curve).ToList();
             if (curves.Count == 0) return null;
 
-            var shape = new CoverageShape(); shape.SetCurves(curves);
+            var shape = new CompositePath(); shape.SetCurves(curves);
             // If simplification throws, the unsimplified curves are used.
-            try { shape = CurveBuilder.Simplify(shape, simplifyTolerance); } catch { TraceLog.Write(Resources.StringPool.GetString150()); /* Ignore errors in simplification, proceed with original curve */ }
-            curves = CurveExtensions.SubParts(shape).Where(part => CurveExtensions.Length(part) > tolerance).ToList();
+            try { shape = CurveOps.Simplify(shape, simplifyTolerance); } catch { Logger.Write(Resources.StringPool.GetString150()); /* Ignore errors in simplification, proceed with original curve */ }
+            curves = Converter.SubParts(shape).Where(part => Converter.Length(part) > tolerance).ToList();
             if (curves.Count == 0) return null;
             // A single curve, such as one arc, is converted on its own and accepted once it yields
             // at least two Revit curves.
             if (curves.Count == 1) { CurveLoop singleLoop = new CurveLoop(); foreach (var revitCurve in VectorConverter.ToRevitCurves(curves[0])) singleLoop.Append(revitCurve); return singleLoop.Count() >= 2 ? singleLoop : null; }
 
-            var filteredShape = new CoverageShape(); filteredShape.SetCurves(curves);
+            var filteredShape = new CompositePath(); filteredShape.SetCurves(curves);
             shape = filteredShape;
             // A null plane falls back to a best-fit plane. If no plane can be fitted, no loop is
             // built.
             var projectionPlane = plane ?? CurveAnalysis.FitPlane(shape, Tolerances.SmallTolerance);
-            if (projectionPlane == null) { TraceLog.Write(Resources.StringPool.GetString151()); return null; }
-            shape = CurveBuilder.Project(shape, projectionPlane);
-            curves = CurveExtensions.SubParts(shape).Where(part => CurveExtensions.Length(part) > tolerance).ToList();
+            if (projectionPlane == null) { Logger.Write(Resources.StringPool.GetString151()); return null; }
+            shape = CurveOps.Project(shape, projectionPlane);
+            curves = Converter.SubParts(shape).Where(part => Converter.Length(part) > tolerance).ToList();
             if (curves.Count < 2) return null;
-            var projectedShape = new CoverageShape(); projectedShape.SetCurves(curves);
+            var projectedShape = new CompositePath(); projectedShape.SetCurves(curves);
             shape = projectedShape;
             // A self-intersecting shape is cut at its crossings, and only the piece with the
             // largest bounding-box area is kept.
-            if (CurveExtensions.IsSelfIntersecting(shape, tolerance)) {
-                var polyline = CurveBuilder.CollapseToPolyline(shape, Tolerances.SmallTolerance, 100); if (polyline != null) { if (!CurveExtensions.IsClosed(polyline, tolerance)) polyline = CurveBuilder.Close(polyline, tolerance); var pieces = CurveAnalysis.SplitAtSelfIntersections(polyline, tolerance); if (pieces != null && pieces.Count > 0) { var largest = pieces.OrderByDescending(piece => CurveExtensions.Area(CurveExtensions.Bounds(piece))).First(); curves = CurveExtensions.SubParts(largest).Cast<CurveBase>().Where(part => CurveExtensions.Length(part) > tolerance).ToList(); if (curves.Count < 2) return null; } }
+            if (Converter.IsSelfIntersecting(shape, tolerance)) {
+                var polyline = CurveOps.CollapseToPolyline(shape, Tolerances.SmallTolerance, 100); if (polyline != null) { if (!Converter.IsClosed(polyline, tolerance)) polyline = CurveOps.Close(polyline, tolerance); var pieces = CurveAnalysis.SplitAtSelfIntersections(polyline, tolerance); if (pieces != null && pieces.Count > 0) { var largest = pieces.OrderByDescending(piece => Converter.Area(Converter.Bounds(piece))).First(); curves = Converter.SubParts(largest).Cast<Curve2>().Where(part => Converter.Length(part) > tolerance).ToList(); if (curves.Count < 2) return null; } }
             }
-            var startPoint = CurveExtensions.StartPoint(curves.First()); var endPoint = CurveExtensions.EndPoint(curves.Last());
-            var gap = CurveExtensions.Distance(startPoint, endPoint);
+            var startPoint = Converter.StartPoint(curves.First()); var endPoint = Converter.EndPoint(curves.Last());
+            var gap = Converter.Distance(startPoint, endPoint);
             // An explicit closing line is added when the last end misses the first start by more
             // than the tolerance.
-            if (gap > tolerance) { var closingLine = new Line2(); closingLine.SetStart(endPoint); closingLine.SetEnd(startPoint); curves.Add(closingLine); }
+            if (gap > tolerance) { var closingLine = new LineSegment(); closingLine.SetStart(endPoint); closingLine.SetEnd(startPoint); curves.Add(closingLine); }
             XYZ previousEnd = null;
             var curveLoop = new CurveLoop();
             foreach (var segment in curves)
@@ -615,7 +607,7 @@ namespace CameraFieldOfView
                     if (forceClose && previousEnd != null && gapToPrevious > revitTolerance)
                     {
                         try { curveLoop.Append(Line.CreateBound(previousEnd, segmentStart)); previousEnd = segmentStart; gapToPrevious = 0.0; }
-                        catch { TraceLog.Write(Resources.StringPool.GetString152()); return null; }
+                        catch { Logger.Write(Resources.StringPool.GetString152()); return null; }
                     }
 
                     bool requiresSplitting = gapToPrevious > revitTolerance;
@@ -634,7 +626,7 @@ namespace CameraFieldOfView
                                 if (tessellated[index - 1].DistanceTo(tessellated[index]) > revitTolerance)
                                 {
                                     try { curveLoop.Append(Line.CreateBound(tessellated[index - 1], tessellated[index])); previousEnd = tessellated[index]; }
-                                    catch { TraceLog.Write(Resources.StringPool.GetString153()); return null; }
+                                    catch { Logger.Write(Resources.StringPool.GetString153()); return null; }
                                 }
                             }
                             continue;
@@ -648,7 +640,7 @@ namespace CameraFieldOfView
                         curveToAppend = Line.CreateBound(previousEnd, segmentEnd);
 
                     try { curveLoop.Append(curveToAppend); previousEnd = curveToAppend.GetEndPoint(1); }
-                    catch { TraceLog.Write(Resources.StringPool.GetString154()); return null; }
+                    catch { Logger.Write(Resources.StringPool.GetString154()); return null; }
                 }
             }
             // Fewer than three curves cannot enclose an area, so null is returned.
@@ -657,42 +649,42 @@ namespace CameraFieldOfView
         [ParameterInfo("curve", "BH.oM.Geometry.PolyCurve to be tessellated and converted.")]
         [ParameterInfo("plane", "Optional plane to project the curve onto before conversion. If null, a best-fit plane is computed. Returns null if no plane can be determined.")]
         [ReturnInfo("curveLoop", "Revit CurveLoop of line segments resulting from tessellating the input BH.oM.Geometry.PolyCurve, or null if a valid loop could not be produced.")]
-        public static CurveLoop ToTessellatedCurveLoop(this CoverageShape curve, Plane2D plane = null)
+        public static CurveLoop ToTessellatedCurveLoop(this CompositePath curve, Plane2 plane = null)
         {
             double tolerance = 0.000780368637062501;
             double revitTolerance = tolerance / 0.3048;
             double snapTolerance = 0.0005233832795;
 
-            var shape = new CoverageShape(); shape.SetCurves(CurveExtensions.SubParts(curve).ToList());
-            CoverageShape simplified = shape;
+            var shape = new CompositePath(); shape.SetCurves(Converter.SubParts(curve).ToList());
+            CompositePath simplified = shape;
             // Unlike the clean path, a simplification failure here ends the attempt, because this
             // path is the last fallback.
-            try { simplified = CurveBuilder.Simplify(simplified, 0.0001595272235916); } catch { TraceLog.Write(Resources.StringPool.GetString155()); return null; }
-            var polyline = CurveBuilder.CollapseToPolyline(simplified, Tolerances.SmallTolerance, 100);
+            try { simplified = CurveOps.Simplify(simplified, 0.0001595272235916); } catch { Logger.Write(Resources.StringPool.GetString155()); return null; }
+            var polyline = CurveOps.CollapseToPolyline(simplified, Tolerances.SmallTolerance, 100);
             if (polyline == null || polyline.GetControlPoints().Count < 3) return null;
-            polyline = CurveBuilder.CleanPolyline(polyline, Tolerances.SmallTolerance, tolerance);
+            polyline = CurveOps.CleanPolyline(polyline, Tolerances.SmallTolerance, tolerance);
             if (polyline == null || polyline.GetControlPoints().Count < 3) return null;
             var projectionPlane = plane ?? CurveAnalysis.FitPlane(polyline, Tolerances.SmallTolerance);
-            if (projectionPlane == null) { TraceLog.Write(Resources.StringPool.GetString156()); return null; }
-            polyline = CurveBuilder.Project(polyline, projectionPlane);
-            polyline = CurveBuilder.CleanPolyline(polyline, Tolerances.SmallTolerance, tolerance);
+            if (projectionPlane == null) { Logger.Write(Resources.StringPool.GetString156()); return null; }
+            polyline = CurveOps.Project(polyline, projectionPlane);
+            polyline = CurveOps.CleanPolyline(polyline, Tolerances.SmallTolerance, tolerance);
             if (polyline == null || polyline.GetControlPoints().Count < 3) return null;
             var points = polyline.GetControlPoints().ToList();
             // The point list is closed by repeating the first point when the ends are further
             // apart than the tolerance.
-            if (CurveExtensions.Distance(points.First(), points.Last()) > tolerance) { points.Add(points.First()); polyline = new CameraEntry(); polyline.SetControlPoints(points); }
+            if (Converter.Distance(points.First(), points.Last()) > tolerance) { points.Add(points.First()); polyline = new Polyline(); polyline.SetControlPoints(points); }
 
-            if (CurveExtensions.IsSelfIntersecting(polyline, tolerance))
+            if (Converter.IsSelfIntersecting(polyline, tolerance))
             {
                 var pieces = CurveAnalysis.SplitAtSelfIntersections(polyline, tolerance);
                 if (pieces == null || pieces.Count == 0) return null;
-                polyline = pieces.OrderByDescending(piece => CurveExtensions.Area(CurveExtensions.Bounds(piece))).First();
-                polyline = CurveBuilder.CleanPolyline(polyline, Tolerances.SmallTolerance, tolerance);
+                polyline = pieces.OrderByDescending(piece => Converter.Area(Converter.Bounds(piece))).First();
+                polyline = CurveOps.CleanPolyline(polyline, Tolerances.SmallTolerance, tolerance);
                 if (polyline == null || polyline.GetControlPoints().Count < 3) return null;
             }
 
             var curveLoop = new CurveLoop(); XYZ previousEnd = null;
-            foreach (var segment in CurveExtensions.SubParts(polyline))
+            foreach (var segment in Converter.SubParts(polyline))
             {
                 var segmentStart = VectorConverter.ToRevit(segment.GetStart());
                 var segmentEnd = VectorConverter.ToRevit(segment.GetEnd());
@@ -703,7 +695,7 @@ namespace CameraFieldOfView
                 // Degenerate segments are skipped without updating previousEnd.
                 if (segmentStart.DistanceTo(segmentEnd) <= revitTolerance) continue;
                 try { var line = Line.CreateBound(segmentStart, segmentEnd); curveLoop.Append(line); previousEnd = segmentEnd; }
-                catch { TraceLog.Write(Resources.StringPool.GetString157()); return null; }
+                catch { Logger.Write(Resources.StringPool.GetString157()); return null; }
             }
             return curveLoop.Count() >= 3 ? curveLoop : null;
         }
@@ -816,11 +808,11 @@ namespace CameraFieldOfView
         /// </summary>
         private static string GetUniqueViewName(Document document, string baseName)
         { if (document == null || string.IsNullOrWhiteSpace(baseName)) return baseName; var existingNames = new FilteredElementCollector(document).OfClass(typeof(View)).Cast<View>().Select(view => view.Name).ToHashSet(); if (!existingNames.Contains(baseName)) return baseName; int counter = 1; while (true) { string candidate = $"{baseName}{Resources.StringPool.GetString117()}{counter}{Resources.StringPool.GetString118()}"; if (!existingNames.Contains(candidate)) return candidate; counter++; } }
-        private static List<CameraEntry> GetObstructions(this FrustumCorners frustum, SpatialIndex<ElementPlacement> spatialIndex)
+        private static List<Polyline> GetObstructions(this FrustumCorners frustum, SpatialIndex<ElementPlacement> spatialIndex)
         {
-            if (spatialIndex == null) return new List<CameraEntry>();
+            if (spatialIndex == null) return new List<Polyline>();
             var boundingBox = GetBoundingBox(frustum); var origin = frustum.MinPoint;
-            List<CameraEntry> obstructions = new List<CameraEntry>();
+            List<Polyline> obstructions = new List<Polyline>();
             var metadata = VectorConverter.ToMetadata(boundingBox);
             if (metadata == null) return obstructions;
             var bounds = BoundsConverter.ToBounds2D(metadata);
@@ -844,7 +836,7 @@ namespace CameraFieldOfView
                 var cachedPolylines = GetCachedPolylines(element, linkInstance, height);
                 if (cachedPolylines != null) { obstructions.AddRange(cachedPolylines); continue; }
                 var footprintLoops = element.GetFootprintLoops(linkInstance, height);
-                var polylines = new List<CameraEntry>();
+                var polylines = new List<Polyline>();
                 foreach (var footprintLoop in footprintLoops)
                 { var polyline = footprintLoop.ToPolyline(); if (polyline != null && polyline.GetControlPoints() != null && polyline.GetControlPoints().Count() >= 3) polylines.Add(polyline); }
                 // This only fills an entry that GetFootprintLoops has just created for this
@@ -854,7 +846,7 @@ namespace CameraFieldOfView
             }
             return obstructions;
         }
-        private static List<CameraEntry> GetCachedPolylines(Element element, RevitLinkInstance linkInstance, double height)
+        private static List<Polyline> GetCachedPolylines(Element element, RevitLinkInstance linkInstance, double height)
         {
             string cacheKey = element.GetCacheKey(linkInstance);
             if (!footprintCache.TryGetValue(cacheKey, out var footprints)) return null;
@@ -862,7 +854,7 @@ namespace CameraFieldOfView
             { if (Math.Abs(footprint.Height - height) < 0.01) return footprint.Elements; }
             return null;
         }
-        private static void SetCachedPolylines(Element element, RevitLinkInstance linkInstance, double height, List<CameraEntry> polylines)
+        private static void SetCachedPolylines(Element element, RevitLinkInstance linkInstance, double height, List<Polyline> polylines)
         {
             string cacheKey = element.GetCacheKey(linkInstance);
             // With no entry for the key nothing is stored, and the polylines are rebuilt on the

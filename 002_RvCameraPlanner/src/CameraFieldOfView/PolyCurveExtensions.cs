@@ -1,17 +1,12 @@
 using RvCameraPlanner.WPF.DataModels;
 using System;
 using System.Collections.Generic;
-using CameraSource = Geometry.Arcs.Arc2;
-using CameraEntry = Geometry.Polyline;
-using CoverageShape = Geometry.CompositePath;
-using Line2 = Geometry.LineSegment;
-using CurveBase = Geometry.Curve2;
-using Arc = Geometry.ArcData;
-using CurveFactory = Geometry.Operations.Builder;
-using CurveBuilder = Geometry.Operations.CurveOps;
-using CurveExtensions = Geometry.Operations.Converter;
-using CurveApproximator = Geometry.Contours.ArcConversions;
-using TraceLog = Logging.Logger;
+using Geometry;
+using Geometry.Arcs;
+using Geometry.Contours;
+using Geometry.Operations;
+using Logging;
+using LineSegment = Geometry.LineSegment;
 
 namespace CameraFieldOfView
 {
@@ -30,36 +25,36 @@ namespace CameraFieldOfView
         [ParameterInfo("distanceTolerance", "Distance tolerance for the method.")]
         [ParameterInfo("angleTolerance", "Angular tolerance for the method.")]
         [ReturnInfo("simplifiedPolyCurve", "Simplified PolyCurve object.")]
-        public static CoverageShape SimplifyPolyCurve(this CoverageShape cameraFieldOfView, CameraSource cameraDevice, double distanceTolerance = 1e-6, double angleTolerance = 1e-6)
+        public static CompositePath SimplifyPolyCurve(this CompositePath cameraFieldOfView, Arc2 cameraDevice, double distanceTolerance = 1e-6, double angleTolerance = 1e-6)
         {
             // If the camera field of view is null or the input camera device is null, return null.
             if (cameraFieldOfView == null || cameraDevice == null) return null;
 
-            // Arc Camera FOV Edge for Spherical Camera Device
-            CoverageShape arcCameraFieldOfView = CurveApproximator.CreateProfilePolyArc(cameraDevice, 2.0 * Math.PI);
+            // ArcData Camera FOV Edge for Spherical Camera Device
+            CompositePath arcCameraFieldOfView = ArcConversions.ToPath(cameraDevice, 2.0 * Math.PI);
 
             // Checking if the first curve element is an arc.
-            Arc edge1 = arcCameraFieldOfView.GetCurveElements()[0] as Arc;
+            ArcData edge1 = arcCameraFieldOfView.GetCurveElements()[0] as ArcData;
 
             // The reference arc is the full-circle profile of the device. Only arcs in the input
             // that share its centre and radius within tolerance are kept as arcs; everything else
             // is collected as straight lines.
             if (edge1 != null)
             {
-                // Arc edge manipulations
-                CoverageShape simplifiedPolycurve = new CoverageShape();
+                // ArcData edge manipulations
+                CompositePath simplifiedPolycurve = new CompositePath();
 
                 // List to store buffer information for both arcs and lines.
-                List<Line2> buffer = new List<Line2>();
+                List<LineSegment> buffer = new List<LineSegment>();
 
                 // Curve elements
                 var cvs = cameraFieldOfView.GetCurves();
 
-                foreach (CurveBase ce in cvs)
+                foreach (Curve2 ce in cvs)
                 {
                     // When a matching arc is found, the lines gathered before it are joined and
                     // flushed first. This keeps the output in the same order as the input curves.
-                    if (ce is Arc arcEdge && IsEqualArcEdge(arcEdge, edge1, distanceTolerance))
+                    if (ce is ArcData arcEdge && IsEqualArcEdge(arcEdge, edge1, distanceTolerance))
                     {
                         // Processing buffer.
                         ProcessBuffer(buffer, simplifiedPolycurve, distanceTolerance, angleTolerance);
@@ -70,7 +65,7 @@ namespace CameraFieldOfView
                         // Adding edge to a simplified polycurve.
                         simplifiedPolycurve.GetCurveElements().Add(arcEdge);
                     }
-                    else if (ce is Line2 line)
+                    else if (ce is LineSegment line)
                     {
                         // Adding info to a buffer.
                         buffer.Add(line);
@@ -79,7 +74,7 @@ namespace CameraFieldOfView
                     {
                         // A non-matching arc or other curve is replaced by its chord. Its
                         // curvature is dropped.
-                        buffer.Add(CurveFactory.CreateBound(ce.GetStartPoint(), ce.GetEndPoint()));
+                        buffer.Add(Builder.CreateBound(ce.GetStartPoint(), ce.GetEndPoint()));
                     }
                 }
 
@@ -99,18 +94,18 @@ namespace CameraFieldOfView
             {
                 // There is no arc in the reference profile, so every curve, including arcs, is
                 // reduced to its chord and joined as lines.
-                TraceLog.Write(Resources.StringPool.GetString160());
+                Logger.Write(Resources.StringPool.GetString160());
 
-                CoverageShape simplifiedPolycurve = new CoverageShape();
+                CompositePath simplifiedPolycurve = new CompositePath();
 
                 // List to store buffer information for lines.
-                List<Line2> buffer = new List<Line2>();
+                List<LineSegment> buffer = new List<LineSegment>();
 
                 // Curve elements
                 var cvs = cameraFieldOfView.GetCurves();
 
-                foreach (CurveBase ce in cvs)
-                    buffer.Add(CurveFactory.CreateBound(ce.GetStartPoint(), ce.GetEndPoint()));
+                foreach (Curve2 ce in cvs)
+                    buffer.Add(Builder.CreateBound(ce.GetStartPoint(), ce.GetEndPoint()));
 
                 ProcessBuffer(buffer, simplifiedPolycurve, distanceTolerance, angleTolerance);
 
@@ -124,33 +119,33 @@ namespace CameraFieldOfView
         /// kept and the near-zero-radius one is replaced by the chord that closes it. The original
         /// relative order is preserved.
         /// </summary>
-        private static void CheckIsArcInCameraFieldOfView(CoverageShape crv, double tolerance = 1e-6)
+        private static void CheckIsArcInCameraFieldOfView(CompositePath crv, double tolerance = 1e-6)
         {
             if (crv.GetCurveElements().Count == 2)
             {
-                if (crv.GetCurveElements()[0] is Arc && crv.GetCurveElements()[1] is Arc)
+                if (crv.GetCurveElements()[0] is ArcData && crv.GetCurveElements()[1] is ArcData)
                 {
-                    var arc1 = crv.GetCurveElements()[0] as Arc;
-                    var arc2 = crv.GetCurveElements()[1] as Arc;
+                    var arc1 = crv.GetCurveElements()[0] as ArcData;
+                    var arc2 = crv.GetCurveElements()[1] as ArcData;
 
                     // If first arc length is > second arc, arc1 is the arc in Camera FOV.
-                    if (arc1.GetArcLength() > arc2.GetArcLength() && CurveExtensions.GetRadius(arc2) < tolerance)
+                    if (arc1.GetArcLength() > arc2.GetArcLength() && Converter.GetRadius(arc2) < tolerance)
                     {
                         var p1 = arc1.GetStartPoint();
                         var p2 = arc1.GetEndPoint();
 
-                        var line = CurveFactory.CreateBound(p1, p2);
+                        var line = Builder.CreateBound(p1, p2);
 
                         crv.GetCurveElements().Clear();
                         crv.GetCurveElements().Add(arc1);
                         crv.GetCurveElements().Add(line);
                     }
-                    else if (arc1.GetArcLength() <= arc2.GetArcLength() && CurveExtensions.GetRadius(arc1) < tolerance)
+                    else if (arc1.GetArcLength() <= arc2.GetArcLength() && Converter.GetRadius(arc1) < tolerance)
                     {
                         var p1 = arc2.GetStartPoint();
                         var p2 = arc2.GetEndPoint();
 
-                        var line = CurveFactory.CreateBound(p1, p2);
+                        var line = Builder.CreateBound(p1, p2);
 
                         crv.GetCurveElements().Clear();
                         crv.GetCurveElements().Add(line);
@@ -160,13 +155,13 @@ namespace CameraFieldOfView
             }
         }
 
-        private static void CheckIsLineDuplicates(CoverageShape crv, double tolerance = 1e-6)
+        private static void CheckIsLineDuplicates(CompositePath crv, double tolerance = 1e-6)
         {
             // An empty or already closed shape is left unchanged. The empty check also protects
             // the indexing of the first and last elements below.
             if (crv.GetCurveElements().Count == 0 || crv.IsClosed(1e-06)) return;
 
-            List<CurveBase> bridgedCurves = new List<CurveBase>();
+            List<Curve2> bridgedCurves = new List<Curve2>();
 
             for (int i = 0; i < crv.GetCurveElements().Count; i++)
             {
@@ -181,7 +176,7 @@ namespace CameraFieldOfView
                     // start by more than the tolerance. The closing line below does the same for
                     // the last-to-first gap.
                     if (p1.DistanceTo(p2) > tolerance)
-                        bridgedCurves.Add(CurveFactory.CreateBound(p1, p2));
+                        bridgedCurves.Add(Builder.CreateBound(p1, p2));
                 }
             }
 
@@ -193,7 +188,7 @@ namespace CameraFieldOfView
             var startPnt = crv.GetCurveElements()[0].GetStartPoint();
 
             if (endPnt.DistanceTo(startPnt) > tolerance)
-                crv.GetCurveElements().Add(CurveFactory.CreateBound(endPnt, startPnt));
+                crv.GetCurveElements().Add(Builder.CreateBound(endPnt, startPnt));
         }
 
         /// <summary>
@@ -203,7 +198,7 @@ namespace CameraFieldOfView
         /// <param name="maxArc">Max arc to test against.</param>
         /// <param name="distanceTolerance">Distance tolerance to compare the values.</param>
         /// <returns name="isEqual"></returns>
-        private static bool IsEqualArcEdge(Arc refArc, Arc maxArc, double distanceTolerance)
+        private static bool IsEqualArcEdge(ArcData refArc, ArcData maxArc, double distanceTolerance)
         {
             // Arcs are treated as equal by centre and radius only. Their start and end angles are
             // not compared, so any partial arc of the same circle counts as a match.
@@ -218,16 +213,16 @@ namespace CameraFieldOfView
         /// <param name="simplifiedPolycurve">Simplified polycurve to store info.</param>
         /// <param name="distanceTolerance">Distance tolerance for joining segments, default value 1e-6</param>
         /// <param name="angleTolerance">Angular tolerance for joining segments, default value 1e-6</param>
-        private static void ProcessBuffer(List<Line2> buffer, CoverageShape simplifiedPolycurve, double distanceTolerance, double angleTolerance)
+        private static void ProcessBuffer(List<LineSegment> buffer, CompositePath simplifiedPolycurve, double distanceTolerance, double angleTolerance)
         {
             // If there is nothing in the buffer, return.
             if (buffer.Count == 0) return;
 
             // Joining lines in the buffer.
-            CameraEntry joinedPolycurve = CurveBuilder.JoinLines(CurveFactory.CreatePolycurve(buffer), distanceTolerance, angleTolerance);
+            Polyline joinedPolycurve = CurveOps.JoinLines(Builder.CreatePolycurve(buffer), distanceTolerance, angleTolerance);
 
             // Adding the joined buffer to a resulting polycurve
-            foreach (Line2 edge in joinedPolycurve.GetCurves()) 
+            foreach (LineSegment edge in joinedPolycurve.GetCurves()) 
                 simplifiedPolycurve.GetCurveElements().Add(edge);
         }
 
@@ -236,19 +231,19 @@ namespace CameraFieldOfView
         /// </summary>
         /// <param name="curveElements">List of Curve Elements to update.</param>
         /// <returns name="groupedDict">List of the updated curve elements.</returns>
-        private static List<CurveBase> TrimOrExtendCurveElementsArray(List<CurveBase> curveElements, double tolerance = 1e-6)
+        private static List<Curve2> TrimOrExtendCurveElementsArray(List<Curve2> curveElements, double tolerance = 1e-6)
         {
-            List<CurveBase> retData = new List<CurveBase>();
+            List<Curve2> retData = new List<Curve2>();
 
-            foreach (CurveBase ce in curveElements)
+            foreach (Curve2 ce in curveElements)
             {
-                Arc arc = ce as Arc;
+                ArcData arc = ce as ArcData;
 
                 // An arc whose radius is below the tolerance is treated as a point-like segment
                 // and replaced by a line. The line runs from the arc's end to its start, which
                 // reverses its direction.
-                if (arc != null && CurveExtensions.GetRadius(arc) < tolerance)
-                    retData.Add(CurveFactory.CreateBound(arc.GetEndPoint(), arc.GetStartPoint()));
+                if (arc != null && Converter.GetRadius(arc) < tolerance)
+                    retData.Add(Builder.CreateBound(arc.GetEndPoint(), arc.GetStartPoint()));
                 else
                     retData.Add(ce);
             }

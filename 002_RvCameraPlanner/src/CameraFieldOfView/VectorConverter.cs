@@ -17,8 +17,6 @@ namespace CameraFieldOfView
     {
         public static Point2D ToPoint(XYZ point) => GeometryConverter.ToPointData(point);
 
-        public static Point2D ToFramePoint(XYZ point) => ToPoint(point);
-
         public static Angle ToFrameVector(XYZ vector) => GeometryConverter.ToVectorData(vector);
 
         public static XYZ ToRevit(Point2D point) => GeometryConverter.ToXyz(point);

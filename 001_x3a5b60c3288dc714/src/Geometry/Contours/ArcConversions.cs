@@ -84,11 +84,6 @@ namespace Geometry.Contours
             return path;
         }
 
-        /// <summary>
-        /// ToPath under the name the camera planner calls.
-        /// </summary>
-        public static CompositePath CreateProfilePolyArc(Arc2 a, double angle) => ToPath(a, angle);
-
         private static Point2D PointOnCircle(Point2D center, double radius, double angle)
         {
             Point2D point = new Point2D();

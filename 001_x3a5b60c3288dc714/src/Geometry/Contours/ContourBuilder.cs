@@ -80,11 +80,6 @@ namespace Geometry.Contours
         }
 
         /// <summary>
-        /// The visible outline of the fan: BuildContour under the name the camera planner calls.
-        /// </summary>
-        public static CompositePath ComputeVisibleShape(Arc2 arc, List<Polyline> regions, double tolerance = Tolerances.SmallTolerance, double curveTolerance = Tolerances.SmallTolerance) => BuildContour(arc, regions, tolerance, curveTolerance);
-
-        /// <summary>
         /// ポリラインを閉じて平面上に載せる
         /// </summary>
         private static Polyline EnsureOnPlane(this Polyline polyline, Plane2 plane, double tolerance)

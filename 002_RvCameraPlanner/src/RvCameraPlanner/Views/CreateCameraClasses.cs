@@ -6,9 +6,8 @@ using RvCameraPlanner.WPF.Views;
 using RvCameraPlanner.WPF.Views.Settings;
 using System;
 using System.Collections.Generic;
-using CameraSource = Geometry.Arcs.Arc2;
-using CameraEntry = Geometry.Polyline;
-using CoverageShape = Geometry.CompositePath;
+using Geometry;
+using Geometry.Arcs;
 
 namespace RvCameraPlanner.Views
 {
@@ -34,9 +33,9 @@ namespace RvCameraPlanner.Views
     /// </summary>
     public class CoverageRegion
     {
-        public virtual CameraSource Source { get; set; } = null;
-        public virtual List<CameraEntry> Entries { get; set; } = new List<CameraEntry>();
-        public virtual CoverageShape Boundary { get; set; } = null;
+        public virtual Arc2 Source { get; set; } = null;
+        public virtual List<Polyline> Entries { get; set; } = new List<Polyline>();
+        public virtual CompositePath Boundary { get; set; } = null;
         public virtual FilledRegionType RegionType { get; set; } = null;
         /// <summary>
         /// Stays null, not InvalidElementId, until the region element exists.

@@ -16,8 +16,7 @@ using System.Security.Policy;
 using System.Windows;
 using System.Windows.Controls;
 using CameraFieldOfView;
-using Bounds2D = Geometry.BoundingBox;
-using ElementMetadata = Geometry.BoundingBox;
+using Geometry;
 
 namespace RvCameraPlanner.Views
 {
@@ -35,8 +34,8 @@ namespace RvCameraPlanner.Views
         /// Null means no transform has been assigned; callers must check for it before applying it.
         /// </summary>
         public virtual Transform PlacementTransform { get; set; } = null;
-        public virtual Bounds2D Placement { get; set; } = null;
-        public virtual ElementMetadata Metadata { get; set; } = null;
+        public virtual BoundingBox Placement { get; set; } = null;
+        public virtual BoundingBox Metadata { get; set; } = null;
 
         public ElementPlacement()
         {

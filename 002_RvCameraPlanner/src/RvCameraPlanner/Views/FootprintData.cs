@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
 using System.Collections.Generic;
-using CameraEntry = Geometry.Polyline;
+using Geometry;
 
 namespace RvCameraPlanner.Views
 {
@@ -14,7 +14,7 @@ namespace RvCameraPlanner.Views
         /// <summary>
         /// Null until it is assigned.
         /// </summary>
-        public List<CameraEntry> Elements { get; set; } = null;
+        public List<Polyline> Elements { get; set; } = null;
 
         public FootprintData()
         {
