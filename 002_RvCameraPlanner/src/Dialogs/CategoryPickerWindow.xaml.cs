@@ -2,7 +2,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using RelayCommands;
-using CategoryViewModel = RvCameraPlanner.WPF.ViewModels.CategoryViewModel;
+using RvCameraPlanner.WPF.ViewModels;
 
 namespace Dialogs
 {

@@ -8,7 +8,7 @@ using RelayCommands;
 using Resources;
 using RvCameraPlanner.WPF.DataModels;
 using WindowHelpers;
-using CategoryViewModel = RvCameraPlanner.WPF.ViewModels.CategoryViewModel;
+using RvCameraPlanner.WPF.ViewModels;
 
 namespace Dialogs
 {

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
-using ViewModelBase = ViewModelInfrastructure.NotifyPropertyBase;
+using ViewModelInfrastructure;
 
 namespace GardaTra.ViewModels
 {
@@ -15,7 +15,7 @@ namespace GardaTra.ViewModels
   /// Summarises a finished run: the headline text and image depend on whether the license manager
   /// ended in normal mode, and the result items are shown through a collection view.
   /// </summary>
-  public class ResultViewModel : ViewModelBase
+  public class ResultViewModel : NotifyPropertyBase
   {
     ObservableCollection<ResultItem> _logCollection;
     public ObservableCollection<ResultItem> LogCollection
