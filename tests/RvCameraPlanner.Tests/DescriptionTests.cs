@@ -44,7 +44,7 @@ public class DescriptionTests
         L(P(0, 0), P(2 * size, 0)), L(P(0, size), P(2 * size, size)), L(P(2 * size, 0), P(2 * size, size)), L(P(0, size), P(0, 0))
     };
 
-    private static Curve2 Shifted(Curve2 curve, double x) => Geometry.Operations.CurveOps.Move(curve, new Angle { X = x });
+    private static Curve2 Shifted(Curve2 curve, double x) => Geometry.Operations.CurveOps.Move(curve, new Vector { X = x });
 
     private static Section Column(List<Curve2> profile) =>
         new Section { Start = V(1, 2), End = V(1, 2, 5), CrossSection = new Wrapper { Profile = new Profile { Curves = profile } } };
@@ -61,7 +61,7 @@ public class DescriptionTests
     {
         var body = Tagged(new Body { Vertices = { Tagged(V(0, 0), 0), Tagged(V(1, 0), 1), Tagged(V(1, 1), 2), Tagged(V(0, 1), 3) } }, 7);
         body.Faces.AddRange(new[] { new Face { Indices = { 0, 1, 2 } }, new Face { Indices = { 0, 1, 2, 3 } }, new Face { Indices = { 0, 1 } }, new Face { Indices = { 0, 1, 2, 3, 0 } } });
-        var frame = new Context { XAxis = new Angle { Y = 1 }, YAxis = new Angle { X = -1 } };
+        var frame = new Context { XAxis = new Vector { Y = 1 }, YAxis = new Vector { X = -1 } };
         var set = new SampleSet { Key = "7", Items = { new VertexSample { Key = "0", Frame = frame, U = 1 }, new VertexSample { Key = "1", Frame = frame, V = 1 }, new VertexSample { Key = "2", Frame = frame, W = 1 }, new VertexSample { Key = "3", Frame = frame } } };
 
         var mesh = new List<Body> { body }.CreateMeshes(new List<SampleSet> { set }, typeof(Tag), null, 2d).Single();

@@ -142,7 +142,7 @@ public class GeometryTests
     private static Parts.Shape Part(Point2D origin, double tilt = 0d, Profiles.Profile profile = null)
     {
         profile ??= new Profiles.Profile { Curves = { Builder.CreatePolyline(new List<Point2D> { P(0, 0), P(1, 0), P(1, 1), P(0, 1), P(0, 0) }) } };
-        var frame = new Context { Origin = origin, XAxis = new Angle { X = Math.Cos(tilt), Z = Math.Sin(tilt) } };
+        var frame = new Context { Origin = origin, XAxis = new Vector { X = Math.Cos(tilt), Z = Math.Sin(tilt) } };
         return new Parts.Shape { Frame = frame, Profile = profile, Thickness = 1d };
     }
 

@@ -21,5 +21,5 @@ namespace Common
     /// <summary>
     /// A note summed up by three points and two figures.
     /// </summary>
-    public record SummaryNote(Angle FirstPoint, double Cost, Angle SecondPoint, Angle ThirdPoint, double Total) : SummaryRecord, Describable;
+    public record SummaryNote(Vector FirstPoint, double Cost, Vector SecondPoint, Vector ThirdPoint, double Total) : SummaryRecord, Describable;
 }

@@ -45,7 +45,7 @@ namespace Descriptions
         }
         private static string ReportRecordText (this ReportRecord record) => string.Format(StringCache.anr(), record.Price) + string.Format(StringCache.anS(), record.Cost) + string.Format(StringCache.ans(), record.Discount) + string.Format(StringCache.anT(), record.Tax) + string.Format(StringCache.ant(), record.Total);
         private static string SummaryRecordText (this SummaryRecord record) => StringCache.anU() + record.FirstPoint.PointText() + StringCache.GetText326() + string.Format(StringCache.anS(), record.Cost) + StringCache.anu() + record.SecondPoint.PointText() + StringCache.anV() + record.ThirdPoint.PointText() + StringCache.GetText610() + string.Format(StringCache.ant(), record.Total);
-        private static string PointText (this Angle vector)
+        private static string PointText (this Vector vector)
         {
             if (vector == null) return null;
             return string.Format(StringCache.anv(), vector.X, vector.Y, vector.Z);
@@ -150,7 +150,7 @@ namespace Descriptions
                 count = 1;
             }
             Point2D start;
-            Angle step;
+            Vector step;
             // With no offsets, the points run from the section's start to its end in count equal
             // steps.
             if (startOffset == 0 && endOffset == 0)
@@ -218,14 +218,14 @@ namespace Descriptions
             // A section whose CrossSection is missing or is not a Wrapper gives an empty list.
             if (section.CrossSection == null || !(section.CrossSection is Wrapper)) return new List<Shape>();
             List<Curve2> curves = ((Wrapper)section.CrossSection).Profile.Curves.ToList();
-            Angle axis = SectionAxis(section, false);
+            Vector axis = SectionAxis(section, false);
             Matrix4 placement = ProfilePlacement(section);
             // When asBox is true, the result is a single box-shaped mesh enclosing all the curves,
             // not one face per path.
             if (asBox) return BuildMeshFaces(curves, placement, axis);
             return BuildFaces(curves, placement, axis);
         }
-        private static List<Shape> BuildFaces (List<Curve2> curves, Matrix4 placement, Angle normal)
+        private static List<Shape> BuildFaces (List<Curve2> curves, Matrix4 placement, Vector normal)
         {
             List<Shape> faces = new List<Shape>();
             // Curves are grouped into composite paths with a tolerance of 0.000001. Each path
@@ -239,7 +239,7 @@ namespace Descriptions
             }
             return faces;
         }
-        private static List<Shape> BuildMeshFaces (List<Curve2> curves, Matrix4 placement, Angle axis)
+        private static List<Shape> BuildMeshFaces (List<Curve2> curves, Matrix4 placement, Vector axis)
         {
             // The box is the union of every curve's bounds. First() throws if the list is empty;
             // SectionFaces only calls this after taking curves from a Wrapper.

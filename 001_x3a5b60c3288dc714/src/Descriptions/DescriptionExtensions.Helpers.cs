@@ -20,7 +20,7 @@ namespace Descriptions
         /// <summary>
         /// The vector from the section's start to its end, or with unit set, its direction.
         /// </summary>
-        private static Angle SectionAxis(Section section, bool unit)
+        private static Vector SectionAxis(Section section, bool unit)
         {
             var axis = section.End.Position - section.Start.Position;
             return unit ? CurveOps.Normalize(axis) : axis;
@@ -34,7 +34,7 @@ namespace Descriptions
         {
             var z = SectionAxis(section, true);
             var frame = Converter.Frame(section.Start.Position, z);
-            Angle x = frame.XAxis, y = frame.YAxis;
+            Vector x = frame.XAxis, y = frame.YAxis;
             var o = section.Start.Position;
             return new Matrix4 { Values = new[,] { { x.X, y.X, z.X, o.X }, { x.Y, y.Y, z.Y, o.Y }, { x.Z, y.Z, z.Z, o.Z }, { 0d, 0d, 0d, 1d } } };
         }

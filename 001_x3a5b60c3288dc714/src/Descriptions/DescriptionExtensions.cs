@@ -134,7 +134,7 @@ namespace Descriptions
             var points = new List<Point2D>();
             foreach (var sample in samples)
             {
-                var offset = new Angle { X = sample.OffsetX * zoomFactor, Y = sample.OffsetY * zoomFactor, Z = sample.OffsetZ * zoomFactor };
+                var offset = new Vector { X = sample.OffsetX * zoomFactor, Y = sample.OffsetY * zoomFactor, Z = sample.OffsetZ * zoomFactor };
                 var point = section.Start.Position + axis * sample.Ratio + offset;
                 points.Add(point);
             }
@@ -155,7 +155,7 @@ namespace Descriptions
                 var surface = new SweptSurface();
                 foreach (var sample in samples)
                 {
-                    var offset = new Angle { X = sample.OffsetX * zoomFactor, Y = sample.OffsetY * zoomFactor, Z = sample.OffsetZ * zoomFactor };
+                    var offset = new Vector { X = sample.OffsetX * zoomFactor, Y = sample.OffsetY * zoomFactor, Z = sample.OffsetZ * zoomFactor };
                     // The axis shift is added after zooming, so Ratio places the copy along the
                     // unscaled axis. Only the sample offsets are magnified.
                     offset += axis * sample.Ratio;

@@ -60,7 +60,7 @@ namespace Descriptions
     {
         public Curve2 Segment { get; set; }
 
-        public Angle Normal { get; set; }
+        public Vector Normal { get; set; }
     }
 
     /// <summary>

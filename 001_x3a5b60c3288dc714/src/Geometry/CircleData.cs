@@ -20,7 +20,7 @@ namespace Geometry
             set => Context = Converter.Frame(value, Context.ZAxis);
         }
 
-        public Angle Normal
+        public Vector Normal
         {
             get => Context.ZAxis;
             set => Context = Converter.Frame(Context.Origin, value);

@@ -10,10 +10,10 @@ namespace Geometry
     {
         public Point2D Origin { get; set; } = new Point2D();
 
-        public Angle XAxis { get; set; } = Angle.BasisX;
+        public Vector XAxis { get; set; } = Vector.BasisX;
 
-        public Angle YAxis { get; set; } = new Angle { Y = 1d };
+        public Vector YAxis { get; set; } = new Vector { Y = 1d };
 
-        public Angle ZAxis => Converter.Unit(Converter.Cross(XAxis, YAxis));
+        public Vector ZAxis => Converter.Unit(Converter.Cross(XAxis, YAxis));
     }
 }

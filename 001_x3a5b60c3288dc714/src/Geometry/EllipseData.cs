@@ -10,11 +10,11 @@ namespace Geometry
     {
         public Point2D Center { get; set; }
 
-        public Angle XDirection { get; set; }
+        public Vector XDirection { get; set; }
 
         public double RadiusX { get; set; }
 
-        public Angle YDirection { get; set; }
+        public Vector YDirection { get; set; }
 
         public double RadiusY { get; set; }
 

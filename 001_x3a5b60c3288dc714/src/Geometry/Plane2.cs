@@ -11,7 +11,7 @@ namespace Geometry
     {
         public Point2D Origin { get; set; }
 
-        public Angle Normal { get; set; }
+        public Vector Normal { get; set; }
 
         public Vertex Center { get; set; }
 
@@ -20,6 +20,6 @@ namespace Geometry
         /// <summary>
         /// The world XY plane through the origin; a new instance on each call.
         /// </summary>
-        public static Plane2 Default => new Plane2 { Origin = new Point2D(), Normal = Angle.BasisZ };
+        public static Plane2 Default => new Plane2 { Origin = new Point2D(), Normal = Vector.BasisZ };
     }
 }

@@ -14,22 +14,22 @@ namespace Geometry
 
         public double Z { get; set; }
 
-        public static Point2D operator +(Point2D point, Angle vector) =>
+        public static Point2D operator +(Point2D point, Vector vector) =>
             new Point2D { X = point.X + vector.X, Y = point.Y + vector.Y, Z = point.Z + vector.Z };
 
-        public static Point2D operator -(Point2D point, Angle vector) => point + -vector;
+        public static Point2D operator -(Point2D point, Vector vector) => point + -vector;
 
         /// <summary>
         /// The vector from start to end.
         /// </summary>
-        public static Angle operator -(Point2D end, Point2D start) =>
-            new Angle { X = end.X - start.X, Y = end.Y - start.Y, Z = end.Z - start.Z };
+        public static Vector operator -(Point2D end, Point2D start) =>
+            new Vector { X = end.X - start.X, Y = end.Y - start.Y, Z = end.Z - start.Z };
 
         public double DistanceTo(Point2D other) => Converter.Distance(this, other);
 
         /// <summary>
         /// The position vector of the point, from the origin.
         /// </summary>
-        public Angle GetVectorData() => new Angle { X = X, Y = Y, Z = Z };
+        public Vector GetVectorData() => new Vector { X = X, Y = Y, Z = Z };
     }
 }

@@ -21,9 +21,9 @@ public static class GeometryConverter
     public static XYZ ToXyz(Point2D p) =>
         new(ToInternalUnits(p.X, SpecTypeId.Length), ToInternalUnits(p.Y, SpecTypeId.Length), ToInternalUnits(p.Z, SpecTypeId.Length));
 
-    public static Angle ToVectorData(XYZ v) => new() { X = v.X, Y = v.Y, Z = v.Z };
+    public static Vector ToVectorData(XYZ v) => new() { X = v.X, Y = v.Y, Z = v.Z };
 
-    public static XYZ ToXyz(Angle v) => new(v.X, v.Y, v.Z);
+    public static XYZ ToXyz(Vector v) => new(v.X, v.Y, v.Z);
 
     /// <summary>
     /// The point on the plan: its X and Y, at height 0.

@@ -5,5 +5,5 @@ namespace Links
     /// <summary>
     /// A link from the point Start to the point End.
     /// </summary>
-    public record Link(Angle Start, Angle End) : Describable;
+    public record Link(Vector Start, Vector End) : Describable;
 }

@@ -19,19 +19,19 @@ namespace CameraFieldOfView
     /// </summary>
     public class FrameOrientation
     {
-        public Angle Normal { get; set; }
+        public Vector Normal { get; set; }
 
-        public static FrameOrientation Plan => new FrameOrientation { Normal = Angle.BasisZ };
+        public static FrameOrientation Plan => new FrameOrientation { Normal = Vector.BasisZ };
     }
 
     public static class OrientationConverter
     {
-        public static FrameOrientation FromDirection(Angle direction) => new FrameOrientation { Normal = CurveOps.Normalize(direction) };
+        public static FrameOrientation FromDirection(Vector direction) => new FrameOrientation { Normal = CurveOps.Normalize(direction) };
     }
 
     public static class FrameFactory
     {
-        public static CameraFrame FromOriginAndNormal(Point2D origin, Angle normal)
+        public static CameraFrame FromOriginAndNormal(Point2D origin, Vector normal)
         {
             var frame = new CameraFrame();
             frame.SetOrigin(origin);

@@ -17,7 +17,7 @@ namespace CameraFieldOfView
     {
         public static Point2D ToPoint(XYZ point) => GeometryConverter.ToPointData(point);
 
-        public static Angle ToFrameVector(XYZ vector) => GeometryConverter.ToVectorData(vector);
+        public static Vector ToFrameVector(XYZ vector) => GeometryConverter.ToVectorData(vector);
 
         public static XYZ ToRevit(Point2D point) => GeometryConverter.ToXyz(point);
 

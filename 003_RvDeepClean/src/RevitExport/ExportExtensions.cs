@@ -6,7 +6,7 @@ namespace RevitExport
     using DeepCleanCore;
     using ExportModels;
     using GeometryTypes;
-    using Axis = Geometry.Angle;
+    using Vector = Geometry.Vector;
     using Point2D = Geometry.Point2D;
     using IndependentTag = Autodesk.Revit.DB.IndependentTag;
 
@@ -87,7 +87,7 @@ namespace RevitExport
         /// Returns the four corners of a text box in the order p1, p2, p3, p4. p1 and p3 are
         /// opposite corners. The box is shifted from the center by the node's alignment.
         /// </summary>
-        public static List<Point2D> GetTextBoxCorners(Axis direction, Axis up, double width, double height, Point2D center, TextNode textNode)
+        public static List<Point2D> GetTextBoxCorners(Vector direction, Vector up, double width, double height, Point2D center, TextNode textNode)
         {
             {
                 // The axes are scaled to half-extents. Example: width 4 and height 2 give

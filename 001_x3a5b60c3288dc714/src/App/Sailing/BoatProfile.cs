@@ -13,10 +13,10 @@ namespace App.Sailing {
         /// Head, Tail, Crest and Keel are the four angle settings. Each sits in a different group:
         /// Basic, Extended, Secondary and Special.
         /// </summary>
-        private Geometry.Angle head;
-        private Geometry.Angle tail;
-        private Geometry.Angle crest;
-        private Geometry.Angle keel;
+        private Geometry.Vector head;
+        private Geometry.Vector tail;
+        private Geometry.Vector crest;
+        private Geometry.Vector keel;
         private double hull;
         private double deck;
         private double bow;
@@ -76,17 +76,17 @@ namespace App.Sailing {
         /// attribute moves the value to another group with no other code change in this file.
         /// </summary>
         [Categories.Basic]
-        public virtual Geometry.Angle Head {
+        public virtual Geometry.Vector Head {
             get => head;
             set => head = value;
         }
         [Categories.Extended]
-        public virtual Geometry.Angle Tail {
+        public virtual Geometry.Vector Tail {
             get => tail;
             set => tail = value;
         }
         [Categories.Secondary]
-        public virtual Geometry.Angle Crest {
+        public virtual Geometry.Vector Crest {
             get => crest;
             set => crest = value;
         }
@@ -94,7 +94,7 @@ namespace App.Sailing {
         /// Keel is the only member tagged Special.
         /// </summary>
         [Categories.Special]
-        public virtual Geometry.Angle Keel {
+        public virtual Geometry.Vector Keel {
             get => keel;
             set => keel = value;
         }

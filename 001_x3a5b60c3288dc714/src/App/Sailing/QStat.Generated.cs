@@ -24,13 +24,13 @@ namespace App.Sailing
         private double height;
         private double depth;
         /// <summary>
-        /// The Angle fields are not initialised here, so each one holds its type's default until
+        /// The Vector fields are not initialised here, so each one holds its type's default until
         /// its setter runs.
         /// </summary>
-        private Angle primaryLayer;
-        private Angle secondaryLayer;
-        private Angle tertiaryLayer;
-        private Angle background;
+        private Vector primaryLayer;
+        private Vector secondaryLayer;
+        private Vector tertiaryLayer;
+        private Vector background;
         private double marginLeft;
         private double marginRight;
         private double marginTop;
@@ -93,28 +93,28 @@ namespace App.Sailing
         }
 
         [Layout]
-        public virtual Angle PrimaryLayer
+        public virtual Vector PrimaryLayer
         {
             get => primaryLayer;
             set => primaryLayer = value;
         }
 
         [Measured]
-        public virtual Angle SecondaryLayer
+        public virtual Vector SecondaryLayer
         {
             get => secondaryLayer;
             set => secondaryLayer = value;
         }
 
         [Locked]
-        public virtual Angle TertiaryLayer
+        public virtual Vector TertiaryLayer
         {
             get => tertiaryLayer;
             set => tertiaryLayer = value;
         }
 
         [Pinned]
-        public virtual Angle Background
+        public virtual Vector Background
         {
             get => background;
             set => background = value;
@@ -300,7 +300,7 @@ namespace App.Sailing
     }
 
     /// <summary>
-    /// This class has the same shape as ChartStyle: one title, then numeric and Angle values, each
+    /// This class has the same shape as ChartStyle: one title, then numeric and Vector values, each
     /// read and written directly through its backing field.
     /// </summary>
     public class ChartAnimation : IIdentified, ValueRecord, SummaryRecord, ItemRecord, IDetailed, Core.BindingContext, IPersistent, IValueSet, Describable, IMetadata
@@ -309,10 +309,10 @@ namespace App.Sailing
         private double duration;
         private double delay;
         private double speed;
-        private Angle inLayer;
-        private Angle outLayer;
-        private Angle holdLayer;
-        private Angle overlay;
+        private Vector inLayer;
+        private Vector outLayer;
+        private Vector holdLayer;
+        private Vector overlay;
         private double intensity;
         private double threshold;
         private double tolerance;
@@ -355,28 +355,28 @@ namespace App.Sailing
         }
 
         [Layout]
-        public virtual Angle InLayer
+        public virtual Vector InLayer
         {
             get => inLayer;
             set => inLayer = value;
         }
 
         [Measured]
-        public virtual Angle OutLayer
+        public virtual Vector OutLayer
         {
             get => outLayer;
             set => outLayer = value;
         }
 
         [Locked]
-        public virtual Angle HoldLayer
+        public virtual Vector HoldLayer
         {
             get => holdLayer;
             set => holdLayer = value;
         }
 
         [Pinned]
-        public virtual Angle Overlay
+        public virtual Vector Overlay
         {
             get => overlay;
             set => overlay = value;
@@ -547,12 +547,12 @@ namespace App.Sailing
         private double volume;
         private double capacity;
         private double density;
-        private Angle source;
-        private Angle target;
-        private Angle route;
-        private Angle relay;
-        private Angle inbox;
-        private Angle outbox;
+        private Vector source;
+        private Vector target;
+        private Vector route;
+        private Vector relay;
+        private Vector inbox;
+        private Vector outbox;
         private double priority;
         private double retries;
         private double timeout;
@@ -593,42 +593,42 @@ namespace App.Sailing
         /// [Pinned]. Which group each property falls into depends only on these markers.
         /// </summary>
         [Layout]
-        public virtual Angle Source
+        public virtual Vector Source
         {
             get => source;
             set => source = value;
         }
 
         [Layout]
-        public virtual Angle Target
+        public virtual Vector Target
         {
             get => target;
             set => target = value;
         }
 
         [Locked]
-        public virtual Angle Route
+        public virtual Vector Route
         {
             get => route;
             set => route = value;
         }
 
         [Pinned]
-        public virtual Angle Relay
+        public virtual Vector Relay
         {
             get => relay;
             set => relay = value;
         }
 
         [Measured]
-        public virtual Angle Inbox
+        public virtual Vector Inbox
         {
             get => inbox;
             set => inbox = value;
         }
 
         [Measured]
-        public virtual Angle Outbox
+        public virtual Vector Outbox
         {
             get => outbox;
             set => outbox = value;
@@ -727,10 +727,10 @@ namespace Reporting
     public class ReportContextView : IIdentified, IContainerSet<Container>, IValueSet, Core.BindingContext, IReportNode
     {
         /// <summary>
-        /// Meta is created with a new instance, so it is not null on construction, unlike the Angle
+        /// Meta is created with a new instance, so it is not null on construction, unlike the Vector
         /// fields in the classes above.
         /// </summary>
-        [Keyed] public virtual Angle Meta { get; set; } = new();
+        [Keyed] public virtual Vector Meta { get; set; } = new();
         public virtual ReportSection Summary { get; set; }
         /// <summary>
         /// Entries starts out as an empty collection, and Summary starts out null until it is

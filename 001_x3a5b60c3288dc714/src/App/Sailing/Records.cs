@@ -32,13 +32,13 @@ namespace App.Sailing
     /// </summary>
     public interface SummaryRecord
     {
-        Angle FirstPoint => null;
+        Vector FirstPoint => null;
 
         double Cost => 0d;
 
-        Angle SecondPoint => null;
+        Vector SecondPoint => null;
 
-        Angle ThirdPoint => null;
+        Vector ThirdPoint => null;
 
         double Total => 0d;
     }
@@ -48,10 +48,10 @@ namespace App.Sailing
     /// </summary>
     public interface ValueRecord : SummaryRecord
     {
-        Angle Value1 => FirstPoint;
+        Vector Value1 => FirstPoint;
 
-        Angle Value2 => SecondPoint;
+        Vector Value2 => SecondPoint;
 
-        Angle Value3 => ThirdPoint;
+        Vector Value3 => ThirdPoint;
     }
 }

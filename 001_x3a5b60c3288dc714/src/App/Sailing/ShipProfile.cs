@@ -10,13 +10,13 @@ namespace App.Sailing {
         private double factor;
         private double bias;
         /// <summary>
-        /// The four angle settings are kept as Geometry.Angle values, apart from the plain doubles
+        /// The four angle settings are kept as Geometry.Vector values, apart from the plain doubles
         /// that follow.
         /// </summary>
-        private Geometry.Angle anchor;
-        private Geometry.Angle pivot;
-        private Geometry.Angle origin;
-        private Geometry.Angle target;
+        private Geometry.Vector anchor;
+        private Geometry.Vector pivot;
+        private Geometry.Vector origin;
+        private Geometry.Vector target;
         private double speed;
         private double span;
         private double spacing;
@@ -60,22 +60,22 @@ namespace App.Sailing {
             set => bias = value;
         }
         /// <summary>
-        /// Angle settings are spread across the Basic, Extended, Secondary and Special groups
+        /// Vector settings are spread across the Basic, Extended, Secondary and Special groups
         /// rather than kept together. Moving an attribute changes which group the value is shown
         /// and compared in.
         /// </summary>
         [Categories.Basic]
-        public virtual Geometry.Angle Anchor {
+        public virtual Geometry.Vector Anchor {
             get => anchor;
             set => anchor = value;
         }
         [Categories.Extended]
-        public virtual Geometry.Angle Pivot {
+        public virtual Geometry.Vector Pivot {
             get => pivot;
             set => pivot = value;
         }
         [Categories.Secondary]
-        public virtual Geometry.Angle Origin {
+        public virtual Geometry.Vector Origin {
             get => origin;
             set => origin = value;
         }
@@ -83,7 +83,7 @@ namespace App.Sailing {
         /// Target is the only Special member of this record.
         /// </summary>
         [Categories.Special]
-        public virtual Geometry.Angle Target {
+        public virtual Geometry.Vector Target {
             get => target;
             set => target = value;
         }

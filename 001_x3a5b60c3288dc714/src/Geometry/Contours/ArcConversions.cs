@@ -31,12 +31,12 @@ namespace Geometry.Contours
                 Logger.Fail(StringCache.ArgNotNullArrow());
                 return null;
             }
-            Angle direction = CurveOps.Normalize(Builder.CreateVector(
+            Vector direction = CurveOps.Normalize(Builder.CreateVector(
                 Builder.CreatePoint(a.Start.X, a.Start.Y, 0d),
                 Builder.CreatePoint(a.End.X, a.End.Y, 0d)));
             // The vector is rotated a quarter turn about Z to get the perpendicular along which
             // the base corners are placed.
-            Angle across = CurveOps.Rotate(direction, Math.PI / 2, Angle.BasisZ);
+            Vector across = CurveOps.Rotate(direction, Math.PI / 2, Vector.BasisZ);
             double offset = Converter.Distance(a.End, a.Start);
             List<Point2D> points = new List<Point2D>();
             Point2D tip = Cloner.Copy<Point2D>(a.Start);
@@ -64,17 +64,17 @@ namespace Geometry.Contours
             CompositePath path = new CompositePath();
             if (Math.Abs(Math.Abs(angle) - 2 * Math.PI) < Tolerances.SmallTolerance)
             {
-                ArcData circle = Builder.CreateCircle(start, Angle.BasisZ, radius);
+                ArcData circle = Builder.CreateCircle(start, Vector.BasisZ, radius);
                 path.Segments = new List<Curve2>() { circle };
             }
             else
             {
-                Angle direction = Builder.CreateVector(start, a.End);
-                Angle rotated = CurveOps.Rotate(direction, angle, Angle.BasisZ);
+                Vector direction = Builder.CreateVector(start, a.End);
+                Vector rotated = CurveOps.Rotate(direction, angle, Vector.BasisZ);
                 Point2D other = start + rotated;
                 // The midpoint is taken at half the sweep from the start direction's angle to X,
                 // so CreateArc receives a third point that fixes which way the arc bends.
-                double baseAngle = Converter.AngleOnPlane(Angle.BasisX, direction, Angle.BasisZ);
+                double baseAngle = Converter.AngleOnPlane(Vector.BasisX, direction, Vector.BasisZ);
                 Point2D middle = PointOnCircle(start, radius, angle / 2d + baseAngle);
                 ArcData arc = Builder.CreateArc(end, middle, other, Tolerances.SmallTolerance);
                 LineSegment closing = Builder.CreateLine(other, start);

@@ -43,7 +43,7 @@ namespace Geometry.Contours
             // The fan radius is the distance from the viewpoint to the end point, so End marks the
             // rim on the centre line of view.
             var radius = Converter.Distance(end, start);
-            var plane = Builder.CreatePlane(start, Angle.UnitZ);
+            var plane = Builder.CreatePlane(start, Vector.UnitZ);
 
             // The fan is built as two halves turned by +sweep/2 and -sweep/2 from the centre line,
             // each clipped on its own and merged afterwards. For a 90° sweep each half spans 45°.
@@ -380,7 +380,7 @@ namespace Geometry.Contours
             }
             // Rays are sorted by absolute angle from the half's start edge, largest first, so the
             // outline is walked across the half in angular order.
-            rays = rays.OrderByDescending(x => Math.Abs(Converter.SignedAngle(x, startSegment, Angle.UnitZ))).ToList();
+            rays = rays.OrderByDescending(x => Math.Abs(Converter.SignedAngle(x, startSegment, Vector.UnitZ))).ToList();
 
             var pairs = new List<Tuple<LineSegment, Polyline>>();
             foreach (var ray in rays)
@@ -462,7 +462,7 @@ namespace Geometry.Contours
                         if (Converter.Distance(Converter.GetStartPoint(chain.First()), Converter.GetEndPoint(chain.Last())) < tolerance)
                         {
                             var arc = chain[0];
-                            result.Add(Builder.CreateCircle(Converter.GetCenter(arc, Tolerances.SmallTolerance), Angle.UnitZ, arc.Radius));
+                            result.Add(Builder.CreateCircle(Converter.GetCenter(arc, Tolerances.SmallTolerance), Vector.UnitZ, arc.Radius));
                         }
                         else
                         {

@@ -14,9 +14,9 @@ namespace Geometry.Operations
         /// <summary>
         /// The vector from start to end.
         /// </summary>
-        public static Angle CreateVector(Point2D start, Point2D end) => end - start;
+        public static Vector CreateVector(Point2D start, Point2D end) => end - start;
 
-        public static Plane2 CreatePlane(Point2D origin, Angle normal) => new Plane2 { Origin = origin, Normal = normal };
+        public static Plane2 CreatePlane(Point2D origin, Vector normal) => new Plane2 { Origin = origin, Normal = normal };
 
         public static LineSegment CreateLine(Point2D start, Point2D end) => new LineSegment { Start = start, End = end };
 
@@ -71,10 +71,10 @@ namespace Geometry.Operations
         /// <summary>
         /// A frame at origin with the two axes scaled to length 1.
         /// </summary>
-        public static Context CreateContext(Point2D origin, Angle xAxis, Angle yAxis) =>
+        public static Context CreateContext(Point2D origin, Vector xAxis, Vector yAxis) =>
             new Context { Origin = origin, XAxis = Converter.Unit(xAxis), YAxis = Converter.Unit(yAxis) };
 
-        public static CircleData CreateCircle(Point2D center, Angle normal, double radius) =>
+        public static CircleData CreateCircle(Point2D center, Vector normal, double radius) =>
             new CircleData { Center = center, Normal = normal, Radius = radius };
 
         /// <summary>

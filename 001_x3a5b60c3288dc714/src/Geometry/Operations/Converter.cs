@@ -12,34 +12,34 @@ namespace Geometry.Operations
     public static class Converter
     {
         #region Vectors
-        internal static double Dot(Angle first, Angle second) => first.X * second.X + first.Y * second.Y + first.Z * second.Z;
+        internal static double Dot(Vector first, Vector second) => first.X * second.X + first.Y * second.Y + first.Z * second.Z;
 
-        internal static Angle Cross(Angle first, Angle second) => new Angle
+        internal static Vector Cross(Vector first, Vector second) => new Vector
         {
             X = first.Y * second.Z - first.Z * second.Y,
             Y = first.Z * second.X - first.X * second.Z,
             Z = first.X * second.Y - first.Y * second.X
         };
 
-        internal static double Length(Angle vector) => Math.Sqrt(Dot(vector, vector));
+        internal static double Length(Vector vector) => Math.Sqrt(Dot(vector, vector));
 
         /// <summary>
         /// The vector scaled to length 1; a zero vector stays zero.
         /// </summary>
-        internal static Angle Unit(Angle vector)
+        internal static Vector Unit(Vector vector)
         {
             double length = Length(vector);
-            return length > 0d ? vector * (1d / length) : new Angle();
+            return length > 0d ? vector * (1d / length) : new Vector();
         }
 
         /// <summary>
         /// A frame at origin whose normal is the given one. Its X axis is the world X axis, or the
         /// world Y axis for a normal close to X, made square to the normal.
         /// </summary>
-        internal static Context Frame(Point2D origin, Angle normal)
+        internal static Context Frame(Point2D origin, Vector normal)
         {
             var z = Unit(normal);
-            var seed = Math.Abs(z.X) < 0.9 ? Angle.BasisX : new Angle { Y = 1d };
+            var seed = Math.Abs(z.X) < 0.9 ? Vector.BasisX : new Vector { Y = 1d };
             var x = Unit(seed + z * -Dot(seed, z));
             return new Context { Origin = origin, XAxis = x, YAxis = Cross(z, x) };
         }
@@ -47,24 +47,24 @@ namespace Geometry.Operations
         /// <summary>
         /// The angle from first to second, turning about normal, in [0, 2π).
         /// </summary>
-        public static double AngleOnPlane(Angle first, Angle second, Angle normal)
+        public static double AngleOnPlane(Vector first, Vector second, Vector normal)
         {
             var axis = Unit(normal);
             double angle = Math.Atan2(Dot(Cross(first, second), axis), Dot(first + axis * -Dot(first, axis), second + axis * -Dot(second, axis)));
             return angle < 0d ? angle + 2d * Math.PI : angle;
         }
 
-        public static bool AreEqual(Angle first, Angle second, double tolerance) =>
+        public static bool AreEqual(Vector first, Vector second, double tolerance) =>
             first != null && second != null && Length(first + -second) <= tolerance;
 
         /// <summary>
         /// The unit normal of a run of points, turning counter-clockwise about it (Newell's
         /// method); null when the points enclose no area.
         /// </summary>
-        public static Angle GetNormal(IPointSequence sequence, double tolerance)
+        public static Vector GetNormal(IPointSequence sequence, double tolerance)
         {
             var points = sequence.Points;
-            var normal = new Angle();
+            var normal = new Vector();
             for (int i = 0; i < points.Count; i++)
             {
                 var a = points[i];
@@ -80,7 +80,7 @@ namespace Geometry.Operations
         /// 1 when the vectors point the same way, -1 when opposite, 0 when they are not parallel
         /// within tolerance (the sine of the angle between them) or either is zero.
         /// </summary>
-        public static int ParallelSign(Angle first, Angle second, double tolerance)
+        public static int ParallelSign(Vector first, Vector second, double tolerance)
         {
             var a = Unit(first);
             var b = Unit(second);
@@ -147,7 +147,7 @@ namespace Geometry.Operations
             _ => 0d
         };
 
-        public static Angle GetDirection(LineSegment line, double tolerance) => Unit(line.End - line.Start);
+        public static Vector GetDirection(LineSegment line, double tolerance) => Unit(line.End - line.Start);
 
         public static Point2D GetMidpoint(LineSegment line, double tolerance) => line.Start + (line.End - line.Start) * 0.5;
 
@@ -155,7 +155,7 @@ namespace Geometry.Operations
         /// The signed angle from the first line's direction to the second's, about normal, in
         /// (-π, π].
         /// </summary>
-        public static double SignedAngle(LineSegment first, LineSegment second, Angle normal)
+        public static double SignedAngle(LineSegment first, LineSegment second, Vector normal)
         {
             var a = GetDirection(first, 0d);
             var b = GetDirection(second, 0d);

@@ -12,23 +12,23 @@ namespace Geometry.Operations
     public static class CurveOps
     {
         #region Vectors and points
-        public static Angle Normalize(Angle vector) => Converter.Unit(vector);
+        public static Vector Normalize(Vector vector) => Converter.Unit(vector);
 
-        public static Angle ToUnitVector(Angle vector) => Normalize(vector);
+        public static Vector ToUnitVector(Vector vector) => Normalize(vector);
 
         /// <summary>
         /// Turns a vector by angle radians about axis, counter-clockwise seen from the axis tip.
         /// </summary>
-        public static Angle Rotate(Angle vector, double angle, Angle axis)
+        public static Vector Rotate(Vector vector, double angle, Vector axis)
         {
             var k = Converter.Unit(axis);
             double cos = Math.Cos(angle), sin = Math.Sin(angle);
             return vector * cos + Converter.Cross(k, vector) * sin + k * (Converter.Dot(k, vector) * (1d - cos));
         }
 
-        public static Point2D Move(Point2D point, Angle vector) => point + vector;
+        public static Point2D Move(Point2D point, Vector vector) => point + vector;
 
-        public static Curve2 Move(Curve2 curve, Angle vector) => Map(curve, p => p + vector);
+        public static Curve2 Move(Curve2 curve, Vector vector) => Map(curve, p => p + vector);
 
         public static Curve2 Transform(Curve2 curve, Matrix4 transform) => Map(curve, p => Transform(p, transform));
 
