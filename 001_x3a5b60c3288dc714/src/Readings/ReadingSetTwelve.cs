@@ -1,14 +1,13 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds seven readings that stay fixed after construction, because every backing field is
-/// readonly.
+/// Holds eight readings in readonly fields that are written only by the constructor, so an instance
+/// never changes.
 /// </summary>
-public class ReadingSetEleven : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetTwelve : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -24,9 +23,11 @@ public class ReadingSetEleven : IIdentified, IReadingSet, IValueSet, BindingCont
 
     private readonly double _seventhValue;
 
+    private readonly double _eighthValue;
+
     /// <summary>
-    /// These getters are virtual, so a subclass can report a different value than the stored one.
-    /// [Parameter] marks each reading for listing.
+    /// Every getter is virtual, so overrides may return something other than the backing field.
+    /// Each is marked [Parameter] so it can be listed.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -49,7 +50,10 @@ public class ReadingSetEleven : IIdentified, IReadingSet, IValueSet, BindingCont
     [Parameter]
     public virtual double SeventhValue => _seventhValue;
 
-    public ReadingSetEleven(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue)
+    [Parameter]
+    public virtual double EighthValue => _eighthValue;
+
+    public ReadingSetTwelve(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue, double eighthValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;
@@ -58,5 +62,6 @@ public class ReadingSetEleven : IIdentified, IReadingSet, IValueSet, BindingCont
         _fifthValue = fifthValue;
         _sixthValue = sixthValue;
         _seventhValue = seventhValue;
+        _eighthValue = eighthValue;
     }
 }

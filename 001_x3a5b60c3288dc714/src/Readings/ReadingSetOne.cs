@@ -1,14 +1,13 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds eight readings fixed at construction. The fields are readonly and written nowhere but the
-/// constructor.
+/// Holds seven readings fixed at construction. The fields are readonly and set only in the
+/// constructor, so an instance never changes after it is built.
 /// </summary>
-public class ReadingSetEight : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetOne : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -24,11 +23,9 @@ public class ReadingSetEight : IIdentified, IReadingSet, IValueSet, BindingConte
 
     private readonly double _seventhValue;
 
-    private readonly double _eighthValue;
-
     /// <summary>
-    /// These getters are virtual, so overrides can report values other than the stored ones. The
-    /// [Parameter] mark on each lets the readings be listed.
+    /// Every getter is virtual, so a subclass can return something other than the stored field.
+    /// Each is marked [Parameter] so it can be listed.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -51,10 +48,7 @@ public class ReadingSetEight : IIdentified, IReadingSet, IValueSet, BindingConte
     [Parameter]
     public virtual double SeventhValue => _seventhValue;
 
-    [Parameter]
-    public virtual double EighthValue => _eighthValue;
-
-    public ReadingSetEight(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue, double eighthValue)
+    public ReadingSetOne(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;
@@ -63,6 +57,5 @@ public class ReadingSetEight : IIdentified, IReadingSet, IValueSet, BindingConte
         _fifthValue = fifthValue;
         _sixthValue = sixthValue;
         _seventhValue = seventhValue;
-        _eighthValue = eighthValue;
     }
 }

@@ -1,14 +1,13 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds eight readings in readonly fields that are written only by the constructor, so an instance
-/// never changes.
+/// Holds eight readings in readonly fields that are set only by the constructor, so an instance is
+/// immutable through these fields.
 /// </summary>
-public class ReadingSetTwelve : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetSeven : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -27,8 +26,8 @@ public class ReadingSetTwelve : IIdentified, IReadingSet, IValueSet, BindingCont
     private readonly double _eighthValue;
 
     /// <summary>
-    /// Every getter is virtual, so overrides may return something other than the backing field.
-    /// Each is marked [Parameter] so it can be listed.
+    /// Each getter is virtual, so a subclass may return something other than its backing field.
+    /// Every reading carries [Parameter] so it can be listed.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -54,7 +53,7 @@ public class ReadingSetTwelve : IIdentified, IReadingSet, IValueSet, BindingCont
     [Parameter]
     public virtual double EighthValue => _eighthValue;
 
-    public ReadingSetTwelve(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue, double eighthValue)
+    public ReadingSetSeven(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue, double eighthValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;

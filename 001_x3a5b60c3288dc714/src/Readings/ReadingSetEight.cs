@@ -1,14 +1,13 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds eight readings in readonly fields that are set only by the constructor, so an instance is
-/// immutable through these fields.
+/// Holds eight readings fixed at construction. The fields are readonly and written nowhere but the
+/// constructor.
 /// </summary>
-public class ReadingSetSeven : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetEight : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -27,8 +26,8 @@ public class ReadingSetSeven : IIdentified, IReadingSet, IValueSet, BindingConte
     private readonly double _eighthValue;
 
     /// <summary>
-    /// Each getter is virtual, so a subclass may return something other than its backing field.
-    /// Every reading carries [Parameter] so it can be listed.
+    /// These getters are virtual, so overrides can report values other than the stored ones. The
+    /// [Parameter] mark on each lets the readings be listed.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -54,7 +53,7 @@ public class ReadingSetSeven : IIdentified, IReadingSet, IValueSet, BindingConte
     [Parameter]
     public virtual double EighthValue => _eighthValue;
 
-    public ReadingSetSeven(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue, double eighthValue)
+    public ReadingSetEight(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue, double eighthValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;

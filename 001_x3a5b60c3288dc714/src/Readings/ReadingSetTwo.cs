@@ -1,14 +1,13 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds eight readings whose readonly fields are assigned only in the constructor, so they never
-/// change afterwards.
+/// Holds seven readings fixed at construction. The fields are readonly and are written only by the
+/// constructor below.
 /// </summary>
-public class ReadingSetNine : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetTwo : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -24,11 +23,9 @@ public class ReadingSetNine : IIdentified, IReadingSet, IValueSet, BindingContex
 
     private readonly double _seventhValue;
 
-    private readonly double _eighthValue;
-
     /// <summary>
-    /// All getters are virtual and marked with [Parameter]. A subclass can override them to report
-    /// something other than the stored field.
+    /// These getters are virtual, so an override may report a value that differs from the stored
+    /// field. The [Parameter] mark on each lets it be listed.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -51,10 +48,7 @@ public class ReadingSetNine : IIdentified, IReadingSet, IValueSet, BindingContex
     [Parameter]
     public virtual double SeventhValue => _seventhValue;
 
-    [Parameter]
-    public virtual double EighthValue => _eighthValue;
-
-    public ReadingSetNine(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue, double eighthValue)
+    public ReadingSetTwo(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;
@@ -63,6 +57,5 @@ public class ReadingSetNine : IIdentified, IReadingSet, IValueSet, BindingContex
         _fifthValue = fifthValue;
         _sixthValue = sixthValue;
         _seventhValue = seventhValue;
-        _eighthValue = eighthValue;
     }
 }

@@ -1,13 +1,12 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds five readings, all readonly and fixed at construction.
+/// Holds six readings that are fixed at construction through readonly fields.
 /// </summary>
-public class ReadingSetSix : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetFour : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -19,9 +18,11 @@ public class ReadingSetSix : IIdentified, IReadingSet, IValueSet, BindingContext
 
     private readonly double _fifthValue;
 
+    private readonly double _sixthValue;
+
     /// <summary>
-    /// The getters are virtual, so overrides can change what is reported. Each is marked
-    /// [Parameter].
+    /// The getters are virtual and marked with [Parameter]. An override can report a value other
+    /// than the stored one.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -38,12 +39,16 @@ public class ReadingSetSix : IIdentified, IReadingSet, IValueSet, BindingContext
     [Parameter]
     public virtual double FifthValue => _fifthValue;
 
-    public ReadingSetSix(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue)
+    [Parameter]
+    public virtual double SixthValue => _sixthValue;
+
+    public ReadingSetFour(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;
         _thirdValue = thirdValue;
         _fourthValue = fourthValue;
         _fifthValue = fifthValue;
+        _sixthValue = sixthValue;
     }
 }

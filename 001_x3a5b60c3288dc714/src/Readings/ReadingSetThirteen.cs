@@ -1,13 +1,12 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds six readings in readonly fields that are assigned once, in the constructor.
+/// Holds six readings that are fixed at construction through readonly fields.
 /// </summary>
-public class ReadingSetFive : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetThirteen : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -22,8 +21,8 @@ public class ReadingSetFive : IIdentified, IReadingSet, IValueSet, BindingContex
     private readonly double _sixthValue;
 
     /// <summary>
-    /// These getters are virtual, so a subclass may change what each reading reports. [Parameter]
-    /// marks each one for listing.
+    /// The getters are virtual and marked with [Parameter]. An override may report a value other
+    /// than the stored one.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -43,7 +42,7 @@ public class ReadingSetFive : IIdentified, IReadingSet, IValueSet, BindingContex
     [Parameter]
     public virtual double SixthValue => _sixthValue;
 
-    public ReadingSetFive(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue)
+    public ReadingSetThirteen(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;

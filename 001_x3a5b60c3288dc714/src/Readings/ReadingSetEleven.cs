@@ -1,13 +1,13 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds six readings in readonly fields that are assigned only once, in the constructor.
+/// Holds seven readings that stay fixed after construction, because every backing field is
+/// readonly.
 /// </summary>
-public class ReadingSetFourteen : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetEleven : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -21,9 +21,11 @@ public class ReadingSetFourteen : IIdentified, IReadingSet, IValueSet, BindingCo
 
     private readonly double _sixthValue;
 
+    private readonly double _seventhValue;
+
     /// <summary>
-    /// These getters are virtual, so a subclass may change what each reading reports. [Parameter]
-    /// marks each one so it can be listed.
+    /// These getters are virtual, so a subclass can report a different value than the stored one.
+    /// [Parameter] marks each reading for listing.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -43,7 +45,10 @@ public class ReadingSetFourteen : IIdentified, IReadingSet, IValueSet, BindingCo
     [Parameter]
     public virtual double SixthValue => _sixthValue;
 
-    public ReadingSetFourteen(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue)
+    [Parameter]
+    public virtual double SeventhValue => _seventhValue;
+
+    public ReadingSetEleven(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;
@@ -51,5 +56,6 @@ public class ReadingSetFourteen : IIdentified, IReadingSet, IValueSet, BindingCo
         _fourthValue = fourthValue;
         _fifthValue = fifthValue;
         _sixthValue = sixthValue;
+        _seventhValue = seventhValue;
     }
 }

@@ -1,13 +1,12 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds six readings that are fixed at construction through readonly fields.
+/// Holds seven readings set once at construction through readonly fields.
 /// </summary>
-public class ReadingSetFour : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetTen : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -21,9 +20,11 @@ public class ReadingSetFour : IIdentified, IReadingSet, IValueSet, BindingContex
 
     private readonly double _sixthValue;
 
+    private readonly double _seventhValue;
+
     /// <summary>
-    /// The getters are virtual and marked with [Parameter]. An override can report a value other
-    /// than the stored one.
+    /// The getters are virtual, so an override may change what is reported. Each carries
+    /// [Parameter] so the readings can be listed.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -43,7 +44,10 @@ public class ReadingSetFour : IIdentified, IReadingSet, IValueSet, BindingContex
     [Parameter]
     public virtual double SixthValue => _sixthValue;
 
-    public ReadingSetFour(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue)
+    [Parameter]
+    public virtual double SeventhValue => _seventhValue;
+
+    public ReadingSetTen(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;
@@ -51,5 +55,6 @@ public class ReadingSetFour : IIdentified, IReadingSet, IValueSet, BindingContex
         _fourthValue = fourthValue;
         _fifthValue = fifthValue;
         _sixthValue = sixthValue;
+        _seventhValue = seventhValue;
     }
 }

@@ -1,14 +1,12 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds seven readings fixed at construction. The fields are readonly and are written only by the
-/// constructor below.
+/// Holds six readings in readonly fields that are assigned only once, in the constructor.
 /// </summary>
-public class ReadingSetTwo : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetFourteen : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -22,11 +20,9 @@ public class ReadingSetTwo : IIdentified, IReadingSet, IValueSet, BindingContext
 
     private readonly double _sixthValue;
 
-    private readonly double _seventhValue;
-
     /// <summary>
-    /// These getters are virtual, so an override may report a value that differs from the stored
-    /// field. The [Parameter] mark on each lets it be listed.
+    /// These getters are virtual, so a subclass may change what each reading reports. [Parameter]
+    /// marks each one so it can be listed.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -46,10 +42,7 @@ public class ReadingSetTwo : IIdentified, IReadingSet, IValueSet, BindingContext
     [Parameter]
     public virtual double SixthValue => _sixthValue;
 
-    [Parameter]
-    public virtual double SeventhValue => _seventhValue;
-
-    public ReadingSetTwo(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue)
+    public ReadingSetFourteen(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;
@@ -57,6 +50,5 @@ public class ReadingSetTwo : IIdentified, IReadingSet, IValueSet, BindingContext
         _fourthValue = fourthValue;
         _fifthValue = fifthValue;
         _sixthValue = sixthValue;
-        _seventhValue = seventhValue;
     }
 }

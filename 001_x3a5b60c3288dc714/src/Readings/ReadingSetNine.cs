@@ -1,14 +1,13 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds seven readings fixed at construction. The fields are readonly and set only in the
-/// constructor, so an instance never changes after it is built.
+/// Holds eight readings whose readonly fields are assigned only in the constructor, so they never
+/// change afterwards.
 /// </summary>
-public class ReadingSetOne : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetNine : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -24,9 +23,11 @@ public class ReadingSetOne : IIdentified, IReadingSet, IValueSet, BindingContext
 
     private readonly double _seventhValue;
 
+    private readonly double _eighthValue;
+
     /// <summary>
-    /// Every getter is virtual, so a subclass can return something other than the stored field.
-    /// Each is marked [Parameter] so it can be listed.
+    /// All getters are virtual and marked with [Parameter]. A subclass can override them to report
+    /// something other than the stored field.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -49,7 +50,10 @@ public class ReadingSetOne : IIdentified, IReadingSet, IValueSet, BindingContext
     [Parameter]
     public virtual double SeventhValue => _seventhValue;
 
-    public ReadingSetOne(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue)
+    [Parameter]
+    public virtual double EighthValue => _eighthValue;
+
+    public ReadingSetNine(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue, double eighthValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;
@@ -58,5 +62,6 @@ public class ReadingSetOne : IIdentified, IReadingSet, IValueSet, BindingContext
         _fifthValue = fifthValue;
         _sixthValue = sixthValue;
         _seventhValue = seventhValue;
+        _eighthValue = eighthValue;
     }
 }

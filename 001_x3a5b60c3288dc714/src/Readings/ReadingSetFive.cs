@@ -1,13 +1,12 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds six readings that are fixed at construction through readonly fields.
+/// Holds six readings in readonly fields that are assigned once, in the constructor.
 /// </summary>
-public class ReadingSetThirteen : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetFive : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -22,8 +21,8 @@ public class ReadingSetThirteen : IIdentified, IReadingSet, IValueSet, BindingCo
     private readonly double _sixthValue;
 
     /// <summary>
-    /// The getters are virtual and marked with [Parameter]. An override may report a value other
-    /// than the stored one.
+    /// These getters are virtual, so a subclass may change what each reading reports. [Parameter]
+    /// marks each one for listing.
     /// </summary>
     [Parameter]
     public virtual double FirstValue => _firstValue;
@@ -43,7 +42,7 @@ public class ReadingSetThirteen : IIdentified, IReadingSet, IValueSet, BindingCo
     [Parameter]
     public virtual double SixthValue => _sixthValue;
 
-    public ReadingSetThirteen(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue)
+    public ReadingSetFive(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;

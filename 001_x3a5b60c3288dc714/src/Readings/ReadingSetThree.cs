@@ -1,13 +1,13 @@
-using Readings;
 using Markers;
 using Annotations;
 
-namespace x3a5b60c3288dc714;
+namespace Readings;
 
 /// <summary>
-/// Holds seven readings set once at construction through readonly fields.
+/// Holds seven readings that never change once the object exists, because every backing field is
+/// readonly.
 /// </summary>
-public class ReadingSetTen : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
+public class ReadingSetThree : IIdentified, IReadingSet, IValueSet, BindingContext, IDescribable
 {
     private readonly double _firstValue;
 
@@ -24,7 +24,7 @@ public class ReadingSetTen : IIdentified, IReadingSet, IValueSet, BindingContext
     private readonly double _seventhValue;
 
     /// <summary>
-    /// The getters are virtual, so an override may change what is reported. Each carries
+    /// The getters are virtual, so subclasses may override what is reported. Each getter carries
     /// [Parameter] so the readings can be listed.
     /// </summary>
     [Parameter]
@@ -48,7 +48,7 @@ public class ReadingSetTen : IIdentified, IReadingSet, IValueSet, BindingContext
     [Parameter]
     public virtual double SeventhValue => _seventhValue;
 
-    public ReadingSetTen(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue)
+    public ReadingSetThree(double firstValue, double secondValue, double thirdValue, double fourthValue, double fifthValue, double sixthValue, double seventhValue)
     {
         _firstValue = firstValue;
         _secondValue = secondValue;
