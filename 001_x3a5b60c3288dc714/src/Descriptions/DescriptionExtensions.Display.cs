@@ -146,7 +146,7 @@ namespace Descriptions
             // holds at least the start and end points.
             if (count < 1)
             {
-                Logger.TraceWarning(StringCache.aOd());
+                Logger.Warn(StringCache.aOd());
                 count = 1;
             }
             Point2D start;
@@ -197,7 +197,7 @@ namespace Descriptions
         private static IEnumerable<Curve2> PolygonCurves (this Polygon polygon) => Measure.OutlineEdges(polygon, true);
         private static IEnumerable<Curve2> FallbackCurves (this Container container)
         {
-            Logger.TraceWarning(StringCache.aOE() + container.GetType().FullName);
+            Logger.Warn(StringCache.aOE() + container.GetType().FullName);
             return new List<Curve2>();
         }
         public static double[] MeasurementValues (this Measurements measurements)

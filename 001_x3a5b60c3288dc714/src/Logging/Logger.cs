@@ -19,9 +19,5 @@ namespace Logging
         /// Logs a call that cannot go on, such as one given a null argument.
         /// </summary>
         public static void Fail(string message) => Error(message);
-
-        public static void TraceError(string message) => Error(message);
-
-        public static void TraceWarning(string message) => Warn(message);
     }
 }

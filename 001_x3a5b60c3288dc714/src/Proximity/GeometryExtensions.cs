@@ -10,7 +10,7 @@ namespace Proximity
         {
             if (partA == null || partB == null)
             {
-                Logging.Logger.TraceError(Resources.StringCache.GetText470());
+                Logging.Logger.Error(Resources.StringCache.GetText470());
                 return double.NaN;
             }
 
@@ -18,7 +18,7 @@ namespace Proximity
             // must test with double.IsNaN, because comparing NaN is always false.
             if (!partA.IsCloseTo(partB, connectionLength, tolerance, planeTolerance))
             {
-                Logging.Logger.TraceWarning(Resources.StringCache.GetText471());
+                Logging.Logger.Warn(Resources.StringCache.GetText471());
                 return double.NaN;
             }
 
@@ -72,12 +72,12 @@ namespace Proximity
         {
             if (b == null)
             {
-                Logging.Logger.TraceError(Resources.StringCache.GetText472());
+                Logging.Logger.Error(Resources.StringCache.GetText472());
                 return null;
             }
             if (b.Frame == null)
             {
-                Logging.Logger.TraceError(Resources.StringCache.GetText473());
+                Logging.Logger.Error(Resources.StringCache.GetText473());
                 return null;
             }
 
@@ -98,7 +98,7 @@ namespace Proximity
         {
             if (b == null || c == null)
             {
-                Logging.Logger.TraceError(Resources.StringCache.GetText474());
+                Logging.Logger.Error(Resources.StringCache.GetText474());
                 return false;
             }
 
@@ -175,7 +175,7 @@ namespace Proximity
         {
             if (b == null)
             {
-                Logging.Logger.TraceError(Resources.StringCache.GetText475());
+                Logging.Logger.Error(Resources.StringCache.GetText475());
                 return new List<Geometry.IPathMarker>();
             }
 
@@ -186,7 +186,7 @@ namespace Proximity
         {
             if (b == null)
             {
-                Logging.Logger.TraceError(Resources.StringCache.GetText476());
+                Logging.Logger.Error(Resources.StringCache.GetText476());
                 return new List<Geometry.IPathMarker>();
             }
 

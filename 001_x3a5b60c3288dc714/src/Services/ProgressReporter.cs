@@ -4,23 +4,23 @@ using Licensing;
 namespace Services
 {
   /// <summary>
-  /// Shows and hides a progress window owned by the operation's owner handle.
+  /// Shows and hides a busy window owned by the operation's owner handle.
   /// </summary>
   public class ProgressReporter
   {
-    BusyWindow _rvuWindow = null;
+    BusyWindow _busyWindow = null;
 
     public void Show(LicenseManager operation, string message = "Initializing")
     {
-      _rvuWindow = BusyWindow.Create(message, operation.OwnerHandle);
+      _busyWindow = BusyWindow.Create(message, operation.OwnerHandle);
     }
 
     public void Hide()
     {
-      if (_rvuWindow != null)
+      if (_busyWindow != null)
       {
-        _rvuWindow.CloseInputWindow();
-        _rvuWindow = null;
+        _busyWindow.CloseInputWindow();
+        _busyWindow = null;
       }
     }
   }

@@ -32,9 +32,8 @@ namespace Instruments.Quotes
                   double rate1,
                   double rate2, double rate3, double rate4, double rate5, double rate6, double rate7, double rate8, double rate9) : base(variableX, variableY, modelCategoryID, yAmt, xAmt, cycle)
         {
-            // Parameters map to fields by position: the first rate becomes Rate1, the second
-            // Rate2, and so on up to Rate9. Reordering the parameters silently reassigns the
-            // rates.
+            // Each rateN parameter sets RateN. Callers pass the rates by position, so reordering
+            // the parameters would silently swap the rates that callers give.
             this.rate1 = rate1;
             this.rate2 = rate2;
             this.rate3 = rate3;
