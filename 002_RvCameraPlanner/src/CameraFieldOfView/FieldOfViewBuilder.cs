@@ -116,7 +116,7 @@ namespace CameraFieldOfView
                 default: return double.NaN;
             }
             ForgeTypeId dataType = parameter.Definition.GetDataType();
-            // A parameter whose spec is Vector already holds radians, because that is Revit's
+            // A parameter whose spec is Angle already holds radians, because that is Revit's
             // internal angle unit, so it is returned unchanged. Any other number is taken as
             // degrees and converted: a value of 90 becomes 1.5708.
             bool isAngle = dataType != null && dataType == SpecTypeId.Angle;

@@ -30,7 +30,7 @@ namespace CameraFieldOfView
             // If the camera field of view is null or the input camera device is null, return null.
             if (cameraFieldOfView == null || cameraDevice == null) return null;
 
-            // ArcData Camera FOV Edge for Spherical Camera Device
+            // Arc Camera FOV Edge for Spherical Camera Device
             CompositePath arcCameraFieldOfView = ArcConversions.ToPath(cameraDevice, 2.0 * Math.PI);
 
             // Checking if the first curve element is an arc.
@@ -41,7 +41,7 @@ namespace CameraFieldOfView
             // is collected as straight lines.
             if (edge1 != null)
             {
-                // ArcData edge manipulations
+                // Arc edge manipulations
                 CompositePath simplifiedPolycurve = new CompositePath();
 
                 // List to store buffer information for both arcs and lines.
