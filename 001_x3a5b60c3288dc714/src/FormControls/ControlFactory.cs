@@ -321,13 +321,13 @@ namespace FormControls
 
                 // Dividing by the DPI scale turns the limit into device-independent units; for
                 // example a limit of 1200 at 150% scaling gives 800.
-                double maxHeight2 = options.MaxHeight / form.GetDpiScale();
+                double maxHeight = options.MaxHeight / form.GetDpiScale();
                 // A form taller than the limit is capped and stops sizing to content, so the
                 // scroll viewer takes over; a shorter form keeps its current height as a minimum.
-                if (form.ActualHeight > maxHeight2)
+                if (form.ActualHeight > maxHeight)
                 {
-                    form.MinHeight = maxHeight2;
-                    form.Height = maxHeight2;
+                    form.MinHeight = maxHeight;
+                    form.Height = maxHeight;
                     form.SizeToContent = SizeToContent.Manual;
                 }
                 else

@@ -33,12 +33,12 @@ namespace Proximity
                 Normal = partA.Frame.ZAxis
             };
 
-            Geometry.Context transform = new Geometry.Context();
+            Geometry.Context worldFrame = new Geometry.Context();
 
-            List<Geometry.Curve2> curvesA = partA.Profile.Curves.Select(x => Geometry.Operations.CurveOps.ChangeFrame<Geometry.Curve2>(x, transform, partA.Frame)).ToList();
+            List<Geometry.Curve2> curvesA = partA.Profile.Curves.Select(x => Geometry.Operations.CurveOps.ChangeFrame<Geometry.Curve2>(x, worldFrame, partA.Frame)).ToList();
             // B's curves are taken through planeA, so both sets of curves are compared in A's
             // frame.
-            List<Geometry.Curve2> curvesB = partB.Profile.Curves.Select(x => Geometry.Operations.CurveOps.Project(Geometry.Operations.CurveOps.ChangeFrame<Geometry.Curve2>(x, transform, partB.Frame), planeA)).ToList();
+            List<Geometry.Curve2> curvesB = partB.Profile.Curves.Select(x => Geometry.Operations.CurveOps.Project(Geometry.Operations.CurveOps.ChangeFrame<Geometry.Curve2>(x, worldFrame, partB.Frame), planeA)).ToList();
 
             foreach (var a in curvesA)
             {

@@ -11,7 +11,7 @@ namespace Services
   /// </summary>
   public class ExternalToolSession
   {
-    const string NO_ERROR_IMAGE = "";
+    const string NO_BUTTON_TEXT = "";
     ToolWindow? _toolWindow;
     LicenseManager? _rvuOperation;
     nint _windowHandle;
@@ -23,7 +23,7 @@ namespace Services
     }
 
     public void Open(LicenseManager operation, string imageFileName, int numButtons,
-      string rvuButtonText = NO_ERROR_IMAGE, string? overrideHelpUrl = null, string? overrideHelpTopic = null)
+      string rvuButtonText = NO_BUTTON_TEXT, string? overrideHelpUrl = null, string? overrideHelpTopic = null)
     {
       _toolWindow = ToolWindow.Create(operation, imageFileName, numButtons,
           rvuButtonText, _windowHandle, overrideHelpUrl, overrideHelpTopic);
