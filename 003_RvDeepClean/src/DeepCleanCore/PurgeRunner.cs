@@ -131,7 +131,7 @@ namespace DeepCleanCore
 
          // Detached again after the run, so the automatic OK applies only while the purge is
          // working.
-         RvDeepClean.App.Context.RevitUiApplication.DialogBoxShowing += OnDialogBoxShowing;
+         RvDeepClean.App.Context.UiApplication.DialogBoxShowing += OnDialogBoxShowing;
 
          using( var signal = new AutoResetEvent( false ) )
          {
@@ -141,7 +141,7 @@ namespace DeepCleanCore
             var thread = new Thread( new ParameterizedThreadStart( ProgWindow ) );
             thread.SetApartmentState( ApartmentState.STA );
             thread.IsBackground = true;
-            thread.Start( RvDeepClean.App.Context.CurrentUiApplication.MainWindowHandle );
+            thread.Start( RvDeepClean.App.Context.UiApplication.MainWindowHandle );
 
             // Blocks until the progress thread has shown its window and set the signal, so
             // ReportProgress below never touches a window that does not exist yet.
@@ -157,7 +157,7 @@ namespace DeepCleanCore
          {
             // Both handlers are detached even when PrepareRun throws.
             app.FailuresProcessing -= FailureTracker.OnFailureProcessing;
-            RvDeepClean.App.Context.RevitUiApplication.DialogBoxShowing -= OnDialogBoxShowing;
+            RvDeepClean.App.Context.UiApplication.DialogBoxShowing -= OnDialogBoxShowing;
          }
 
          if( FailureTracker.IsFail || ActiveViewModel.LogAllIds )
@@ -171,7 +171,7 @@ namespace DeepCleanCore
                 new SortDescription(ResultItem.ResultItemPropNames.Category, ListSortDirection.Ascending)
             };
          var winTitle = results.Any() ? nameof( RvDeepClean ) + " Results" : nameof( RvDeepClean ) + " was not able to find items with the given criteria.";
-         RvDeepClean.App.Context.DoWpfThingsWithMainWindowAsOwner( new ResultWindow( RvDeepClean.App.Context, resSortDesc, winTitle ), true );
+         RvDeepClean.App.Context.ShowWindow( new ResultWindow( RvDeepClean.App.Context, resSortDesc, winTitle ), true );
       }
 
       // Function to initialize the ProgWindow Class and show

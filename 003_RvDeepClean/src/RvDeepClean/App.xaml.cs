@@ -98,7 +98,7 @@ namespace RvDeepClean
       if (Data == null) Data = new AppData();
       Data.RvtLinksVM.UpdateLinks();
 
-      Context.OpenMainWindow(new MainWindow(), false);   
+      Context.ShowWindow(new MainWindow(), false);   
     }
   }
 

@@ -67,21 +67,12 @@ namespace RvDeepClean.Models
         public LicCheckResult LicenseCheckResult => LicenseStatus;
 
         public UIApplication UiApp { get => UiApplication; set => UiApplication = value; }
-        public UIApplication RevitUiApplication => UiApplication;
-        public UIApplication CurrentUiApplication => UiApplication;
         public Application RvtApp { get => RevitApplication; set => RevitApplication = value; }
         public Document RvtDoc { get => ActiveDocument; set => ActiveDocument = value; }
         public UIDocument UiDoc { get => ActiveUiDocument; set => ActiveUiDocument = value; }
         public UIControlledApplication UiCtrlApp { get => StartupUiApplication; set => StartupUiApplication = value; }
         public ControlledApplication ControlledApp { get => StartupApplication; set => StartupApplication = value; }
         public IntPtr MainWindowHandle { get => OwnerHandle; set => OwnerHandle = value; }
-
-        /// <summary>
-        /// Shows the window owned by Revit's main window; modal unless isModeless.
-        /// </summary>
-        public void OpenMainWindow(Window window, bool isModeless) => ShowWindow(window, isModeless);
-
-        public void DoWpfThingsWithMainWindowAsOwner(Window window, bool isModeless) => ShowWindow(window, isModeless);
 
         /// <summary>
         /// Makes a new progress window on the calling thread, titled with the title or the add-in's
